@@ -1,0 +1,7 @@
+namespace Accounting
+{
+	/// <summary>
+	/// Summary description for MoveInAllTarifiEventHandler.
+	/// </summary>
+	public delegate void MoveInAllTarifiEventHandler(object sender, MoveInAllTarifiEventArgs arg);
+}

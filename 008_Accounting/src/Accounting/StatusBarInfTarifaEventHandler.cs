@@ -1,0 +1,7 @@
+namespace Accounting
+{
+	/// <summary>
+	/// Summary description for StatusBarInfTarifaEventHandler.
+	/// </summary>
+	public delegate void StatusBarInfTarifaEventHandler(object sender, StatusBarInfTarifaEventArgs arg);
+}

@@ -1,0 +1,125 @@
+using System;
+using System.IO;
+using System.Text;
+using System.Windows.Forms;
+using System.Diagnostics;
+using ZalmeDor.IServices.MultiLang;
+
+namespace evveVio.Fiskalizacija
+{
+    /// <summary>
+    /// Writes a daily report command without zeroing to the driver's input file and launches the
+    /// driver tool on it; only printer type "01" is handled.
+    /// </summary>
+    public class CIzvestajBEZNuliranje
+    {
+        private string m_tipFiskalenPrinter;
+        private string m_pathFiskalenPrinter;
+        private StreamWriter sw;
+        private BinaryWriter bw;
+
+        private bool m_IsLicenced;
+
+        /// <summary>
+        /// C# has no octal literals, so 033 is decimal 33, the start of the sequence range.
+        /// </summary>
+        private int m_Sequenca = 033;
+        private string filePath = "";
+
+        public CIzvestajBEZNuliranje(string tipFiskalenPrinter, string pathFiskalenPrinter)
+        {
+            m_tipFiskalenPrinter = tipFiskalenPrinter;
+            m_pathFiskalenPrinter = pathFiskalenPrinter;
+            filePath = m_pathFiskalenPrinter;
+            m_IsLicenced = ZalmeDor.LicenseManager.LicenseCheker.isLicenseEx();
+        }
+
+        public void NewStreamWriter(String fiscalFile)
+        {
+            sw = new StreamWriter(this.filePath + fiscalFile, false, System.Text.Encoding.UTF8);
+            bw = new BinaryWriter(sw.BaseStream);
+        }
+
+
+        public void IzvestajBEZNuliranje()
+        {
+            switch (m_tipFiskalenPrinter)
+            {
+                case "01":
+                    {
+                        string fiskalniText = filePath + "fiscal32.exe";
+
+                        if (!System.IO.File.Exists(fiskalniText))
+                        {
+                            System.IO.File.Copy(System.Windows.Forms.Application.StartupPath + @"\Driver\fiscal32.exe", filePath + "fiscal32.exe");
+                        }
+
+                        string fiskal = filePath + "fiskal.ini";
+                        if (!System.IO.File.Exists(fiskal))
+                        {
+                            System.IO.File.Copy(System.Windows.Forms.Application.StartupPath + @"\Driver\fiskal.ini", filePath + "fiskal.ini");
+                        }
+
+                        NewStreamWriter(@"\pf500.in");
+
+                        // The first command from a new instance is sent with 34, since the counter
+                        // is incremented before use.
+                        m_Sequenca = Sequenca(m_Sequenca);
+
+
+                        byte Cr = 13;
+                        byte Lf = 10;
+
+                        // The sequence number goes out as one raw byte ahead of the command
+                        // letter.
+                        bw.Write((Char)m_Sequenca);
+                        bw.Write('E');
+                        // Writing a char array emits raw characters with no length prefix, unlike
+                        // writing a string.
+                        bw.Write("2".ToCharArray());
+                        // Cr and Lf are bytes, so each is written as a single byte ending the
+                        // command line.
+                        bw.Write(Cr);
+                        bw.Write(Lf);
+
+                        bw.Flush();
+                        bw.Close();
+
+                        Process command = new Process();
+                        command.StartInfo.FileName = filePath + @"\fiscal32.exe";
+                        command.StartInfo.Arguments = filePath + @"\pf500.in";
+                        // Start does not wait, so the tool may still be reading the file when the
+                        // method returns.
+                        command.Start();
+
+                        break;
+                    }
+                default:
+                    MessageBox.Show(Lang.GetString("messCommandButton"), Lang.GetString("messInformation"), MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    break;
+            }
+
+
+
+        }
+
+
+        /// <summary>
+        /// Steps through 33..127 and wraps to 33 past 127, e.g. 127 becomes 33.
+        /// </summary>
+        int Sequenca(int seq)
+        {
+            seq += 1;
+            if (seq > 127) seq = 033;
+            return seq;
+        }
+
+        public bool IsLicenced
+        {
+            get { return m_IsLicenced; }
+            set { m_IsLicenced = value; }
+        }
+
+
+    }
+}

@@ -1,0 +1,13 @@
+using System;
+
+namespace evmeTor
+{
+	public delegate void CloseFrmGostinEventHandler(object sender, CloseFrmGostinEventArgs arg);
+
+	public class CloseFrmGostinEventArgs: EventArgs
+	{
+		public CloseFrmGostinEventArgs()
+		{
+		}
+	}
+}
