@@ -7,7 +7,7 @@ using System.Data;
 
 using ZalmeDor.Core.Common;
 using ZalmeDor.IServices;
-using ZalmeDor.IServices.MultiLang;
+using static ZalmeDor.IServices.MultiLang;
 
 using ZalmeDor.Services;
 

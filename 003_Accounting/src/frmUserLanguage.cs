@@ -10,7 +10,7 @@ using System.Resources;
 
 using ZalmeDor.Core.Common;
 using ZalmeDor.IServices;
-using ZalmeDor.IServices.MultiLang;
+using static ZalmeDor.IServices.MultiLang;
 
 using ZalmeDor.Services;
 

@@ -6,7 +6,7 @@ using System.Windows.Forms;
 using ZalmeDor.Core;
 using ZalmeDor.Services;
 using ZalmeDor.IServices;
-using ZalmeDor.IServices.MultiLang;
+using static ZalmeDor.IServices.MultiLang;
 using evveVio.Base;
 using evveVio.Controls;
 

@@ -9,6 +9,12 @@ namespace ZalmeDor.Core.Services
         protected bool m_isInitialize = false;
         protected Hashtable servicesHashtable = new Hashtable();
         protected ArrayList serviceList = new ArrayList();
+        protected static ServiceManager m_Services;
+
+        public static ServiceManager Services
+        {
+            get { return m_Services; }
+        }
 
         public ServiceManager()
         {}

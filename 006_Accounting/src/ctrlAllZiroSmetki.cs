@@ -4,7 +4,7 @@ using System.Text;
 using System.Windows.Forms;
 using System.Drawing;
 
-using ZalmeDor.IServices.MultiLang;
+using static ZalmeDor.IServices.MultiLang;
 
 using evveVio.Base;
 

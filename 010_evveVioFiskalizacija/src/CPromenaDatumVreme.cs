@@ -2,7 +2,7 @@ using System;
 using System.Windows.Forms;
 using ZalmeDor.Services;
 using evveVio.Base;
-using ZalmeDor.LicenseManager;
+using static ZalmeDor.LicenseManager;
 
 namespace evveVio.Fiskalizacija
 {

@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using evveVio.Base;
 using evveVio.Controls;
 using ZalmeDor.Services;
-using ZalmeDor.IServices.MultiLang;
+using static ZalmeDor.IServices.MultiLang;
 
 namespace Accounting
 {

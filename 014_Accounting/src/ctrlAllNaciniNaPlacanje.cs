@@ -4,7 +4,7 @@ using System.Drawing;
 using System.Data;
 using System.Data.SqlClient;
 using System.ComponentModel;
-using ZalmeDor.IServices.MultiLang;
+using static ZalmeDor.IServices.MultiLang;
 
 namespace Accounting
 {

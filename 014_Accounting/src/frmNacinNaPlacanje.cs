@@ -1,7 +1,7 @@
 using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
-using ZalmeDor.IServices.MultiLang;
+using static ZalmeDor.IServices.MultiLang;
 
 namespace Accounting
 {

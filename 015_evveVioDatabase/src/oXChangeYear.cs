@@ -3,7 +3,7 @@ using System.Windows.Forms;
 using System.Resources;
 using System.Drawing;
 using evveVio.Base;
-using ZalmeDor.IServices.MultiLang;
+using static ZalmeDor.IServices.MultiLang;
 
 namespace evveVio.Database
 {

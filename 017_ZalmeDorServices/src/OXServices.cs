@@ -20,12 +20,12 @@ namespace ZalmeDor.Services
 
             // Services are registered in this order. MenuService is added before
             // ConfigFunctionService, which it looks up only when building a MenuStrip.
-            ZalmeDor.Core.Services.ServiceManager.Services.AddService(new LanguageManager());
-            ZalmeDor.Core.Services.ServiceManager.Services.AddService(new LanguageService());
-            ZalmeDor.Core.Services.ServiceManager.Services.AddService(new SQLConnectionService.SQLConnectionService());
-            ZalmeDor.Core.Services.ServiceManager.Services.AddService(new MenuService.MenuService());
-            ZalmeDor.Core.Services.ServiceManager.Services.AddService(new DokumentNumberService());
-            ZalmeDor.Core.Services.ServiceManager.Services.AddService(new ConfigFunctionService());
+            oXServices.Services.AddService(new LanguageManager());
+            oXServices.Services.AddService(new LanguageService());
+            oXServices.Services.AddService(new SQLConnectionService.SQLConnectionService());
+            oXServices.Services.AddService(new MenuService.MenuService());
+            oXServices.Services.AddService(new DokumentNumberService());
+            oXServices.Services.AddService(new ConfigFunctionService());
         }
         public OXServices()
         {

@@ -3,8 +3,8 @@ using System.Text;
 using System.IO;
 using System.Windows.Forms;
 using System.Diagnostics;
-using ZalmeDor.LicenseManager;
-using ZalmeDor.IServices.MultiLang;
+using static ZalmeDor.LicenseManager;
+using static ZalmeDor.IServices.MultiLang;
 
 namespace evveVio.Fiskalizacija
 {

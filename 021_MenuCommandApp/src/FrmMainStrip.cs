@@ -12,9 +12,9 @@ namespace MenuCommandApp
 
 	using Accounting.Izvoz;
 
-	using ZalmeDor.IServices.MultiLang;
+	using static ZalmeDor.IServices.MultiLang;
 	using ZalmeDor.IServices;
-	using ZalmeDor.LicenseManager;
+	using static ZalmeDor.LicenseManager;
 	using ZalmeDor.Core.Services;
 	using evveVio.IzlezniFakturi;	
 	using evveVio.Base.Help;
@@ -39,7 +39,7 @@ namespace MenuCommandApp
 			public IMenuComparer()
 			{
 			}
-			public int Compare(Zalmedor, Object y) 
+			public int Compare(Object x, Object y) 
 			{
 				IMenuCommand m_IMenuCommand1= x as IMenuCommand;
 				IMenuCommand m_IMenuCommand2= y as IMenuCommand;

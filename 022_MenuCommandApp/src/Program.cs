@@ -4,8 +4,10 @@ using Accounting;
 using ZalmeDor.Services;
 using ZalmeDor.IServices;
 using evveVio.Base;
-using ZalmeDor.LicenseManager;
+using static ZalmeDor.LicenseManager;
 using ZalmeDor.License;
+
+[assembly: ZalmeDor.License.LicenseRequstAtribute("oXRecepcija", "1.0.0", 1, true)]
 
 namespace MenuCommandApp
 {

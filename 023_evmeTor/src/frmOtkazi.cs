@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Forms;
 using System.Drawing;
-using ZalmeDor.IServices.MultiLang;
+using static ZalmeDor.IServices.MultiLang;
 using ZalmeDor.Services;
 using ZalmeDor.IServices;
 using ZalmeDor.Core.Services;

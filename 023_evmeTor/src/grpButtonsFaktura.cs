@@ -8,7 +8,7 @@ using System.Data;
 using evmeTor;
 using evveVio.Base;
 using ZalmeDor.IServices;
-using ZalmeDor.IServices.MultiLang;
+using static ZalmeDor.IServices.MultiLang;
 using ZalmeDor.Services;
 
 

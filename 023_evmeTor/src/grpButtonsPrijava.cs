@@ -5,7 +5,7 @@ namespace evmeTor
 	using System.ComponentModel;
 	using System.Windows.Forms;
 
-	using ZalmeDor.IServices.MultiLang;
+	using static ZalmeDor.IServices.MultiLang;
 
 	using evveVio.Base;
 

@@ -3,7 +3,7 @@ using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
 
-using ZalmeDor.IServices.MultiLang;
+using static ZalmeDor.IServices.MultiLang;
 using ZalmeDor.IServices.DatotekeService;
 using ZalmeDor.IServices.BusinessPartnersService;
 using ZalmeDor.IServices.GeneralService;

@@ -2,7 +2,7 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using evveVio.Base;
-using ZalmeDor.LicenseManager;
+using static ZalmeDor.LicenseManager;
 using Microsoft.Win32;
 using ZalmeDor.Services;
 

@@ -6,7 +6,7 @@ using ZalmeDor.DBController;
 using ZalmeDor.Core.Services;
 using evveVio.Base;
 using System.Net.Sockets;
-using ZalmeDor.LicenseManager;
+using static ZalmeDor.LicenseManager;
 
 
 namespace evveVio.Fiskalizacija

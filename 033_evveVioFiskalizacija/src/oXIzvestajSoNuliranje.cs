@@ -7,7 +7,7 @@ using ZalmeDor.Core.Services;
 using System.Drawing;
 using evveVio.Base;
 using System.Net.Sockets;
-using ZalmeDor.LicenseManager;
+using static ZalmeDor.LicenseManager;
 
 namespace evveVio.Fiskalizacija
 {

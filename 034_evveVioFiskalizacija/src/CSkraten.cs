@@ -5,7 +5,7 @@ using ZalmeDor.Core.Services;
 using evveVio.Base;
 using System.Windows.Forms;
 
-using ZalmeDor.LicenseManager;
+using static ZalmeDor.LicenseManager;
 
 namespace evveVio.Fiskalizacija
 {

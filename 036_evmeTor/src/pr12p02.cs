@@ -3,9 +3,7 @@ using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
 using ZalmeDor.IServices;
-using ZalmeDor.IServices.MultiLang;
-using ZalmeDor.Services.DataServices;
-using ZalmeDor.Services.ComponentServices;
+using static ZalmeDor.IServices.MultiLang;
 
 
 namespace evmeTor {

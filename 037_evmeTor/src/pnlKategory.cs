@@ -4,8 +4,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using Accounting;
 using ZalmeDor.IServices;
-using ZalmeDor.IServices.MultiLang;
-using SqlConnectionAccounting.oXSQL;
+using static ZalmeDor.IServices.MultiLang;
 
 namespace evmeTor
 {

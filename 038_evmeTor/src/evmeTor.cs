@@ -8,12 +8,11 @@ using evveVio.Common;
 using evveVio.Controls;
 using evveVio.SQLConnection;
 using evmeTor.Controls;
-using evmeTor.Prostorij;
 
 using System.Windows.Forms;
 using System.Drawing;
 
-using ZalmeDor.IServices.MultiLang;
+using static ZalmeDor.IServices.MultiLang;
 
 namespace evmeTor
 {

@@ -4,7 +4,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.Data.SqlClient;
 using evmeTor.Controls;
-using ZalmeDor.IServices.MultiLang;
+using static ZalmeDor.IServices.MultiLang;
 
 namespace evmeTor
 {

@@ -1,6 +1,6 @@
 using System;
 using ZalmeDor.IServices;
-using ZalmeDor.IServices.MultiLang;
+using static ZalmeDor.IServices.MultiLang;
 using evveVio.Base;
 
 namespace evmeTor

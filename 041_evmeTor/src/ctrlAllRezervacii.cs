@@ -11,7 +11,7 @@ using ZalmeDor.Core.ObjectRequest;
 using ZalmeDor.Core.ObjPattern.MyColl;
 using evmeTor.Controls;
 
-using ZalmeDor.IServices.MultiLang;
+using static ZalmeDor.IServices.MultiLang;
 using evveVio.Common;
 using Accounting;
 

@@ -9,7 +9,7 @@ using ZalmeDor.Core.ObjectDataBase;
 using ZalmeDor.Core.ObjectRequest;
 using ZalmeDor.Core.ObjPattern.MyColl;
 using evmeTor.Controls;
-using ZalmeDor.IServices.MultiLang;
+using static ZalmeDor.IServices.MultiLang;
 
 namespace evmeTor
 {

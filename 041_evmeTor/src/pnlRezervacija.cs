@@ -5,7 +5,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using Accounting;
 using System.Runtime.CompilerServices;
-using ZalmeDor.LicenseManager;
+using static ZalmeDor.LicenseManager;
 using ZalmeDor.Services;
 using ZalmeDor.IServices;
 using evmeTor;

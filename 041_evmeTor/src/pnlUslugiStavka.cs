@@ -4,7 +4,7 @@ namespace evmeTor
 	using System.Drawing;
 	using System.ComponentModel;
 	using System.Windows.Forms;
-	using ZalmeDor.IServices.MultiLang;
+	using static ZalmeDor.IServices.MultiLang;
 
 	 
 	/// <summary>

@@ -6,7 +6,7 @@ using System.Text;
 using System.Windows.Forms;
 using evmeTor.Controls;
 using Accounting;
-using ZalmeDor.IServices.MultiLang;
+using static ZalmeDor.IServices.MultiLang;
 
 namespace evmeTor {
     /// <summary>

@@ -6,7 +6,7 @@ using System.Drawing;
 using System.Data;
 using System.Windows.Forms;
 using System.Runtime.CompilerServices;
-using ZalmeDor.IServices.MultiLang;
+using static ZalmeDor.IServices.MultiLang;
 using ZalmeDor.Services;
 using evveVio.Common;
 using Accounting;

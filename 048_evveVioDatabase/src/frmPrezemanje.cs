@@ -2,8 +2,8 @@ using System;
 using System.Text;
 using System.Windows.Forms;
 
-using ZalmeDor.LicenseManager;
-using ZalmeDor.IServices.MultiLang;
+using static ZalmeDor.LicenseManager;
+using static ZalmeDor.IServices.MultiLang;
 using evveVio.Base;
 
 namespace evveVio.Database

@@ -5,8 +5,8 @@ using System.Windows.Forms;
 using evveVio.Base;
 using ZalmeDor.Services;
 using ZalmeDor.IServices;
-using ZalmeDor.IServices.MultiLang;
-using ZalmeDor.LicenseManager;
+using static ZalmeDor.IServices.MultiLang;
+using static ZalmeDor.LicenseManager;
 using System.IO;
 
 namespace evveVio.Database

@@ -5,7 +5,7 @@ using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
 
-using ZalmeDor.LicenseManager;
+using static ZalmeDor.LicenseManager;
 using evveVio.Base;
 using ZalmeDor.Core.Services;
 using ZalmeDor.Services;

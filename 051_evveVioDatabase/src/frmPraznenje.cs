@@ -6,7 +6,7 @@ using System.Windows.Forms;
 using Accounting;
 using evveVio.Base;
 
-using ZalmeDor.LicenseManager;
+using static ZalmeDor.LicenseManager;
 using ZalmeDor.Services;
 using ZalmeDor.IServices;
 using ZalmeDor.Core;

@@ -7,9 +7,9 @@ using System.Xml;
 using evveVio.Base;
 
 using ZalmeDor.Services;
-using ZalmeDor.IServices.MultiLang;
+using static ZalmeDor.IServices.MultiLang;
 using ZalmeDor.Core.Services;
-using ZalmeDor.LicenseManager;
+using static ZalmeDor.LicenseManager;
 
 namespace evveVio.Database
 {

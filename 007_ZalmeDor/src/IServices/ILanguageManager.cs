@@ -15,5 +15,11 @@ namespace ZalmeDor.IServices
         {
             get;
         }
+
+        evveVio.Base.Language GetLanguage(string langName);
+
+        Hashtable GetLangStrings(evveVio.Base.Language lang);
+
+        string GetLangugeImage(evveVio.Base.Language lang);
     }
 }

@@ -17,6 +17,11 @@ namespace ZalmeDor.IServices
 
         string GetLanguageImagePath();
 
+        evveVio.Base.Language Language
+        {
+            get;
+        }
+
         Hashtable Strings
         {
             get;

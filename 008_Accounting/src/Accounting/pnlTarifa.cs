@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Forms;
 using ZalmeDor.IServices;
-using ZalmeDor.IServices.MultiLang;
+using static ZalmeDor.IServices.MultiLang;
 using evveVio.Base;
 using evveVio.Controls;
 

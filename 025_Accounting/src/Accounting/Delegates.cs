@@ -12,6 +12,7 @@ namespace Accounting
 	public delegate void MoveInAllEdMerkiEventHandler(object sender, MoveInAllEdMerkiEventArgs arg);
 	//pomosni delegati:
 	public delegate void NewEdMerkaEventHandler(object sender, NewEdMerkaEventArgs arg);
+	public delegate void StatusBarInfEdMerkaEventHandler(object sender, StatusBarInfEdMerkaEventArgs arg);
 
 
 	#region pomosno

@@ -5,7 +5,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.Data;
 using System.Data.SqlClient;
-using ZalmeDor.IServices.MultiLang;
+using static ZalmeDor.IServices.MultiLang;
 using ZalmeDor.Services;
 using evveVio.Base;
 using evveVio.Controls;

@@ -5,7 +5,7 @@ using System.Drawing;
 using System.Data;
 using System.Windows.Forms;
 using System.Text;
-using ZalmeDor.IServices.MultiLang;
+using static ZalmeDor.IServices.MultiLang;
 
 namespace Accounting
 {

@@ -6,7 +6,7 @@ using System.Data.SqlClient;
 using evveVio.Proizvodi.Properties;
 using ZalmeDor.Services;
 using ZalmeDor.IServices;
-using ZalmeDor.IServices.MultiLang;
+using static ZalmeDor.IServices.MultiLang;
 using evveVio.SQLConnection;
 using System.Drawing;
 using ZalmeDor.Core;

@@ -8,7 +8,7 @@ using Accounting;
 using ZalmeDor.Core.Services;
 using ZalmeDor.Services;
 using evveVio.Base;
-using ZalmeDor.IServices.MultiLang;
+using static ZalmeDor.IServices.MultiLang;
 
 
 

@@ -1,6 +1,6 @@
 namespace Accounting
 {
-    using ZalmeDor.IServices.MultiLang;
+    using static ZalmeDor.IServices.MultiLang;
     using System.ComponentModel;
     using System.Drawing;
     using System.Windows.Forms;

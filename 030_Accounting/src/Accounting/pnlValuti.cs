@@ -2,10 +2,9 @@ using System;
 using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
-using pr01p16.ObjectValuta;
 
 using ZalmeDor.Services;
-using ZalmeDor.IServices.MultiLang;
+using static ZalmeDor.IServices.MultiLang;
 using evveVio.Base;
 using evveVio.Controls;
 

@@ -23,13 +23,13 @@ namespace ZalmeDor.License.WMI
 			String sID = "0000000000000000";
 			ManagementObjectSearcher sSearcher = new ManagementObjectSearcher("Select * From Win32_Processor Where DeviceID=\"CPU0\"");
 			ManagementObjectCollection sOCollection = null;
-			if(!sSearcher.Scope.IsConnected)
-			{
-				sSearcher.Scope.Connect();
-			}
 
 			try
 			{
+				if(!sSearcher.Scope.IsConnected)
+				{
+					sSearcher.Scope.Connect();
+				}
 				sOCollection = sSearcher.Get();
 				foreach (ManagementObject sOB in sOCollection)
 				{

@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using ZalmeDor.Core.Services;
-using ZalmeDor.Core.Controls;
 using evveVio.Base;
 using ZalmeDor.IServices;
 

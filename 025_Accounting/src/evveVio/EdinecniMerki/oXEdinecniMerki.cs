@@ -2,7 +2,7 @@ using System;
 using System.Data.SqlClient;
 using System.Windows.Forms; 
 using ZalmeDor.IServices;
-using ZalmeDor.IServices.MultiLang;
+using static ZalmeDor.IServices.MultiLang;
 using ZalmeDor.Services;
 using evveVio.Base;
 using evveVio.SQLConnection;

@@ -4,7 +4,7 @@ using System.Resources;
 using System.Xml.Serialization;
 
 using evveVio.Base;
-using ZalmeDor.IServices.MultiLang;
+using static ZalmeDor.IServices.MultiLang;
 using Accounting;
 
 
