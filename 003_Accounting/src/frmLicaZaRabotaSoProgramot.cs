@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using System.Resources;
 using System.Data;
 
-using ZalmeDor.Core.Common;
 using ZalmeDor.IServices;
 using static ZalmeDor.IServices.MultiLang;
 
@@ -15,7 +14,6 @@ using ZalmeDor.Services;
 using evveVio;
 using evveVio.Base;
 using evveVio.SQLConnection;
-using evveVio.CustomControls;
 
 
 namespace Accounting

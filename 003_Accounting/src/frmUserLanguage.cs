@@ -8,14 +8,12 @@ using evveVio;
 using evveVio.Base;
 using System.Resources;
 
-using ZalmeDor.Core.Common;
 using ZalmeDor.IServices;
 using static ZalmeDor.IServices.MultiLang;
 
 using ZalmeDor.Services;
 
 using evveVio.Valuti;
-using evveVio.ProdajnoMesto;
 
 
 namespace Accounting

@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using System.Drawing;
 
 using evveVio.Base;
+[assembly: ZalmeDor.License.LicenseRequstAtribute("pr10p03", "1.0.0", 1, true)]
 
 namespace evveVio.Fiskalizacija
 {

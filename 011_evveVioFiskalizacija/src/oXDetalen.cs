@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using Accounting;
 using evveVio.Base;
+[assembly: ZalmeDor.License.LicenseRequstAtribute("pr10p05", "1.0.0", 1, true)]
 
 
 namespace evveVio.Fiskalizacija

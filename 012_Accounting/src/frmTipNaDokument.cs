@@ -6,7 +6,6 @@ using System.Data;
 using ZalmeDor.IServices;
 using static ZalmeDor.IServices.MultiLang;
 using evveVio.TipoviNaDokumenti;
-using oXControls;
 
 namespace Accounting
 {

@@ -561,7 +561,7 @@ namespace Accounting
 		#region ctrlAlldok_xxx
 
 		#region ctrlAllDok_NewDokument(object sender, NewDokumentEventArgs arg)
-		private void ctrlAllDok_NewDokument(object sender, evveVio.Controls.NewDokumentEventArgs arg)
+		private void ctrlAllDok_NewDokument(object sender, NewDokumentEventArgs arg)
 		{
 			this.New();
 			this.txtDokument.Enabled = true;
@@ -569,7 +569,7 @@ namespace Accounting
 		}
 		#endregion
 		#region ctrlAllDok_SelectOneOffAllDokumenti(object sender, SelectFromAllDokumentiEventArgs arg)
-		private void ctrlAllDok_SelectOneOffAllDokumenti(object sender, evveVio.Controls.SelectFromAllDokumentiEventArgs arg)
+		private void ctrlAllDok_SelectOneOffAllDokumenti(object sender, SelectFromAllDokumentiEventArgs arg)
 		{
 			this.m_grpTipNaDokumentProperties.Enabled = true;
 			this.txtDokument.Enabled = true;
@@ -588,7 +588,7 @@ namespace Accounting
 		/// Shows the highlighted type without changing m_TipNaDokument, so moving through the list
 		/// does not change what Save would write.
 		/// </summary>
-		private void ctrlAllDok_MoveInAll(object sender, evveVio.Controls.MoveInAllDokumentiEventArgs arg)
+		private void ctrlAllDok_MoveInAll(object sender, MoveInAllDokumentiEventArgs arg)
 		{
 			CTipNaDokument TipDokum = this.colTipDokument.FindTipNaDokument(arg.Dokument);
 			this.ObjectToControl(TipDokum);

@@ -9,8 +9,8 @@ namespace Accounting
 {
 	#region Event handler and event arg class
 
-	public delegate void StatusBarInfPlacanjeEventHandler(Object sender, StatusBarInfPlacanjeEventArgs arg);
-	public delegate void EscapePlacanjeEventHandler(Object sender, EscapePlacanjeEventArgs arg);
+	// repeat of IDBPlacanje.cs: public delegate void StatusBarInfPlacanjeEventHandler(Object sender, StatusBarInfPlacanjeEventArgs arg);
+	// repeat of IDBPlacanje.cs: public delegate void EscapePlacanjeEventHandler(Object sender, EscapePlacanjeEventArgs arg);
 
 	/// <summary>
 	/// Carries the text to show in the host's status bar. An empty string clears it.

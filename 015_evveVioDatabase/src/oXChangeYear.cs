@@ -4,6 +4,7 @@ using System.Resources;
 using System.Drawing;
 using evveVio.Base;
 using static ZalmeDor.IServices.MultiLang;
+[assembly: ZalmeDor.License.LicenseRequstAtribute("pr15p02", "1.0.0", 1, true)]
 
 namespace evveVio.Database
 {

@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using System.IO.Ports;
 using System.Diagnostics;
 using System.IO;
+[assembly: ZalmeDor.License.LicenseRequstAtribute("evveVio.Fiskalizacija", "1.0.0", 1, true)]
 
 namespace evveVio.Fiskalizacija
 {

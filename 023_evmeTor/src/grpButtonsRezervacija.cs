@@ -4,21 +4,15 @@ using System.ComponentModel;
 using System.Windows.Forms;
 
 using static ZalmeDor.IServices.MultiLang;
-using ZalmeDor.IServices.DatotekeService;
-using ZalmeDor.IServices.BusinessPartnersService;
-using ZalmeDor.IServices.GeneralService;
-using ZalmeDor.IServices.ReceptionService;
-using ZalmeDor.IServices.OrganisationService;
-using ZalmeDor.IServices.TypesService;
 
-using Accounting=ZalmeDor.Services.Accounting;
-using BusinessPartners=ZalmeDor.Services.BusinessPartners;
 
 namespace evmeTor
 {
+#if REPEAT // the same delegates, with typed arguments, stand in grpButtonsPrijava.cs
 	public delegate void EscFromButtonsEventHandler(object sender, EventArgs e);
 	public delegate void EscFromButtonPotvrdiEventHandler(object sender, EventArgs e);
 	public delegate void ButtonsRezervacijaEventHandler(object sender, ButtonsRezervacijaEventArgs e);
+#endif
 
 	public class EscFromButtonsEventArgs: EventArgs
 	{

@@ -389,7 +389,7 @@ namespace evveVio {
             }
         }
 
-        private void frmIzlez_IzlezOdFaktura(object source, evveVio.Accounting.IzlezOdFakturaEventArgs arg)
+        private void frmIzlez_IzlezOdFaktura(object source, Accounting.IzlezOdFakturaEventArgs arg)
         {
             DaNe = arg.IzlezDaNe;
         }
@@ -537,7 +537,7 @@ namespace evveVio {
                     break;
 
                 case (int)(evveVio.Base.Ogranicuvanje.Valuta):
-                    evveVio.Accounting.CValuti valuta;
+                    Accounting.CValuti valuta;
                     valuta = vratiValuta.FindValuta(txtConfigValue.Text.Trim());
                     if (valuta == null)
                     {

@@ -5,6 +5,7 @@ using evveVio.Base;
 using static ZalmeDor.LicenseManager;
 using Microsoft.Win32;
 using ZalmeDor.Services;
+[assembly: ZalmeDor.License.LicenseRequstAtribute("pr10p01", "1.0.0", 1, true)]
 
 namespace evveVio.Fiskalizacija
 {

@@ -1,8 +1,6 @@
 using System;
 using System.Windows.Forms;
-using ZalmeDor.Skins;
 using ZalmeDor.Services;
-using ZalmeDor.DBController;
 using ZalmeDor.Core.Services;
 using evveVio.Base;
 using System.Net.Sockets;

@@ -1,13 +1,12 @@
 using System;
 using System.Windows.Forms;
-using ZalmeDor.Skins;
 using ZalmeDor.Services;
-using ZalmeDor.DBController;
 using ZalmeDor.Core.Services;
 using System.Drawing;
 using evveVio.Base;
 using System.Net.Sockets;
 using static ZalmeDor.LicenseManager;
+[assembly: ZalmeDor.License.LicenseRequstAtribute("pr10p02", "1.0.0", 1, true)]
 
 namespace evveVio.Fiskalizacija
 {

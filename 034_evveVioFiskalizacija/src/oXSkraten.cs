@@ -3,6 +3,7 @@ using System.Windows.Forms;
 using System.Drawing;
 using evveVio.Base;
 using evveVio.Controls;
+[assembly: ZalmeDor.License.LicenseRequstAtribute("pr10p04", "1.0.0", 1, true)]
 
 namespace evveVio.Fiskalizacija
 {

@@ -4,6 +4,7 @@ using System.Drawing;
 using System.Data;
 using System.Windows.Forms;
 using Accounting;
+using ZalmeDor.IServices;
 using static ZalmeDor.IServices.MultiLang;
 
 namespace evmeTor

@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using evveVio.Base;
+[assembly: ZalmeDor.License.LicenseRequstAtribute("pr13p01", "1.0.0", 1, true)]
 namespace evmeTor
 {
    public  class oXRecepcijaRezervacija :IMenuCommand 

@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 
 using evveVio.Base;
+[assembly: ZalmeDor.License.LicenseRequstAtribute("pr13p03", "1.0.0", 1, true)]
 
 
 namespace evmeTor

@@ -5,7 +5,7 @@ using System.Drawing;
 
 using evveVio.Base;
 
-using Accounting = pr15p03.evveVio.Database;
+[assembly: ZalmeDor.License.LicenseRequstAtribute("pr15p03", "1.0.0", 1, true)]
 
 
 namespace evveVio.Database

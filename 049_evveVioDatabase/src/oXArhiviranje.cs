@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
+[assembly: ZalmeDor.License.LicenseRequstAtribute("pr15p04", "1.0.0", 1, true)]
 
 namespace evveVio.Database
 {

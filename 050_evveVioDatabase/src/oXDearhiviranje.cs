@@ -3,6 +3,7 @@ using evveVio.Base;
 using System.Windows.Forms;
 using System.Drawing;
 using System.Diagnostics;
+[assembly: ZalmeDor.License.LicenseRequstAtribute("pr15p05", "1.0.0", 1, true)]
 
 namespace evveVio.Database
 {

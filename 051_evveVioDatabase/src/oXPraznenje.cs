@@ -3,6 +3,7 @@ using System.Windows.Forms;
 using evveVio.Base;
 using System.Drawing;
 using System.Data.SqlClient;
+[assembly: ZalmeDor.License.LicenseRequstAtribute("pr15p10", "1.0.0", 1, true)]
  
 namespace evveVio.Database
 {

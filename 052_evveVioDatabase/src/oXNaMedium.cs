@@ -2,6 +2,7 @@ using System;
 using System.Windows.Forms;
 using evveVio.Base;
 using System.Drawing;
+[assembly: ZalmeDor.License.LicenseRequstAtribute("pr15p07", "1.0.0", 1, true)]
 
 namespace evveVio.Database
 {

@@ -4,6 +4,7 @@ using evveVio.Base;
 using System.Resources;
 using System.Windows.Forms;
 using ZalmeDor.IServices;
+[assembly: ZalmeDor.License.LicenseRequstAtribute("pr15p08", "1.0.0", 1, true)]
 
 namespace evveVio.Database
 {

@@ -106,7 +106,7 @@ namespace ElriLia
       this.taskBackUP.Size = new System.Drawing.Size(344, 50);
       this.taskBackUP.TabIndex = 5;
       this.taskBackUP.TaskName = "Creating  backup form current database.";
-      this.taskBackUP.TaskStatus = ElriLia.ucStatusTask.En_Status.Not_Started;
+      this.taskBackUP.TaskStatus = -1;
       this.taskBackUP.TaskSteps = 100;
       // 
       // taskRunSQL
@@ -119,7 +119,7 @@ namespace ElriLia
       this.taskRunSQL.Size = new System.Drawing.Size(344, 50);
       this.taskRunSQL.TabIndex = 6;
       this.taskRunSQL.TaskName = "Running SQL script.";
-      this.taskRunSQL.TaskStatus = ElriLia.ucStatusTask.En_Status.Not_Started;
+      this.taskRunSQL.TaskStatus = -1;
       this.taskRunSQL.TaskSteps = 100;
       // 
       // ucSynRunSQL
@@ -161,7 +161,7 @@ namespace ElriLia
 
       if (statusControl != null)
       {
-        statusControl.TaskStatus = ucStatusTask.En_Status.Running;
+        statusControl.TaskStatus = 0;
         statusControl.Refresh();
         // Repaint at once, since progress callbacks may arrive while the UI thread is busy and the
         // change would otherwise not show.
@@ -229,7 +229,7 @@ namespace ElriLia
 
       if (statusControl != null)
       {
-        statusControl.TaskStatus = ucStatusTask.En_Status.Completed;
+        statusControl.TaskStatus = 1;
         statusControl.Refresh();
         this.Refresh();
       }

@@ -9,7 +9,7 @@ using System.Xml.Serialization;
 using ZalmeDor.Services;
 using System.Xml.Schema; 
 using ZalmeDor.IServices;
-using Lang = ZalmeDor.IServices.MultiLang.Lang;
+using static ZalmeDor.IServices.MultiLang;
 
 namespace Accounting
 {

@@ -8,10 +8,10 @@ using evveVio.SQLConnection;
 namespace Accounting
 {
     #region Delegati
-    public delegate void EscapeFromProizvodiEventHandler(object sender, EscapeFromProizvodiEventArgs arg);
-    public delegate void SelectFromAllProizvodiEventHandler(object sender, SelectFromAllProizvodiEventArgs arg);
+    // repeat of ctrlAllProizvodi.cs: public delegate void EscapeFromProizvodiEventHandler(object sender, EscapeFromProizvodiEventArgs arg);
+    // repeat of ctrlAllProizvodi.cs: public delegate void SelectFromAllProizvodiEventHandler(object sender, SelectFromAllProizvodiEventArgs arg);
     public delegate void StatusBarProInfEventHandler(object sender, StatusBarProInfEventArgs arg);
-    public delegate void NewProizvodEventHandler(object sender, NewProizvodEventArgs arg);
+    // repeat of ctrlAllProizvodi.cs: public delegate void NewProizvodEventHandler(object sender, NewProizvodEventArgs arg);
     #endregion
 
     #region Eventi

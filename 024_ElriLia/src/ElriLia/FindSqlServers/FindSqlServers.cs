@@ -3,6 +3,7 @@ using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
 using System.Data.SqlClient;
+using Pixel.Controls;
 
 namespace ElriLia.FindSqlServers
 {
