@@ -438,11 +438,11 @@ namespace Accounting {
             this.m_grpLiceProperties = new System.Windows.Forms.GroupBox();
             this.lblJazikFix = new System.Windows.Forms.Label();
             this.cmbBoxJazik = new System.Windows.Forms.ComboBox();
-            this.txtAktivna = new evveVio.Controls.txtControl();
+            this.txtAktivna = new txtControl();
             this.lblAktivna = new System.Windows.Forms.Label();
-            this.txtLiceIme = new evveVio.Controls.txtControl();
+            this.txtLiceIme = new txtControl();
             this.lblLiceIme = new System.Windows.Forms.Label();
-            this.txtLice = new evveVio.Controls.txtControl();
+            this.txtLice = new txtControl();
             this.lblLice = new System.Windows.Forms.Label();
             this.panelButtons = new System.Windows.Forms.Panel();
             this.btnRecord = new System.Windows.Forms.Button();

@@ -122,16 +122,16 @@ namespace Accounting
 		private void InitializeComponent()
 		{
             this.m_grpZiroSmetkaProperties = new System.Windows.Forms.GroupBox();
-            this.txtSWIFT = new evveVio.Controls.txtControl();
+            this.txtSWIFT = new txtControl();
             this.lblSWIFT = new System.Windows.Forms.Label();
-            this.txtIBAN = new evveVio.Controls.txtControl();
+            this.txtIBAN = new txtControl();
             this.lblIBAN = new System.Windows.Forms.Label();
-            this.txtAktivna = new evveVio.Controls.txtControl();
+            this.txtAktivna = new txtControl();
             this.lblAktivna = new System.Windows.Forms.Label();
-            this.txtZiroSmetkaID = new evveVio.Controls.txtControl();
+            this.txtZiroSmetkaID = new txtControl();
             this.lblZS = new System.Windows.Forms.Label();
-            this.txtDeponentnaBanka = new evveVio.Controls.txtControl();
-            this.txtZiroSmetka = new evveVio.Controls.txtControl();
+            this.txtDeponentnaBanka = new txtControl();
+            this.txtZiroSmetka = new txtControl();
             this.lblDeponentnaBanka = new System.Windows.Forms.Label();
             this.lblZiroSmetka = new System.Windows.Forms.Label();
             this.panelButtons = new System.Windows.Forms.Panel();

@@ -115,15 +115,15 @@ namespace Accounting
 		private void InitializeComponent()
 		{
 			this.m_grpTipNaDokumentProperties = new System.Windows.Forms.GroupBox();
-			this.txtRedenBroj = new evveVio.Controls.txtControl();
+			this.txtRedenBroj = new txtControl();
 			this.lblRedenBroj = new System.Windows.Forms.Label();
-			this.txtDefaultKomentar = new evveVio.Controls.txtControl();
-			this.txtNalogEkstenzija = new evveVio.Controls.txtControl();
-			this.txtNumeracija = new evveVio.Controls.txtControl();
-			this.txtDokument = new evveVio.Controls.txtControl();
+			this.txtDefaultKomentar = new txtControl();
+			this.txtNalogEkstenzija = new txtControl();
+			this.txtNumeracija = new txtControl();
+			this.txtDokument = new txtControl();
 			this.lblDefaultKomentar = new System.Windows.Forms.Label();
 			this.lblNalogEkstenzija = new System.Windows.Forms.Label();
-			this.txtIme = new evveVio.Controls.txtControl();
+			this.txtIme = new txtControl();
 			this.lblIme = new System.Windows.Forms.Label();
 			this.lblNumeracija = new System.Windows.Forms.Label();
 			this.lblDokument = new System.Windows.Forms.Label();

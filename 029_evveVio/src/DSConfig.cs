@@ -5,8 +5,8 @@ using System.Data.SqlClient;
 namespace evveVio
 {
 	/// <summary>
-	/// The configuration rows the settings grid shows: each default of tblDefaultKonfiguracija with
-	/// the value in force (the row of tblKonfiguracija, else the default).
+	/// The configuration rows the settings grid shows, read from the database view ViewConfiguracija:
+	/// each default of tblDefaultKonfiguracija with the value in force.
 	/// </summary>
 	public class DSConfig : DataSet
 	{
@@ -26,12 +26,7 @@ namespace evveVio
 		public void FillConfiguracija()
 		{
 			new SQLConnection.CSQLConnection();
-			SqlDataAdapter adapter = new SqlDataAdapter(
-				"SELECT tblDefaultKonfiguracija.ImeID, tblDefaultKonfiguracija.Ogranicuvanje, tblDefaultKonfiguracija.Opis, " +
-				"tblDefaultKonfiguracija.Tip, tblDefaultKonfiguracija.Dolzina, tblDefaultKonfiguracija.Vrednost AS DefaultVrednost, " +
-				"COALESCE(tblKonfiguracija.Vrednost, tblDefaultKonfiguracija.Vrednost) AS Vrednost " +
-				"FROM tblDefaultKonfiguracija LEFT OUTER JOIN tblKonfiguracija ON tblDefaultKonfiguracija.ImeID = tblKonfiguracija.ImeID " +
-				"ORDER BY tblDefaultKonfiguracija.ImeID", SQLConnection.CSQLConnection.m_conn);
+			SqlDataAdapter adapter = new SqlDataAdapter("SELECT ImeID, Ogranicuvanje, Opis, Tip, Dolzina, DefaultVrednost, Vrednost FROM ViewConfiguracija ORDER BY ImeID", SQLConnection.CSQLConnection.m_conn);
 			this.ViewConfiguracija.Clear();
 			adapter.Fill(this.ViewConfiguracija);
 		}

@@ -33,7 +33,10 @@ namespace evmeTor
 		public frmGostin( string guestNmbr):this()
 		{
 			m_GuestNumber = guestNmbr;
+			this.Controls.Remove(this.pGostin);
 			this.pGostin = new pnlGostin(m_GuestNumber);
+			this.pGostin.Location = new System.Drawing.Point(-1, -1);
+			this.Controls.Add(this.pGostin);
 		}
 		
 		protected override void Dispose( bool disposing )

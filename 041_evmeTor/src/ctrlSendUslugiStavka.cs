@@ -1,13 +1,6 @@
 using System;
 using System.Windows.Forms;
 
-using ZalmeDor.Core.ObjPattern.VisualObject;
-using ZalmeDor.Core.ClassFactory;
-using ZalmeDor.Core.Framework.ExceptionHandler;
-using ZalmeDor.OXLicense.LicenseControl;
-using ZalmeDor.Core.ObjectDataBase;
-using ZalmeDor.Core.ObjectRequest;
-using ZalmeDor.Core.ObjPattern.MyColl;
 using evmeTor.Controls;
 using static ZalmeDor.IServices.MultiLang;
 

@@ -10,8 +10,6 @@ using static ZalmeDor.IServices.MultiLang;
 using ZalmeDor.Services;
 using evveVio.Common;
 using Accounting;
-using oXRecepcija.Rezervacija;
-using oXRecepcija.Prijava;
 
 namespace evmeTor
 {

@@ -9,16 +9,7 @@ using Accounting;
 using evveVio.SQLConnection;
 using evveVio.Base;
 using evveVio.Common;
-using pr01p03.Buttons;
-using pr01p07.ObjectPocetniPodatoci;
-using pr01p01;
-using pr01p02;
-using pr01p06;
-using fenneTra.controls;
 
-using pr12p04;
-using pr12p10;
-using pr12p05.ObjectBrisisFaktura;
 
 using evveVio.Fiskalizacija;
 

@@ -4,11 +4,9 @@ using System.Drawing;
 
 using System.Windows.Forms;
 
-using oXRecepcija.controls;
 
 
 using Accounting;
-using hr.apis_it.fiskalna;
 
 using evmeTor;
 

@@ -47,7 +47,6 @@ static class Funcs
         decimal m => (double)m,
         float f => (double)f,
         DateTime dt => FormatDate(dt),
-        TimeSpan ts => ts.ToString("c", Inv),
         Guid g => g.ToString().ToUpperInvariant(),
         int or short or byte or long => Convert.ToInt64(v),
         _ => v,
@@ -62,7 +61,10 @@ static class Funcs
         {
             string s;
             if (v is string vs && Regex.IsMatch(vs, @"^\d{4}-\d{2}-\d{2} \d{2}:\d{2}:\d{2}\.\d{3}$"))
-                s = Styles.TryGetValue(style, out var f) ? ParseDate(vs).ToString(f, Inv) : ParseDate(vs).ToString("MMM d yyyy h:mmtt", Inv).Replace(" 1 ", "  1 ");
+            {
+                var d = ParseDate(vs);
+                s = Styles.TryGetValue(style, out var f) ? d.ToString(f, Inv) : $"{d.ToString("MMM", Inv)} {d.Day,2} {d.Year} {d.ToString("h:mmtt", Inv)}";
+            }
             else s = v is double d ? d.ToString(Inv) : v is byte[] bin ? System.Text.Encoding.UTF8.GetString(bin) : Convert.ToString(v, Inv);
             int len = typeName.Contains('(') ? t.Len : 30;
             return len > 0 && s.Length > len ? s[..len] : s;
@@ -78,15 +80,6 @@ static class Funcs
             throw new SqlError(245, $"Conversion failed when converting the value '{v}' to data type {t.Name}.");
         }
     }
-
-    static object DatePart(string part, DateTime d) => part.ToLowerInvariant() switch
-    {
-        "year" or "yy" or "yyyy" => d.Year, "quarter" or "qq" or "q" => (d.Month + 2) / 3, "month" or "mm" or "m" => d.Month,
-        "dayofyear" or "dy" or "y" => d.DayOfYear, "day" or "dd" or "d" => d.Day, "week" or "wk" or "ww" => Inv.Calendar.GetWeekOfYear(d, CalendarWeekRule.FirstDay, DayOfWeek.Sunday),
-        "weekday" or "dw" => (int)d.DayOfWeek + 1, "hour" or "hh" => d.Hour, "minute" or "mi" or "n" => d.Minute,
-        "second" or "ss" or "s" => d.Second, "millisecond" or "ms" => d.Millisecond,
-        _ => throw new SqlError(155, $"'{part}' is not a recognized datepart option."),
-    };
 
     static DateTime DateAdd(string part, long n, DateTime d) => part.ToLowerInvariant() switch
     {
@@ -146,49 +139,28 @@ static class Funcs
         c.CreateFunction("upper", (object v) => Nul(v) ? null : (object)Convert.ToString(v, Inv).ToUpperInvariant());
         c.CreateFunction("lower", (object v) => Nul(v) ? null : (object)Convert.ToString(v, Inv).ToLowerInvariant());
         c.CreateFunction("getdate", () => FormatDate(DateTime.Now));
-        c.CreateFunction("sysdatetime", () => FormatDate(DateTime.Now));
-        c.CreateFunction("getutcdate", () => FormatDate(DateTime.UtcNow));
         c.CreateFunction("year", (object d) => Nul(d) ? null : (object)Date(d).Year);
         c.CreateFunction("month", (object d) => Nul(d) ? null : (object)Date(d).Month);
         c.CreateFunction("day", (object d) => Nul(d) ? null : (object)Date(d).Day);
-        c.CreateFunction("datepart", (string p, object d) => Nul(d) ? null : DatePart(p, Date(d)));
-        c.CreateFunction("datename", (string p, object d) => Nul(d) ? null : p.StartsWith("m", StringComparison.OrdinalIgnoreCase) && p.Length <= 5 && !p.Equals("mi", StringComparison.OrdinalIgnoreCase)
-            ? Date(d).ToString("MMMM", Inv) : p.Equals("weekday", StringComparison.OrdinalIgnoreCase) || p.Equals("dw", StringComparison.OrdinalIgnoreCase) ? Date(d).DayOfWeek.ToString() : DatePart(p, Date(d)).ToString());
         c.CreateFunction("dateadd", (string p, object n, object d) => Nul(n) || Nul(d) ? null : FormatDate(DateAdd(p, Convert.ToInt64(n, Inv), Date(d))));
         c.CreateFunction("datediff", (string p, object a, object b) => Nul(a) || Nul(b) ? null : (object)DateDiff(p, Date(a), Date(b)));
-        c.CreateFunction("len", (object v) => Nul(v) ? null : (object)(long)Convert.ToString(v is double d ? d.ToString(Inv) : v, Inv).TrimEnd(' ').Length);
-        c.CreateFunction("datalength", (object v) => Nul(v) ? null : (object)(long)(v is byte[] b ? b.Length : Convert.ToString(v, Inv).Length * 2));
+        c.CreateFunction("len", (object v) => Nul(v) ? null : (object)(long)Convert.ToString(v, Inv).TrimEnd(' ').Length);
         c.CreateFunction("charindex", (object f, object v) => Nul(f) || Nul(v) ? null : (object)(long)(Convert.ToString(v, Inv).IndexOf(Convert.ToString(f, Inv), StringComparison.OrdinalIgnoreCase) + 1));
-        c.CreateFunction("charindex", (object f, object v, long st) => Nul(f) || Nul(v) ? null : (object)(long)(Convert.ToString(v, Inv).IndexOf(Convert.ToString(f, Inv), (int)Math.Clamp(st - 1, 0, Convert.ToString(v, Inv).Length), StringComparison.OrdinalIgnoreCase) + 1));
-        c.CreateFunction("_left", (object v, long n) => Nul(v) ? null : (object)new string(Convert.ToString(v, Inv).Take((int)n).ToArray()));
-        c.CreateFunction("_right", (object v, long n) => Nul(v) ? null : (object)(Convert.ToString(v, Inv) is var s2 && s2.Length > n ? s2[^(int)n..] : s2));
-        c.CreateFunction("space", (long n) => new string(' ', (int)Math.Max(n, 0)));
-        c.CreateFunction("replicate", (object v, long n) => Nul(v) ? null : string.Concat(Enumerable.Repeat(Convert.ToString(v, Inv), (int)Math.Max(n, 0))));
-        c.CreateFunction("str", (object v) => Nul(v) ? null : Math.Round(Convert.ToDouble(v, Inv)).ToString(Inv).PadLeft(10));
-        c.CreateFunction("str", (object v, long len, long dec) => Nul(v) ? null : Convert.ToDouble(v, Inv).ToString("F" + dec, Inv).PadLeft((int)len));
-        c.CreateFunction("ceiling", (double v) => Math.Ceiling(v));
-        c.CreateFunction("floor", (double v) => Math.Floor(v));
-        c.CreateFunction("round", (double v, long n, long trunc) => trunc != 0 ? Math.Truncate(v * Math.Pow(10, n)) / Math.Pow(10, n) : Math.Round(v, (int)n, MidpointRounding.AwayFromZero));
-        c.CreateFunction("isnumeric", (object v) => v is long or double || (v is string s3 && double.TryParse(s3, NumberStyles.Float, Inv, out _)) ? 1L : 0L);
+        c.CreateFunction("_left", (object v, long n) => Nul(v) ? null : new string(Convert.ToString(v, Inv).Take((int)n).ToArray()));
+        c.CreateFunction("_right", (object v, long n) => Nul(v) ? null : Convert.ToString(v, Inv) is var r && r.Length > n ? r[^(int)n..] : r);
         c.CreateFunction("newid", () => Guid.NewGuid().ToString().ToUpperInvariant());
         c.CreateFunction("_convert", (string t, object v) => ConvertTo(t, v, 0));
         c.CreateFunction("_convert", (string t, object v, object st) => ConvertTo(t, v, Nul(st) ? 0 : Convert.ToInt32(st, Inv)));
         c.CreateFunction("_dt", (object v, string kind) => v is string str ? Normalize(str, kind) : v);
         c.CreateFunction("db_name", () => s.Database);
-        c.CreateFunction("db_id", () => (long)s.Server.Databases().FindIndex(d => d.Equals(s.Database, StringComparison.OrdinalIgnoreCase)) + 1);
-        c.CreateFunction("user_name", () => "dbo");
-        c.CreateFunction("suser_sname", () => s.User);
-        c.CreateFunction("host_name", () => Environment.MachineName);
         c.CreateFunction("_sysvar", (string name) => s.SysVar(name));
         c.CreateFunction("scope_identity", () => s.LastIdentity);
-        c.CreateFunction("ident_current", (string t) => s.IdentCurrent(t));
         c.CreateFunction("object_id", (string name) => s.ObjectId(name));
-        c.CreateFunction("object_id", (string name, string type) => s.ObjectId(name));
         c.CreateFunction("objectproperty", (object id, string prop) => s.ObjectProperty(id, prop));
         c.CreateFunction("serverproperty", (string p) => p.ToLowerInvariant() switch
         {
-            "productversion" => "14.0.3000.0", "edition" => "Express Edition (64-bit)", "productlevel" => "RTM", "machinename" or "servername" => Environment.MachineName,
-            "collation" => "SQL_Latin1_General_CP1_CI_AS", "engineedition" => (object)4L, _ => null,
+            "productversion" => "14.0.3000.0", "edition" => "Express Edition (64-bit)", "machinename" or "servername" => Environment.MachineName,
+            "collation" => "SQL_Latin1_General_CP1_CI_AS", _ => null,
         });
     }
 

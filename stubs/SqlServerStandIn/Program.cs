@@ -76,7 +76,6 @@ sealed class Schema
     }
 
     public SqlType ColumnType(string name) => columns.GetValueOrDefault(name);
-    public Column Column(string table, string col) => Tables.GetValueOrDefault(table)?.Cols.FirstOrDefault(c => c.Name.Equals(col, StringComparison.OrdinalIgnoreCase));
 
     /// <summary>A stable object id for a name, as object_id() and sysobjects give it.</summary>
     public static long Id(string name)
@@ -104,7 +103,7 @@ sealed class Server(string dir)
 {
     public readonly string Dir = Directory.CreateDirectory(dir).FullName;
     readonly Dictionary<string, Schema> schemas = new(StringComparer.OrdinalIgnoreCase);
-    public readonly object Gate = new();
+    readonly object gate = new();
     int nextSpid = 50;
     public int NextSpid() => Interlocked.Increment(ref nextSpid);
 
@@ -146,13 +145,13 @@ sealed class Server(string dir)
 
     public Schema GetSchema(Session s)
     {
-        lock (Gate) if (schemas.TryGetValue(s.Database, out var sc)) return sc;
+        lock (gate) if (schemas.TryGetValue(s.Database, out var sc)) return sc;
         var fresh = new Schema(s);
-        lock (Gate) schemas[s.Database] = fresh;
+        lock (gate) schemas[s.Database] = fresh;
         return fresh;
     }
 
-    public void Invalidate(string db) { lock (Gate) schemas.Remove(db); }
+    public void Invalidate(string db) { lock (gate) schemas.Remove(db); }
 
     public void DeleteFiles(string db)
     {

@@ -8,7 +8,7 @@ enum K { Word, QId, Str, Num, Var, SysVar, Op, Bin }
 
 readonly record struct Tok(K Kind, string Text)
 {
-    public bool Is(params string[] words) => Kind == K.Word && words.Any(w => Text.Equals(w, StringComparison.OrdinalIgnoreCase));
+    public bool Is(params string[] words) { var t = Text; return Kind == K.Word && words.Any(w => t.Equals(w, StringComparison.OrdinalIgnoreCase)); }
     public bool IsOp(string o) => Kind == K.Op && Text == o;
     public bool IsName => Kind is K.Word or K.QId;
     public string Sql => Kind switch
@@ -25,6 +25,7 @@ readonly record struct Tok(K Kind, string Text)
 class SqlError(int number, string message, int cls = 16) : Exception(message)
 {
     public int Number = number, Class = cls;
+    public (int, string)? Then;   // a second message, as BACKUP and RESTORE send
 }
 
 static class Lexer
@@ -83,14 +84,23 @@ static class Lexer
         return r;
     }
 
-    public static string Join(IEnumerable<Tok> toks) => string.Join(" ", toks.Select(t => t.Sql));
+    /// <summary>Tokens back to text, with no blank before '(', ')' or ',' nor after '('.</summary>
+    public static string Join(IEnumerable<Tok> toks)
+    {
+        var sb = new StringBuilder(); Tok prev = default;
+        foreach (var t in toks)
+        {
+            if (sb.Length > 0 && !t.IsOp(")") && !t.IsOp(",") && !prev.IsOp("(") && !(t.IsOp("(") && prev.IsName)) sb.Append(' ');
+            sb.Append(t.Sql); prev = t;
+        }
+        return sb.ToString();
+    }
 }
 
-/// <summary>A parsed batch: plain statements, IF/ELSE, WHILE and BEGIN...END blocks.</summary>
+/// <summary>A parsed batch: plain statements, IF/ELSE and BEGIN...END blocks.</summary>
 abstract record Node;
 record Stmt(List<Tok> T) : Node;
 record IfNode(List<Tok> Cond, Node Then, Node Else) : Node;
-record WhileNode(List<Tok> Cond, Node Body) : Node;
 record Block(List<Node> Items) : Node;
 
 sealed class Parser(List<Tok> t)
@@ -99,8 +109,7 @@ sealed class Parser(List<Tok> t)
     static readonly HashSet<string> Starts = new(StringComparer.OrdinalIgnoreCase)
     {
         "SELECT", "INSERT", "UPDATE", "DELETE", "IF", "ELSE", "BEGIN", "END", "EXEC", "EXECUTE", "USE", "SET", "DECLARE", "CREATE",
-        "ALTER", "DROP", "TRUNCATE", "BACKUP", "RESTORE", "PRINT", "WHILE", "RETURN", "COMMIT", "ROLLBACK", "GRANT", "RAISERROR",
-        "BREAK", "CONTINUE", "DBCC", "SAVE", "CHECKPOINT", "MERGE",
+        "ALTER", "DROP", "TRUNCATE", "BACKUP", "RESTORE", "PRINT", "RETURN", "COMMIT", "ROLLBACK", "GRANT", "DBCC", "SAVE", "CHECKPOINT",
     };
 
     public List<Node> Batch()
@@ -115,30 +124,22 @@ sealed class Parser(List<Tok> t)
         while (i < t.Count && t[i].IsOp(";")) i++;
         if (i >= t.Count) return new Block([]);
         var f = t[i];
-        if (f.Is("IF") || f.Is("WHILE"))
+        if (f.Is("IF"))
         {
             i++;
             var cond = Simple(true);
-            var body = Statement();
-            if (f.Is("WHILE")) return new WhileNode(cond, body);
+            var then = Statement();
             int save = i; while (i < t.Count && t[i].IsOp(";")) i++;
-            if (i < t.Count && t[i].Is("ELSE")) { i++; return new IfNode(cond, body, Statement()); }
+            if (i < t.Count && t[i].Is("ELSE")) { i++; return new IfNode(cond, then, Statement()); }
             i = save;
-            return new IfNode(cond, body, null);
+            return new IfNode(cond, then, null);
         }
-        if (f.Is("BEGIN") && !(i + 1 < t.Count && t[i + 1].Is("TRAN", "TRANSACTION", "DISTRIBUTED")))
+        if (f.Is("BEGIN") && !(i + 1 < t.Count && t[i + 1].Is("TRAN", "TRANSACTION")))
         {
-            i++; bool tryBlock = i < t.Count && t[i].Is("TRY"); if (tryBlock) i++;
+            i++;
             var items = new List<Node>();
             while (i < t.Count && !t[i].Is("END")) { if (t[i].IsOp(";")) { i++; continue; } items.Add(Statement()); }
-            i++; // END
-            if (tryBlock && i < t.Count && t[i].Is("TRY")) i++;
-            if (tryBlock && i + 1 < t.Count && t[i].Is("BEGIN") && t[i + 1].Is("CATCH"))
-            {   // the CATCH block is skipped: errors are reported to the client instead
-                int depth = 0;
-                for (; i < t.Count; i++) { if (t[i].Is("BEGIN")) depth++; else if (t[i].Is("END") && --depth == 0) { i++; break; } }
-                if (i < t.Count && t[i].Is("CATCH")) i++;
-            }
+            i++;
             return new Block(items);
         }
         return new Stmt(Simple(false));
@@ -162,7 +163,8 @@ sealed class Parser(List<Tok> t)
             {
                 if (x.IsOp(";")) break;
                 if (x.Is("END") && cases > 0) { cases--; r.Add(x); continue; }
-                if (x.Kind == K.Word && Starts.Contains(x.Text) && !Continues(x, first, r[^1], ref seenSet, ref seenSelect, cases)) break;
+                if (x.Kind == K.Word && Starts.Contains(x.Text) && !(x.Is("ALTER") && i + 1 < t.Count && t[i + 1].Is("COLUMN"))
+                    && !Continues(x, first, r[^1], ref seenSet, ref seenSelect, cases)) break;
             }
             r.Add(x);
         }
@@ -196,20 +198,17 @@ sealed class Translator(Func<string, SqlType> columnType, Func<string, SqlType> 
     static readonly HashSet<string> Hints = new(StringComparer.OrdinalIgnoreCase)
     {
         "NOLOCK", "SERIALIZABLE", "UPDLOCK", "ROWLOCK", "HOLDLOCK", "READPAST", "TABLOCK", "TABLOCKX", "XLOCK", "PAGLOCK",
-        "READCOMMITTED", "READUNCOMMITTED", "REPEATABLEREAD", "NOWAIT", "INDEX", "FASTFIRSTROW", "NOEXPAND",
+        "READCOMMITTED", "READUNCOMMITTED", "REPEATABLEREAD", "NOWAIT", "INDEX",
     };
     static readonly HashSet<string> StringFuncs = new(StringComparer.OrdinalIgnoreCase)
     {
-        "LTRIM", "RTRIM", "UPPER", "LOWER", "SUBSTRING", "REPLACE", "LEFT", "RIGHT", "STR", "SPACE", "REPLICATE", "CHAR", "NCHAR",
-        "DB_NAME", "SUSER_SNAME", "USER_NAME", "HOST_NAME", "NEWID", "DATENAME", "REVERSE", "STUFF", "QUOTENAME",
+        "LTRIM", "RTRIM", "UPPER", "LOWER", "SUBSTRING", "REPLACE", "LEFT", "RIGHT", "CHAR", "NCHAR", "DB_NAME", "NEWID",
     };
     public static readonly Dictionary<string, string> SystemViews = new(StringComparer.OrdinalIgnoreCase)
     {
         ["sysdatabases"] = "databases", ["sys.databases"] = "databases", ["sysdevices"] = "devices", ["sys.backup_devices"] = "devices",
         ["sysobjects"] = "objects", ["sys.objects"] = "objects", ["sys.tables"] = "objects:U", ["sys.views"] = "objects:V",
-        ["sys.procedures"] = "objects:P", ["syscolumns"] = "columns", ["sys.columns"] = "columns",
         ["information_schema.tables"] = "tables", ["information_schema.columns"] = "columns",
-        ["sysindexes"] = "indexes", ["sys.indexes"] = "indexes",
     };
 
     /// <summary>CAST(x AS type) becomes CONVERT(type, x) so both go through one rewrite.</summary>
@@ -254,13 +253,13 @@ sealed class Translator(Func<string, SqlType> columnType, Func<string, SqlType> 
             if (x.IsName)
             {
                 if (At(i + 1).IsOp(".") && At(i + 2).IsOp(".") && (isDatabase(x.Text) || x.Text.Equals("master", StringComparison.OrdinalIgnoreCase)))
-                { i += 2; x = At(i); }
+                { i += 3; x = At(i); }
                 else if (At(i + 1).IsOp(".") && At(i + 2).IsName && At(i + 3).IsOp(".") && At(i + 4).IsName && isDatabase(x.Text))
                 { i += 2; x = At(i); }
                 if (At(i + 1).IsOp(".") && At(i + 2).IsName && SystemViews.TryGetValue(x.Text + "." + At(i + 2).Text, out var v2))
                 { o.Add(View(v2)); i += 2; continue; }
                 if (x.Text.Equals("dbo", StringComparison.OrdinalIgnoreCase) && At(i + 1).IsOp(".")) { i++; continue; }
-                if (SystemViews.TryGetValue(x.Text, out var v1) && !At(i + 1).IsOp("(") && !At(i - 1).IsOp(".")) { o.Add(View(v1)); continue; }
+                if (SystemViews.TryGetValue(x.Text, out var v1) && !At(i + 1).IsOp("(")) { o.Add(View(v1)); continue; }
             }
             switch (x.Kind)
             {
@@ -275,7 +274,7 @@ sealed class Translator(Func<string, SqlType> columnType, Func<string, SqlType> 
                 case K.SysVar: o.Add($"_sysvar('{x.Text[2..].ToUpperInvariant()}')"); continue;
                 case K.Var:
                     if (varType(x.Text) == null) throw new SqlError(137, $"Must declare the scalar variable \"{x.Text}\".", 15);
-                    Vars.Add(x.Text); o.Add(x.Text); continue;
+                    Vars.Add(x.Text.ToLowerInvariant()); o.Add(x.Text.ToLowerInvariant()); continue;
                 case K.Word:
                     break;
                 default: o.Add(x.Sql); continue;
@@ -298,7 +297,7 @@ sealed class Translator(Func<string, SqlType> columnType, Func<string, SqlType> 
                 o.Add("_convert"); o.Add("("); o.Add("'" + string.Concat(type.Select(y => y.Kind == K.QId ? y.Text : y.Sql)) + "'"); o.Add(",");
                 depth++; i = j;
             }
-            else if (x.Is("DATEADD", "DATEDIFF", "DATEPART", "DATENAME") && call && At(i + 2).IsName)
+            else if (x.Is("DATEADD", "DATEDIFF") && call && At(i + 2).IsName)
             {
                 o.Add(x.Text); o.Add("("); o.Add("'" + At(i + 2).Text + "'"); depth++; i += 2;
             }
@@ -343,7 +342,6 @@ sealed class Translator(Func<string, SqlType> columnType, Func<string, SqlType> 
     bool FuncIsString(List<Tok> t, int f)
     {
         if (t[f].Is("CONVERT")) return SqlType.Parse(string.Concat(t.Skip(f + 2).TakeWhile(y => !y.IsOp(",")).Select(y => y.Text)))?.IsString == true;
-        if (t[f].Is("CAST")) return true;
         if (t[f].Is("ISNULL", "COALESCE")) return StringOperand(t, f + 2, 1);
         return StringFuncs.Contains(t[f].Text);
     }

@@ -87,10 +87,10 @@ sealed class Tokens
     public const int DoneMore = 1, DoneError = 2, DoneCount = 0x10, DoneAttn = 0x20;
     public void Done(int token, int status, int cmd, long count) { B(token); U16(status); U16(cmd); I64(count); }
 
-    public void ColMetadata(IList<(string Name, SqlType Type)> cols)
+    public void ColMetadata(IList<(string Name, SqlType Type)> cols, int[] flags = null)
     {
         B(0x81); U16(cols.Count);
-        foreach (var (name, type) in cols) { I32(0); U16(0x09); type.WriteInfo(this); BStr(name); }
+        for (int i = 0; i < cols.Count; i++) { I32(0); U16(flags?[i] ?? 0x09); cols[i].Type.WriteInfo(this); BStr(cols[i].Name); }
     }
 
     public void Row(IList<(string Name, SqlType Type)> cols, object[] values)
@@ -106,6 +106,7 @@ sealed class Reader(byte[] b, int pos = 0)
     public int Pos = pos;
     public bool End => Pos >= b.Length;
     public int B() => b[Pos++];
+    public int Peek() => b[Pos];
     public int U16() { int v = BinaryPrimitives.ReadUInt16LittleEndian(b.AsSpan(Pos)); Pos += 2; return v; }
     public int I32() { int v = BinaryPrimitives.ReadInt32LittleEndian(b.AsSpan(Pos)); Pos += 4; return v; }
     public long I64() { long v = BinaryPrimitives.ReadInt64LittleEndian(b.AsSpan(Pos)); Pos += 8; return v; }
@@ -120,14 +121,21 @@ sealed class SqlType
     public string Name = "int";   // lower case SQL Server name
     public int Len;                // characters or bytes; -1 = max
     public int Prec, Scale;
+    public bool Fixed;             // sent as a NOT NULL fixed-length type (INT4, BIT, DATETIME...), as SQL Server does
+
+    static readonly Dictionary<string, int> FixedCodes = new()
+    {
+        ["tinyint"] = 0x30, ["bit"] = 0x32, ["smallint"] = 0x34, ["int"] = 0x38, ["bigint"] = 0x7F, ["smalldatetime"] = 0x3A,
+        ["real"] = 0x3B, ["money"] = 0x3C, ["datetime"] = 0x3D, ["float"] = 0x3E, ["smallmoney"] = 0x7A,
+    };
+    public bool CanBeFixed => FixedCodes.ContainsKey(Name);
 
     public static SqlType Of(string name, int len = 0, int prec = 0, int scale = 0) => new() { Name = name, Len = len, Prec = prec, Scale = scale };
 
     static readonly Dictionary<string, string> Aliases = new(StringComparer.OrdinalIgnoreCase)
     {
         ["integer"] = "int", ["numeric"] = "decimal", ["dec"] = "decimal", ["rowversion"] = "timestamp", ["xml"] = "ntext",
-        ["sysname"] = "nvarchar", ["double precision"] = "float", ["national varchar"] = "nvarchar", ["sql_variant"] = "nvarchar",
-        ["character"] = "char", ["boolean"] = "bit", ["blob"] = "varbinary", ["clob"] = "ntext", ["double"] = "float",
+        ["sysname"] = "nvarchar", ["sql_variant"] = "nvarchar",
     };
 
     /// <summary>Parses "nvarchar(50)", "decimal(18, 2)", "[int]"; null when empty.</summary>
@@ -148,7 +156,7 @@ sealed class SqlType
             case "nvarchar" or "varchar" or "varbinary": t.Len = m.Groups[2].Success ? arg : 4000; break;
             case "nchar" or "char" or "binary": t.Len = m.Groups[2].Success ? arg : 1; break;
             case "ntext" or "text" or "image": t.Len = -1; break;
-            case "datetime2" or "time" or "datetimeoffset": t.Scale = 7; break;
+            case "datetime2": t.Scale = 7; break;
             case "int" or "bigint" or "smallint" or "tinyint" or "bit" or "money" or "smallmoney" or "real" or "datetime"
                 or "smalldatetime" or "date" or "uniqueidentifier" or "timestamp": break;
             default: return null;
@@ -164,7 +172,7 @@ sealed class SqlType
     };
 
     public bool IsString => Name is "nvarchar" or "varchar" or "nchar" or "char" or "ntext" or "text";
-    public bool IsDate => Name is "datetime" or "smalldatetime" or "date" or "datetime2" or "datetimeoffset";
+    public bool IsDate => Name is "datetime" or "smalldatetime" or "date" or "datetime2";
     public bool IsBinary => Name is "varbinary" or "binary" or "image" or "timestamp";
     bool Plp => IsString ? Len < 0 || Len > 4000 : IsBinary && (Len < 0 || Len > 8000);
     int IntSize => Name switch { "bigint" => 8, "smallint" => 2, "tinyint" => 1, _ => 4 };
@@ -172,6 +180,7 @@ sealed class SqlType
 
     public void WriteInfo(Tokens w)
     {
+        if (Fixed) { w.B(FixedCodes[Name]); return; }
         switch (Name)
         {
             case "int" or "bigint" or "smallint" or "tinyint": w.B(0x26); w.B(IntSize); break;
@@ -185,8 +194,6 @@ sealed class SqlType
             case "smalldatetime": w.B(0x6F); w.B(4); break;
             case "date": w.B(0x28); break;
             case "datetime2": w.B(0x2A); w.B(7); break;
-            case "datetimeoffset": w.B(0x2B); w.B(7); break;
-            case "time": w.B(0x29); w.B(7); break;
             case "uniqueidentifier": w.B(0x24); w.B(16); break;
             default:
                 if (IsBinary) { w.B(0xA5); w.U16(Plp ? 0xFFFF : Math.Max(Len, 1)); }
@@ -200,6 +207,7 @@ sealed class SqlType
     /// <summary>Writes a value already converted with <see cref="ToClr"/> (or null).</summary>
     public void WriteValue(Tokens w, object v)
     {
+        if (Fixed) { var t = new Tokens(); Of(Name).WriteValue(t, v); w.Bytes(t.M.ToArray()[1..]); return; }
         if (v == null || v is DBNull)
         {
             if (IsString || IsBinary) { if (Plp) w.I64(-1); else w.U16(0xFFFF); }
@@ -215,7 +223,7 @@ sealed class SqlType
             case "bit": w.B(1); w.B((bool)v ? 1 : 0); break;
             case "decimal":
                 {
-                    var d = Math.Round((decimal)v, Math.Min(Scale, 28));
+                    var d = Math.Round((decimal)v, Math.Min(Scale, 28), MidpointRounding.AwayFromZero);
                     var bits = decimal.GetBits(d); int sc = (bits[3] >> 16) & 0xFF;
                     var mag = new BigInteger((uint)bits[0]) | (new BigInteger((uint)bits[1]) << 32) | (new BigInteger((uint)bits[2]) << 64);
                     mag = sc <= Scale ? mag * BigInteger.Pow(10, Scale - sc) : mag / BigInteger.Pow(10, sc - Scale);
@@ -242,9 +250,7 @@ sealed class SqlType
                     break;
                 }
             case "date": w.B(3); Int(w, ((DateTime)v).Date.Ticks / TimeSpan.TicksPerDay, 3); break;
-            case "time": w.B(5); Int(w, ((TimeSpan)v).Ticks, 5); break;
             case "datetime2": { var dt = (DateTime)v; w.B(8); Int(w, dt.TimeOfDay.Ticks, 5); Int(w, dt.Date.Ticks / TimeSpan.TicksPerDay, 3); break; }
-            case "datetimeoffset": { var dt = (DateTime)v; w.B(10); Int(w, dt.TimeOfDay.Ticks, 5); Int(w, dt.Date.Ticks / TimeSpan.TicksPerDay, 3); w.U16(0); break; }
             case "uniqueidentifier": w.B(16); w.Bytes(((Guid)v).ToByteArray()); break;
             default:
                 var data = v as byte[] ?? Encoding.Unicode.GetBytes((string)v);
@@ -263,17 +269,16 @@ sealed class SqlType
         var inv = CultureInfo.InvariantCulture;
         switch (Name)
         {
-            case "int": return v is string s0 ? int.Parse(s0, inv) : checked((int)Convert.ToInt64(v is double d0 ? Math.Truncate(d0) : v));
-            case "bigint": return v is string s1 ? long.Parse(s1, inv) : Convert.ToInt64(v is double d1 ? Math.Truncate(d1) : v);
-            case "smallint": return checked((short)Convert.ToInt64(v is string s2 ? long.Parse(s2, inv) : v is double d2 ? Math.Truncate(d2) : v));
-            case "tinyint": return checked((byte)Convert.ToInt64(v is string s3 ? long.Parse(s3, inv) : v is double d3 ? Math.Truncate(d3) : v));
+            case "int": return checked((int)Whole(v));
+            case "bigint": return Whole(v);
+            case "smallint": return checked((short)Whole(v));
+            case "tinyint": return checked((byte)Whole(v));
             case "bit": return v is string s4 ? (bool.TryParse(s4, out var bb) ? bb : long.Parse(s4, inv) != 0) : Convert.ToDouble(v) != 0;
             case "decimal" or "money" or "smallmoney":
                 var dec = v is string s5 ? decimal.Parse(s5, NumberStyles.Float, inv) : Convert.ToDecimal(v);
-                return Name == "decimal" ? Math.Round(dec, Math.Min(Scale, 28)) : Math.Round(dec, 4);
+                return Math.Round(dec, Name == "decimal" ? Math.Min(Scale, 28) : 4, MidpointRounding.AwayFromZero);
             case "float": return v is string s6 ? double.Parse(s6, inv) : Convert.ToDouble(v);
             case "real": return v is string s7 ? float.Parse(s7, inv) : Convert.ToSingle(v);
-            case "time": return v is string s8 ? TimeSpan.Parse(s8, inv) : throw new FormatException();
             case "uniqueidentifier": return v is byte[] g ? new Guid(g) : Guid.Parse(v.ToString());
             default:
                 if (IsDate)
@@ -288,33 +293,24 @@ sealed class SqlType
         }
     }
 
+    static long Whole(object v) => v is string s ? long.Parse(s.Trim(), CultureInfo.InvariantCulture) : v is double d ? (long)Math.Truncate(d) : Convert.ToInt64(v);
+
     /// <summary>Reads a parameter's TYPE_INFO from an RPC request.</summary>
     public static SqlType ReadInfo(Reader r, out int code)
     {
-        code = r.B();
+        int c = code = r.B();
+        if (FixedCodes.FirstOrDefault(kv => kv.Value == c).Key is { } fixedType) return new SqlType { Name = fixedType, Fixed = true };
         switch (code)
         {
-            case 0x30: return Of("tinyint");
-            case 0x32: return Of("bit");
-            case 0x34: return Of("smallint");
-            case 0x38: return Of("int");
-            case 0x7F: return Of("bigint");
-            case 0x3A: return Of("smalldatetime");
-            case 0x3B: return Of("real");
-            case 0x3C: return Of("money");
-            case 0x3D: return Of("datetime");
-            case 0x3E: return Of("float");
-            case 0x7A: return Of("smallmoney");
-            case 0x1F: return Of("int");
             case 0x26: return Of(r.B() switch { 1 => "tinyint", 2 => "smallint", 8 => "bigint", _ => "int" });
             case 0x68: r.B(); return Of("bit");
             case 0x6D: return Of(r.B() == 4 ? "real" : "float");
             case 0x6E: return Of(r.B() == 4 ? "smallmoney" : "money");
             case 0x6F: return Of(r.B() == 4 ? "smalldatetime" : "datetime");
             case 0x24: r.B(); return Of("uniqueidentifier");
-            case 0x6A or 0x6C or 0x37 or 0x3F: r.B(); { var t = Of("decimal"); t.Prec = r.B(); t.Scale = r.B(); return t; }
+            case 0x6A or 0x6C: r.B(); { var t = Of("decimal"); t.Prec = r.B(); t.Scale = r.B(); return t; }
             case 0x28: return Of("date");
-            case 0x29 or 0x2A or 0x2B: return Of(code == 0x29 ? "time" : code == 0x2A ? "datetime2" : "datetimeoffset", 0, 0, r.B());
+            case 0x2A: return Of("datetime2", 0, 0, r.B());
             case 0xA7 or 0xAF or 0xE7 or 0xEF:
                 {
                     int len = r.U16(); r.Bytes(5);
@@ -324,7 +320,6 @@ sealed class SqlType
             case 0xA5 or 0xAD: { int len = r.U16(); return Of(code == 0xA5 ? "varbinary" : "binary", len == 0xFFFF ? -1 : len); }
             case 0x23 or 0x63: r.I32(); r.Bytes(5); return Of(code == 0x23 ? "text" : "ntext", -1);
             case 0x22: r.I32(); return Of("image", -1);
-            case 0xF1: if (r.B() != 0) { r.BStr(); r.BStr(); r.Chars(r.U16()); } return Of("ntext", -1);
             default: throw new NotSupportedException($"parameter type 0x{code:X2}");
         }
     }
@@ -333,10 +328,9 @@ sealed class SqlType
     public object ReadValue(Reader r, int code)
     {
         byte[] raw;
-        if (code is 0x30 or 0x32 or 0x34 or 0x38 or 0x7F or 0x3A or 0x3B or 0x3C or 0x3D or 0x3E or 0x7A or 0x1F)
-            raw = r.Bytes(code switch { 0x30 or 0x32 => 1, 0x34 => 2, 0x7F or 0x3C or 0x3D or 0x3E => 8, 0x1F => 0, _ => 4 });
+        if (Fixed) raw = r.Bytes(Name switch { "tinyint" or "bit" => 1, "smallint" => 2, "bigint" or "money" or "datetime" or "float" => 8, _ => 4 });
         else if (code is 0x23 or 0x63 or 0x22) { int n = r.I32(); if (n < 0) return null; raw = r.Bytes(n); }
-        else if ((code is 0xA7 or 0xAF or 0xE7 or 0xEF or 0xA5 or 0xAD) && Len < 0 || code == 0xF1)
+        else if ((code is 0xA7 or 0xAF or 0xE7 or 0xEF or 0xA5 or 0xAD) && Len < 0)
         {
             long total = r.I64(); if (total == -1) return null;
             var ms = new MemoryStream();
@@ -368,12 +362,7 @@ sealed class SqlType
             case "datetime": return Epoch1900.AddDays((int)Le(0, 4)).AddTicks((long)Math.Round((uint)Le(4, 4) * (TimeSpan.TicksPerSecond / 300.0)));
             case "smalldatetime": return Epoch1900.AddDays(Le(0, 2)).AddMinutes(Le(2, 2));
             case "date": return new DateTime(Le(0, 3) * TimeSpan.TicksPerDay);
-            case "time": return new TimeSpan(Le(0, raw.Length) * (long)Math.Pow(10, 7 - Scale));
-            case "datetime2" or "datetimeoffset":
-                {
-                    int tl = raw.Length - (Name == "datetime2" ? 3 : 5);
-                    return new DateTime(Le(tl, 3) * TimeSpan.TicksPerDay + Le(0, tl) * (long)Math.Pow(10, 7 - Scale));
-                }
+            case "datetime2": return new DateTime(Le(raw.Length - 3, 3) * TimeSpan.TicksPerDay + Le(0, raw.Length - 3) * (long)Math.Pow(10, 7 - Scale));
             case "uniqueidentifier": return new Guid(raw);
             case "varchar" or "char" or "text": return Encoding.Latin1.GetString(raw);
             case "nvarchar" or "nchar" or "ntext": return Encoding.Unicode.GetString(raw);

@@ -24,12 +24,12 @@ namespace Accounting
         private void InitializeComponent()
         {
             this.m_grpTarifaProperties = new System.Windows.Forms.GroupBox();
-            this.txtAktivna = new evveVio.Controls.txtControl();
+            this.txtAktivna = new txtControl();
             this.lblAktivna = new System.Windows.Forms.Label();
-            this.txtTarifaIme = new evveVio.Controls.txtControl();
-            this.txtTarifa = new evveVio.Controls.txtControl();
+            this.txtTarifaIme = new txtControl();
+            this.txtTarifa = new txtControl();
             this.lblProc = new System.Windows.Forms.Label();
-            this.txtProcent = new evveVio.Controls.txtControl();
+            this.txtProcent = new txtControl();
             this.lblProcent = new System.Windows.Forms.Label();
             this.lblTarifaIme = new System.Windows.Forms.Label();
             this.lblTarifa = new System.Windows.Forms.Label();
@@ -248,10 +248,10 @@ namespace Accounting
         private Label lblTarifaIme;
         private Label lblTarifa;
         private Label lblProcent;
-        private evveVio.Controls.txtControl txtProcent;
+        private txtControl txtProcent;
         private Label lblProc;
-        public evveVio.Controls.txtControl txtTarifa;
-        private evveVio.Controls.txtControl txtTarifaIme;
+        public txtControl txtTarifa;
+        private txtControl txtTarifaIme;
         private Panel panelButtons;
         private Button btnRecord;
         private Button btnCancel;
@@ -261,7 +261,7 @@ namespace Accounting
         private Button btnDodaj;
         private bool m_isExsist = false;
         private Button btnIzlez;
-        private evveVio.Controls.txtControl txtAktivna;
+        private txtControl txtAktivna;
         private Label lblAktivna;
     }
 }

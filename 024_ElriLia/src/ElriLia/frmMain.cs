@@ -213,6 +213,7 @@ namespace ElriLia
 			frm.Size = new Size(640, 480);
 			frm.StartPosition = FormStartPosition.CenterParent;
 			frm.Controls.Add(txt);
+			frm.Shown += delegate { txt.Select(0, 0); };
 			frm.ShowDialog(this);
 		}
 
