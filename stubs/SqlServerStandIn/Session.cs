@@ -123,6 +123,7 @@ sealed partial class Session(Server server, TcpClient client)
     {
         if (e is not SqlError) Console.Error.WriteLine($"session {spid}: {e}");
         var s = e as SqlError ?? new SqlError(50000, e.Message);
+        if (Trace) Console.Error.WriteLine($"[{spid}] error {s.Number}: {s.Message}");
         w.Message(true, s.Number, s.Class, s.Message);
         if (s.Then is var (n, msg)) w.Message(true, n, 16, msg);
     }
