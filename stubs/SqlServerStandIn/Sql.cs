@@ -159,10 +159,10 @@ sealed class Parser(List<Tok> t)
             if (x.IsOp("(")) depth++;
             else if (x.IsOp(")")) depth--;
             else if (x.Is("CASE")) cases++;
+            else if (x.Is("END") && cases > 0) cases--;
             else if (depth == 0 && r.Count > 0)
             {
                 if (x.IsOp(";")) break;
-                if (x.Is("END") && cases > 0) { cases--; r.Add(x); continue; }
                 if (x.Kind == K.Word && Starts.Contains(x.Text) && !(x.Is("ALTER") && i + 1 < t.Count && t[i + 1].Is("COLUMN"))
                     && !Continues(x, first, r[^1], ref seenSet, ref seenSelect, cases)) break;
             }
