@@ -1258,7 +1258,6 @@ namespace evmeTor
 
 		private void btnVoGosti_Click(object sender, System.EventArgs e)
 		{
-			VoGosti();
 		}
 
 		private void btnIzlez_Click(object sender, System.EventArgs e)

@@ -4,7 +4,8 @@ namespace evmeTor
 {
 	/// <summary>
 	/// Writes an amount in Macedonian words for the invoice: the whole denars in words, the
-	/// remainder as hundredths, e.g. 1250.5 gives "илјада двесте педесет денари и 50/100".
+	/// remainder as hundredths, e.g. 1250.5 gives "илјада двесте педесет денари и 50/100"; a
+	/// negative amount (a cancelled invoice) starts with "минус".
 	/// </summary>
 	public class CSoBukvi
 	{
@@ -15,10 +16,10 @@ namespace evmeTor
 
 		public string VratiSoBukvi(float iznos)
 		{
-			long vkupno = (long)Math.Round((decimal)iznos * 100);
+			long vkupno = (long)Math.Round(Math.Abs((decimal)iznos) * 100);
 			long denari = vkupno / 100;
 			string zbor = denari == 0 ? "нула" : Zborovi(denari);
-			return zbor + " денари и " + (vkupno % 100).ToString("00") + "/100";
+			return (iznos < 0 ? "минус " : "") + zbor + " денари и " + (vkupno % 100).ToString("00") + "/100";
 		}
 
 		private string Zborovi(long broj)

@@ -77,7 +77,7 @@ namespace oXRecepcija.Tests
 		{
 			int shown = 0;
 			Timer timer = new Timer();
-			timer.Interval = 200;
+			timer.Interval = 100;
 			timer.Tick += delegate
 			{
 				foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToArray())
@@ -150,7 +150,8 @@ namespace oXRecepcija.Tests
 		{
 			string to = NewYear("1992");
 			int before = (int)Sql(to, "SELECT COUNT(*) FROM tblValuta");
-			Assert.ThrowsAny<Exception>(() => Answering(() => OnYear(to, () => new CPrezemanje("1899").PrezemiOdBaza())));
+			SqlException e = Assert.Throws<SqlException>(() => Answering(() => OnYear(to, () => new CPrezemanje("1899").PrezemiOdBaza())));
+			Assert.Equal(4060, e.Number);
 			Assert.Equal(before, (int)Sql(to, "SELECT COUNT(*) FROM tblValuta"));
 		}
 
