@@ -591,6 +591,8 @@ INSERT INTO [dbo].[tblDefaultKonfiguracija] ([ImeID], [Vrednost], [Tip], [Dolzin
 GO
 INSERT INTO [dbo].[tblDefaultKonfiguracija] ([ImeID], [Vrednost], [Tip], [Dolzina], [Opis], [Ogranicuvanje]) VALUES (N'DOMASNA_FAKTURA_JAZIK', N'МАК', N'String', 3, N'Јазик на домашната фактура', 0)
 GO
+INSERT INTO [dbo].[tblDefaultKonfiguracija] ([ImeID], [Vrednost], [Tip], [Dolzina], [Opis], [Ogranicuvanje]) VALUES (N'IZVOZNA_FAKTURA_JAZIK', N'ENG', N'String', 3, N'Јазик на извозната фактура', 0)
+GO
 INSERT INTO [dbo].[tblDefaultKonfiguracija] ([ImeID], [Vrednost], [Tip], [Dolzina], [Opis], [Ogranicuvanje]) VALUES (N'BACKUP_PATH', N'/tmp/', N'String', 255, N'Патека за архивирање', 0)
 GO
 INSERT INTO [dbo].[tblDefaultKonfiguracija] ([ImeID], [Vrednost], [Tip], [Dolzina], [Opis], [Ogranicuvanje]) VALUES (N'EXCELPATH', N'/tmp/', N'String', 255, N'Патека на Excel датотеките', 0)
@@ -634,4 +636,14 @@ INSERT INTO [dbo].[tblDBProperty] ([Property], [Value]) VALUES (N'DBVERSION', N'
 GO
 -- Emptying the database sets DBVERSION to "Deleted"; running the script again marks it current.
 UPDATE [dbo].[tblDBProperty] SET [Value] = N'1.0' WHERE [Property] = N'DBVERSION'
+GO
+
+-- Invoice languages: the wording of export and home invoices.
+INSERT INTO [dbo].[tblFakturaJazik] ([FakturaJazikOznaka], [FakturaJazik], [FakturaBroj], [FakturaDatum], [Kolicina], [Cena], [Total]) VALUES (N'ENG', N'English', N'Invoice No.', N'Date', N'Quantity', N'Price', N'Total')
+GO
+INSERT INTO [dbo].[tblFakturaJazik] ([FakturaJazikOznaka], [FakturaJazik], [FakturaBroj], [FakturaDatum], [Kolicina], [Cena], [Total]) VALUES (N'DEU', N'Deutsch', N'Rechnung Nr.', N'Datum', N'Menge', N'Preis', N'Summe')
+GO
+INSERT INTO [dbo].[tblDomasnaFakturaJazik] ([FakturaJazikOznaka], [FakturaJazik], [FakturaBroj], [FakturaDatum], [Kolicina]) VALUES (N'МАК', N'Македонски', N'Фактура бр.', N'Датум', N'Количина')
+GO
+INSERT INTO [dbo].[tblDomasnaFakturaJazik] ([FakturaJazikOznaka], [FakturaJazik], [FakturaBroj], [FakturaDatum], [Kolicina]) VALUES (N'СРЋ', N'Српски', N'Рачун бр.', N'Датум', N'Количина')
 GO

@@ -75,6 +75,9 @@ namespace evveVio.Base
           createCommand.CommandTimeout = 300;
           createCommand.ExecuteNonQuery();
         }
+        // A failed open of the same connection string (the year did not exist yet) leaves its pool
+        // answering that error for a while, so the pools are cleared before the new database opens.
+        SqlConnection.ClearAllPools();
 
         using (SqlConnection connection = new SqlConnection(GetConnectionString(xml, databaseName)))
         {

@@ -124,14 +124,14 @@ namespace MenuCommandApp
 			int fw=0;
 
 			// The minimum width is the sum of each top-level caption measured one point larger,
-			// plus 11 px each. Captions of 40 and 55 px give 117, and the form becomes 122. Every
+			// plus 11 px each, or the width the strip lays the item out in where that is wider (Mono
+			// pads captions more). Captions of 40 and 55 px give 117, and the form becomes 122. Every
 			// top-level item must be a ToolStripMenuItem or the cast throws.
 			foreach(ToolStripMenuItem ti in m_MenuStrip.Items)
 			{
 				ti.Font=m_MenuStrip.Font;
 				Font fi=new Font(m_MenuStrip.Font.FontFamily,m_MenuStrip.Font.Size+1);
-				fw+=(int)g.MeasureString(ti.Text,fi).Width;
-				fw+=11;
+				fw+=System.Math.Max((int)g.MeasureString(ti.Text,fi).Width+11, ti.Width);
 			}
 
 			this.Size = new Size(fw+5, 60);

@@ -21,8 +21,23 @@ namespace oXRecepcija.Tests
 	/// so the work year is left alone. The commands ask for a licence first; their tests begin
 	/// behind that check, at the worker classes the dialogs call.
 	/// </summary>
-	public class DatabaseAdminTests
+	public class DatabaseAdminTests : IDisposable
 	{
+		private readonly List<string> m_years = new List<string>();
+
+		/// <summary>The year databases a test made are dropped after it.</summary>
+		public void Dispose()
+		{
+			foreach (string db in m_years)
+				Drop(db);
+		}
+
+		private static void Drop(string db)
+		{
+			SqlConnection.ClearAllPools();
+			Sql("master", "IF EXISTS (SELECT name FROM sysdatabases WHERE name = '" + db + "') DROP DATABASE [" + db + "]");
+		}
+
 		private static CXML Year(string year)
 		{
 			CXML xml = new CGetAndSetXML().GetFromXML();
@@ -42,12 +57,12 @@ namespace oXRecepcija.Tests
 		}
 
 		/// <summary>A new year's database as pr15p01 creates it; a copy left by an earlier run is dropped first.</summary>
-		private static string NewYear(string year)
+		private string NewYear(string year)
 		{
 			ProgramFixture.Start();
 			string db = Year(year).Database + year;
-			SqlConnection.ClearAllPools();
-			Sql("master", "IF EXISTS (SELECT name FROM sysdatabases WHERE name = '" + db + "') DROP DATABASE [" + db + "]");
+			m_years.Add(db);
+			Drop(db);
 			new CCreateORUpdateDatabase().CreateDataBase(Year(year));
 			Assert.True(CCreateORUpdateDatabase.IsCreate);
 			return db;
@@ -201,7 +216,7 @@ namespace oXRecepcija.Tests
 			File.Move(Path.Combine(medium, db + "_BACKUP.bak"), folder + db + "_BACKUP.bak");
 			Directory.Delete(medium);
 
-			Sql("master", "DROP DATABASE [" + db + "]");
+			Drop(db);
 			CXML xml = Year("1994");
 			oXRestore.Program.Restore(db, folder, xml.Authentisation, xml.UserID, xml.Password, xml.Server);
 			Assert.Equal("1.0", Sql(db, "SELECT Value FROM tblDBProperty WHERE Property = N'DBVERSION'"));

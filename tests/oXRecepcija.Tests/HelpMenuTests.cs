@@ -231,6 +231,7 @@ namespace oXRecepcija.Tests
 				FrmMainStrip main = new FrmMainStrip(true, "EN");
 				main.Show();
 				Assert.Contains(Lang("DEMO_version"), main.Text);
+				Assert.Empty(Field<ToolStrip>(main, "m_ToolStrip").Items);
 				ToolStripMenuItem help = main.MainMenu.Items.Cast<ToolStripMenuItem>().Last();
 				Assert.Equal(Lang("STR_POMOS"), help.Text);
 				Assert.Equal(10, help.DropDownItems.OfType<ToolStripMenuItem>().Count());

@@ -157,6 +157,7 @@ namespace oXRecepcija.Tests
 			CSoBukvi soBukvi = new CSoBukvi();
 			Assert.Equal("илјада двесте педесет денари и 50/100", soBukvi.VratiSoBukvi(1250.5f));
 			Assert.Equal("дваесет и еден денари и 00/100", soBukvi.VratiSoBukvi(21));
+			Assert.Equal("минус пет денари и 00/100", soBukvi.VratiSoBukvi(-5));
 		}
 
 		[Fact]
@@ -186,6 +187,7 @@ namespace oXRecepcija.Tests
 			print.PrintDocument();
 			Assert.True(new FileInfo(file).Length > 0);
 			print.Close();
+			File.Delete(file);
 		}
 	}
 }
