@@ -157,6 +157,10 @@ namespace evveVio.SQLConnection
 
 		private void frmOpenYear_FormClosing(object sender, FormClosingEventArgs e)
 		{
+			// Application.Exit closes this dialog again; under Mono that raises FormClosing once more,
+			// so only the first call ends the application.
+			if (m_close)
+				return;
 			m_close = true;
 			// Closing the dialog by any path ends the application, including the Close call made
 			// when creation is declined.
