@@ -25,6 +25,8 @@ namespace evmeTor
 			this.pRezervacija = new pnlRezervacija();
 			this.pRezervacija.Location = new System.Drawing.Point(0, 0);
 			this.Controls.Add(this.pRezervacija);
+			// The panel lays itself out for the fonts in use, so the window takes its size.
+			this.ClientSize = this.pRezervacija.Size;
 			this.pRezervacija.EscapeFromRezervacija += new EscapeFromRezervacijaEventHandler(pRezervacija_EscapeFromRezervacija);
 		}
 

@@ -26,6 +26,8 @@ namespace evmeTor.Prijava
 			this.pPrijava = new pnlPrijava(rezervacija);
 			this.pPrijava.Location = new System.Drawing.Point(0, 0);
 			this.Controls.Add(this.pPrijava);
+			// The panel lays itself out for the fonts in use, so the window takes its size.
+			this.ClientSize = this.pPrijava.Size;
 			this.pPrijava.EscapeFromPrijava += new EscapeFromPrijavaEventHandler(pPrijava_EscapeFromPrijava);
 		}
 

@@ -26,6 +26,8 @@ namespace evmeTor
 			this.pFaktura = new pnlPrijavaFaktura();
 			this.pFaktura.Location = new System.Drawing.Point(0, 0);
 			this.Controls.Add(this.pFaktura);
+			// The panel lays itself out for the fonts in use, so the window takes its size.
+			this.ClientSize = this.pFaktura.Size;
 			this.pFaktura.EscapeFromPrijavaFaktura += new EscapeFromPrijavaFakturaEventHandler(pFaktura_EscapeFromPrijavaFaktura);
 		}
 
