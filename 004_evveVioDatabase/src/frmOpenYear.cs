@@ -137,6 +137,7 @@ namespace evveVio.Database
 			ZalmeDor.IServices.ILanguageService iLanguageService = ZalmeDor.Services.oXServices.Services.GetService(typeof(ZalmeDor.IServices.ILanguageService)) as ZalmeDor.IServices.ILanguageService;
 			try
 			{
+				int.Parse(txtGodina.Text);
 				if(m_xml != null)
 				{	
 					m_xml.WorkYear = txtGodina.Text.Trim();
@@ -175,6 +176,7 @@ namespace evveVio.Database
 						// year.
 						CGetAndSetXML.SetToXML(m_xml);
 						Application.Restart();						
+						Environment.Exit(0);
 					}
 					catch
 					{

@@ -207,8 +207,9 @@ namespace evveVio.SQLConnection
 				MessageBoxButtons.OK, MessageBoxIcon.Information); 
 		    
             // The restart reopens the program so the connection is built against the newly created
-            // year.
+            // year; this process ends, as Mono's Restart leaves it running.
             Application.Restart();
+            Environment.Exit(0);
 		}
 
 
