@@ -35,6 +35,7 @@ namespace oXRecepcija.Tests
 
 		private static CUslugiStavka Stavka(string sifra, float lica, float cena, float taksa)
 		{
+			ProgramFixture.Start();
 			CUslugiStavka stavka = new CUslugiStavka();
 			stavka.Uslugi.UslugaSifra = sifra;
 			stavka.Uslugi.UslugaIme = "Usluga " + sifra;

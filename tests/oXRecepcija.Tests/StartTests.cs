@@ -1,5 +1,8 @@
+using System.Data.SqlClient;
 using System.Linq;
 using System.Windows.Forms;
+using evveVio.Database;
+using evveVio.SQLConnection;
 using ZalmeDor.IServices;
 using ZalmeDor.Services;
 using Xunit;
@@ -35,6 +38,38 @@ namespace oXRecepcija.Tests
 			Assert.Contains("pr15p00", groups);
 			ToolStripMenuItem years = strip.Items.Cast<ToolStripMenuItem>().First(i => (string)i.Tag == "pr15p00");
 			Assert.Contains(years.DropDownItems.Cast<ToolStripItem>(), i => (string)i.Tag == "pr15p01");
+		}
+
+		[Fact]
+		public void A_missing_work_year_database_offers_the_year_dialog_and_closing_it_ends_the_start()
+		{
+			ProgramFixture.Start();
+			SqlConnection keep = CSQLConnection.m_conn;
+			SqlConnectionStringBuilder b = new SqlConnectionStringBuilder(CSQLConnection.connString);
+			b.InitialCatalog = "oXRecepcija1899";
+			CSQLConnection.m_conn = null;
+			CSQLConnection.connString = b.ConnectionString;
+			Form offered = null;
+			Timer timer = new Timer();
+			timer.Interval = 100;
+			timer.Tick += delegate
+			{
+				offered = Application.OpenForms.OfType<frmOpenYear>().FirstOrDefault();
+				if (offered != null)
+					offered.Close();
+			};
+			timer.Start();
+			try
+			{
+				new CSQLConnection();
+			}
+			finally
+			{
+				timer.Dispose();
+				CSQLConnection.m_conn = keep;
+			}
+			Assert.NotNull(offered);
+			Assert.Equal(new SqlConnectionStringBuilder(CSQLConnection.GetConnectinString()).InitialCatalog, new SqlConnectionStringBuilder(CSQLConnection.connString).InitialCatalog);
 		}
 
 		[Fact]
