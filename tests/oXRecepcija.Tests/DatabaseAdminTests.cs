@@ -129,6 +129,21 @@ namespace oXRecepcija.Tests
 		}
 
 		[Fact]
+		public void Open_year_pr15p01_refuses_a_year_that_is_not_a_number_on_Save()
+		{
+			ProgramFixture.Start();
+			string year = new CGetAndSetXML().GetFromXML().WorkYear;
+			frmOpenYear dialog = new frmOpenYear();
+			BindingFlags field = BindingFlags.NonPublic | BindingFlags.Instance;
+			((TextBox)typeof(frmOpenYear).GetField("txtGodina", field).GetValue(dialog)).Text = "ab";
+			typeof(frmOpenYear).GetMethod("btnSave_Click", field).Invoke(dialog, new object[] { null, EventArgs.Empty });
+			Assert.Equal("Wrong year format.", ((Label)typeof(frmOpenYear).GetField("lblWait", field).GetValue(dialog)).Text);
+			Assert.Equal(year, new CGetAndSetXML().GetFromXML().WorkYear);
+			Assert.Null(Sql("master", "SELECT name FROM sysdatabases WHERE name = 'oXRecepcijaab'"));
+			dialog.Dispose();
+		}
+
+		[Fact]
 		public void Change_year_pr15p02_lists_the_databases_of_the_years()
 		{
 			Registered("pr15p02", typeof(oXChangeYear));
