@@ -629,6 +629,12 @@ INSERT INTO [dbo].[tblTipNaDokument] ([Dokument], [Numeracija], [Ime], [NalogEks
 GO
 INSERT INTO [dbo].[tblTipNaDokument] ([Dokument], [Numeracija], [Ime], [NalogEkstenzija], [DefaultKomentar], [RedenBroj]) VALUES (N'53', N'153', N'Пријава', 13, N'', 0)
 GO
+-- The tourist tax: price-list entry 003 (code TAKSA), which reservations, check-ins and invoices
+-- read; its price is set in the price list. Its tariff carries no VAT; it is paid per person and night.
+INSERT INTO [dbo].[tblTarifa] ([Tarifa], [TarifaIme], [Procent], [Aktivna]) VALUES (N'ТТ', N'Туристичка такса', 0, N'N')
+GO
+INSERT INTO [dbo].[tblUslugiCenovnik] ([Numeracija], [Nacin], [NacinIme], [NacinOpis], [Cena], [Tarifa], [TaksaDaNe], [EdMerka]) VALUES (N'003', N'TAKSA', N'Туристичка такса', N'Туристичка такса по лице и ноќ', 0, N'ТТ', N'N', N'ЛН')
+GO
 -- The document ID counter.
 INSERT INTO [dbo].[tblArhiva] ([ArhivaID], [ArhivskiBroj]) VALUES (1, 0)
 GO

@@ -1028,6 +1028,7 @@ namespace evmeTor
 					{
 						ObjectToControl(postoecki);
 						postoeckaUsluga =true;
+						numeracija = postoecki.Numeracija;
 						txtSifraUsluga.Enabled = false;
 					}
 					else
@@ -1072,6 +1073,7 @@ namespace evmeTor
 					{
 						ObjectToControl(postoecki);
 						postoeckaUsluga =true;
+						numeracija = postoecki.Numeracija;
 						txtNumeracija.Enabled=false;
 						txtSifraUsluga.Enabled = false;
 					}

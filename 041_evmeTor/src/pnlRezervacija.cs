@@ -272,8 +272,8 @@ namespace evmeTor
 			btnUslugi.Text = MultiLang.Lang.GetString("STR_Uslugi");
 			
 			lblVkupnoCena.Text = MultiLang.Lang.GetString("Vkupno");
-			lblDeparture.Text = MultiLang.Lang.GetString("odDatum");
-			lblArrival.Text = MultiLang.Lang.GetString("doDatum");
+			lblDeparture.Text = MultiLang.Lang.GetString("doDatum");
+			lblArrival.Text = MultiLang.Lang.GetString("odDatum");
 			lblBrojGosti.Text = MultiLang.Lang.GetString("STR_BrojNaGosti");
 			lblPressInsert.Text = MultiLang.Lang.GetString("pressInsertUsluga");
 			btnPromeni.Text = MultiLang.Lang.GetString("btnPromeni");
@@ -995,6 +995,7 @@ namespace evmeTor
 						if(m_Rezervacija.RezervacijaBroj != "")
 						{
 							this.grpButtonsRezervacija.Status = DocumentStatus.Saved;
+							m_SnimenaRezervacija = true;
 						}
 						else
 						{

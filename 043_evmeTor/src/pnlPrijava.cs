@@ -862,7 +862,8 @@ namespace evmeTor
 
             CVratiUslugiCenovnik vratiUsluga = new CVratiUslugiCenovnik();
             CUslugiCenovnik usl = vratiUsluga.FindUslugaPoSifra(prijavaGostin.UslugaSifra.Trim());
-            prijavaGostin.Gostin = gs;
+            if (gs != null)
+                prijavaGostin.Gostin = gs;
             m_PrijavaGosti.Add(prijavaGostin);
             if (prijavaGostin.UslugaSifra != "")
             {

@@ -143,6 +143,18 @@ namespace oXRecepcija.Tests
 		}
 
 		[Fact]
+		public void A_new_year_has_the_tourist_tax_entry_003_that_the_invoice_looks_up_with_its_tariff()
+		{
+			string db = NewYear("1996");
+			OnYear(db, delegate
+			{
+				evmeTor.CUslugiCenovnik taksa = new evmeTor.CVratiUslugiCenovnik().FindUslugaPoSifra("TAKSA");
+				Assert.Equal(evmeTor.UslugiNumeracija.TURISTICKA_TAKSA, taksa.Numeracija);
+				Assert.Equal(0f, new evveVio.Common.CVratiTarifa().VratiTarifaPoSifra(taksa.Tarifa.Tarifa).Procent);
+			});
+		}
+
+		[Fact]
 		public void Take_over_pr15p03_copies_the_master_data_of_another_year()
 		{
 			Registered("pr15p03", typeof(cyviLin));

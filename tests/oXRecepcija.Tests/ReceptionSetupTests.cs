@@ -98,6 +98,21 @@ namespace oXRecepcija.Tests
 		}
 
 		[Fact]
+		public void A_service_code_typed_again_in_a_new_entry_updates_its_one_row()
+		{
+			Start("pr12p04", typeof(oXRecepcijaCenovnikUslugi));
+			CUslugiCenovnik usluga = new CUslugiCenovnik();
+			usluga.Numeracija = "992"; usluga.UslugaSifra = "TRE"; usluga.UslugaIme = "Laundry"; usluga.Cena = 5; usluga.TaksaDaNe = "N";
+			Assert.True(usluga.Save());
+			pnlCenovnikUslugi panel = new pnlCenovnikUslugi();
+			panel.txtSifraUsluga.Text = "TRE";
+			typeof(pnlCenovnikUslugi).GetMethod("txtSifraUsluga_KeyPress", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(panel, new object[] { panel.txtSifraUsluga, new KeyPressEventArgs('\r') });
+			typeof(pnlCenovnikUslugi).GetMethod("Save", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(panel, null);
+			Assert.Equal(1, (int)new SqlCommand("SELECT COUNT(*) FROM tblUslugiCenovnik WHERE Nacin = 'TRE'", CSQLConnection.m_conn).ExecuteScalar());
+			Sql("DELETE FROM tblUslugiCenovnik WHERE Nacin = 'TRE'");
+		}
+
+		[Fact]
 		public void Guests_pr12p05_are_saved_edited_and_found_by_surname()
 		{
 			Start("pr12p05", typeof(oXRecepcijaGosti));
