@@ -101,20 +101,20 @@ namespace evveVio {
         }
 
         /// <summary>
-        /// Sizes the form for the hosted ReLoadConfig by pinning min and max to 755x430, which
+        /// Sizes the form for the hosted ReLoadConfig by pinning min and max to its laid-out size, which
         /// replaces the designer's 70-high limits. It also hides the two designer controls. Because
         /// the constructor calls this, the form always opens with a ReLoadConfig at (2,2).
         /// </summary>
         private void DefaultKonfiguracija() 
         {
-            this.MaximumSize = new Size(755, 430);
-            this.MinimumSize = new Size(755, 430);
             this.StartPosition = FormStartPosition.CenterScreen;
 
             txtPassword.Visible = false;
             lblInformacija.Visible = false;
 
             reloadConfig = new ReLoadConfig( );
+            // The control lays itself out for the fonts in use, so the window takes its size.
+            this.MaximumSize = this.MinimumSize = this.SizeFromClientSize( reloadConfig.Size + new Size( 4, 4 ) );
             // Escape from the hosted control closes this whole form, not just the control.
             reloadConfig.EscapeFromReLoad += new EscapeFromReLoadEventHandler( reloadConfig_EscapeFromReLoad );
             this.Controls.Add( reloadConfig );

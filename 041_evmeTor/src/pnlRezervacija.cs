@@ -1192,9 +1192,9 @@ namespace evmeTor
 			}
 		}
 
-		void txtDatumArrival_KeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e)
+		void txtDatumArrival_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e)
 		{
-			switch(e.KeyChar)
+			switch(e.KeyValue)
 			{
 				case '\r':
 				{
@@ -1220,9 +1220,9 @@ namespace evmeTor
 			}
 		}
 
-		void txtDatumDeparture_KeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e)
+		void txtDatumDeparture_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e)
 		{
-			switch(e.KeyChar)
+			switch(e.KeyValue)
 			{
 				case '\r':
 				{
@@ -2398,7 +2398,7 @@ namespace evmeTor
             this.txtDatumDeparture.Size = new System.Drawing.Size(90, 22);
             this.txtDatumDeparture.TabIndex = 68;
             this.txtDatumDeparture.TextAlign = System.Windows.Forms.HorizontalAlignment.Center;
-            this.txtDatumDeparture.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtDatumDeparture_KeyPress);
+            this.txtDatumDeparture.KeyDown += new System.Windows.Forms.KeyEventHandler(this.txtDatumDeparture_KeyDown);
             // 
             // lblDeparture
             // 
@@ -2420,7 +2420,7 @@ namespace evmeTor
             this.txtDatumArrival.Size = new System.Drawing.Size(90, 22);
             this.txtDatumArrival.TabIndex = 67;
             this.txtDatumArrival.TextAlign = System.Windows.Forms.HorizontalAlignment.Center;
-            this.txtDatumArrival.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtDatumArrival_KeyPress);
+            this.txtDatumArrival.KeyDown += new System.Windows.Forms.KeyEventHandler(this.txtDatumArrival_KeyDown);
             // 
             // lblArrival
             // 

@@ -140,7 +140,8 @@ namespace evmeTor
 			grpButtonsFaktura = new grpButtonsFaktura();
 			grpButtonsFaktura.BackColor = Color.FromArgb(clrLgtR, clrLgtG, clrLgtB);
 			grpButtonsFaktura.Font = new Font("Verdana", 8.25F, FontStyle.Regular, GraphicsUnit.Point, ((Byte)(204)));
-			grpButtonsFaktura.Location = new Point(500, 463);
+			// On the Exit button's row, which the designer's scaling for the fonts in use has already moved.
+			grpButtonsFaktura.Location = new Point(500, btnIzlez.Top);
 			grpButtonsFaktura.Name = "grpButtonsFaktura";
 			grpButtonsFaktura.Size = new Size(396, 24);
 			grpButtonsFaktura.Status = DocumentStatus.None;

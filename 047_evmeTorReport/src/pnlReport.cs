@@ -97,7 +97,7 @@ namespace evmeTor.Report
 			this.txtDoDatum.TabIndex = 5;
 			this.txtDoDatum.TextAlign = System.Windows.Forms.HorizontalAlignment.Center;
 			this.txtDoDatum.ValidatingType = typeof(System.DateTime);
-            this.txtDoDatum.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtDoDatum_KeyPress);
+            this.txtDoDatum.KeyDown += new System.Windows.Forms.KeyEventHandler(this.txtDoDatum_KeyDown);
 			// 
 			// lblOdDatum
 			// 
@@ -118,7 +118,7 @@ namespace evmeTor.Report
 			this.txtOdDatum.TabIndex = 3;
 			this.txtOdDatum.TextAlign = System.Windows.Forms.HorizontalAlignment.Center;
 			this.txtOdDatum.ValidatingType = typeof(System.DateTime);
-            this.txtOdDatum.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtOdDatum_KeyPress);
+            this.txtOdDatum.KeyDown += new System.Windows.Forms.KeyEventHandler(this.txtOdDatum_KeyDown);
 			// 
 			// pnlButtons
 			// 
@@ -232,9 +232,9 @@ namespace evmeTor.Report
 			txtOdDatum.SelectAll();
 		}
 
-		private void txtOdDatum_KeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e)
+		private void txtOdDatum_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e)
 		{
-			switch (e.KeyChar)
+			switch (e.KeyValue)
 			{
 				// Enter only checks that the start date parses. The range itself is checked from
 				// the end-date field.
@@ -265,9 +265,9 @@ namespace evmeTor.Report
 			}
 		}
 
-		private void txtDoDatum_KeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e)
+		private void txtDoDatum_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e)
 		{
-			switch (e.KeyChar)
+			switch (e.KeyValue)
 			{
 				case (char)13:
 				{

@@ -68,6 +68,8 @@ namespace Accounting
 			this.btnSelectLVI.Location = new System.Drawing.Point(0, 0);
 			this.btnSelectLVI.Name = "btnSelectLVI";
 			this.btnSelectLVI.Size = new System.Drawing.Size(57, 20);
+			// Mono draws an overlaid caption 4 px inside each edge, too low here to show; beside the (absent) image it gets the whole button.
+			this.btnSelectLVI.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
 			this.btnSelectLVI.TabIndex = 0;
 			this.btnSelectLVI.Text = "Избери";
 			this.btnSelectLVI.UseVisualStyleBackColor = true;
@@ -78,6 +80,7 @@ namespace Accounting
 			this.btnEscapeLV.Location = new System.Drawing.Point(58, 0);
 			this.btnEscapeLV.Name = "btnEscapeLV";
 			this.btnEscapeLV.Size = new System.Drawing.Size(57, 20);
+			this.btnEscapeLV.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
 			this.btnEscapeLV.TabIndex = 1;
 			this.btnEscapeLV.Text = "Излез";
 			this.btnEscapeLV.UseVisualStyleBackColor = true;
