@@ -273,7 +273,7 @@ namespace evmeTor
             this.txtDatumDeparture.Size = new System.Drawing.Size(90, 22);
             this.txtDatumDeparture.TabIndex = 68;
             this.txtDatumDeparture.TextAlign = System.Windows.Forms.HorizontalAlignment.Center;
-            this.txtDatumDeparture.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtDatumDeparture_KeyPress);
+            this.txtDatumDeparture.KeyDown += new System.Windows.Forms.KeyEventHandler(this.txtDatumDeparture_KeyDown);
             // 
             // lblCurrentDate
             // 
@@ -306,7 +306,7 @@ namespace evmeTor
             this.txtDatumArrival.Size = new System.Drawing.Size(90, 22);
             this.txtDatumArrival.TabIndex = 67;
             this.txtDatumArrival.TextAlign = System.Windows.Forms.HorizontalAlignment.Center;
-            this.txtDatumArrival.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtDatumArrival_KeyPress);
+            this.txtDatumArrival.KeyDown += new System.Windows.Forms.KeyEventHandler(this.txtDatumArrival_KeyDown);
             // 
             // lblArrival
             // 
@@ -1298,9 +1298,9 @@ namespace evmeTor
             }
         }
 
-        private void txtDatumArrival_KeyPress(object sender, KeyPressEventArgs e)
+        private void txtDatumArrival_KeyDown(object sender, KeyEventArgs e)
         {
-            switch (e.KeyChar)
+            switch (e.KeyValue)
             {
                 case (char)(int)Keys.Escape:
                     {
@@ -1324,9 +1324,9 @@ namespace evmeTor
             }
         }
 
-        private void txtDatumDeparture_KeyPress(object sender, KeyPressEventArgs e)
+        private void txtDatumDeparture_KeyDown(object sender, KeyEventArgs e)
         {
-            switch (e.KeyChar)
+            switch (e.KeyValue)
             {
                 case (char)(int)Keys.Escape:
                     {
