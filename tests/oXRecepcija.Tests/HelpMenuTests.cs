@@ -110,6 +110,16 @@ namespace oXRecepcija.Tests
 		}
 
 		[Fact]
+		public void The_settings_window_holds_its_Exit_button()
+		{
+			ProgramFixture.Start();
+			frmConfig frm = new frmConfig();
+			ReLoadConfig reload = frm.Controls.OfType<ReLoadConfig>().Single();
+			Assert.True(reload.Top + Field<Button>(reload, "btnIzlez").Bottom <= frm.ClientSize.Height);
+			frm.Dispose();
+		}
+
+		[Fact]
 		public void Server_settings_keep_the_server_and_database_in_Database_xml()
 		{
 			ProgramFixture.Start();

@@ -134,6 +134,26 @@ namespace oXRecepcija.Tests
 		}
 
 		[Fact]
+		public void The_invoice_button_row_lies_clear_of_the_services_box()
+		{
+			ProgramFixture.Start();
+			pnlPrijavaFaktura pnl = new pnlPrijavaFaktura();
+			Assert.False(pnl.Controls["grpButtonsFaktura"].Bounds.IntersectsWith(pnl.Controls["m_grpRezGeneral"].Bounds));
+			pnl.Dispose();
+		}
+
+		[Fact]
+		public void Enter_in_the_report_end_date_switches_its_buttons_on()
+		{
+			ProgramFixture.Start();
+			pnlReport pnl = new pnlReport();
+			Control box = pnl.Controls.Find("txtDoDatum", true).Single();
+			typeof(Control).GetMethod("OnKeyDown", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(box, new object[] { new KeyEventArgs(Keys.Enter) });
+			Assert.True(pnl.Controls.Find("pnlButtons", true).Single().Enabled);
+			pnl.Dispose();
+		}
+
+		[Fact]
 		public void A_service_line_adds_the_tax_per_person_to_its_price()
 		{
 			CUslugiStavka stavka = Stavka("TS1", 3, 20, 1.5f);
