@@ -11,7 +11,7 @@ namespace evmeTor
 	/// Shows, previews and prints a filled data set (dsFaktura, dsRezervacija): each table that has
 	/// rows prints its column names, then one line per row. Once the data is added the window shows
 	/// the pages. Where no printer is installed, the preview is this window and printing writes the
-	/// pages as PNG files named after the data set into the program's folder.
+	/// pages as PNG files named after the data set into the program's folder. Escape closes it.
 	/// </summary>
 	public class frmPrintingFakturaReport : System.Windows.Forms.Form
 	{
@@ -34,6 +34,8 @@ namespace evmeTor
 			m_Pages.BackColor = Color.Gray;
 			this.Controls.Add(m_Pages);
 			m_Lines = new ArrayList();
+			this.KeyPreview = true;
+			this.KeyDown += delegate(object sender, KeyEventArgs e) { if (e.KeyCode == Keys.Escape) this.Close(); };
 		}
 
 		public void AddDataSource(DataSet dataSet)

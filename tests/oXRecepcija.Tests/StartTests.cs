@@ -67,6 +67,8 @@ namespace oXRecepcija.Tests
 			{
 				timer.Dispose();
 				CSQLConnection.m_conn = keep;
+				// Closing the dialog calls Application.Exit, which leaves a quit message for the next message loop.
+				Application.DoEvents();
 			}
 			Assert.NotNull(offered);
 			Assert.Equal(new SqlConnectionStringBuilder(CSQLConnection.GetConnectinString()).InitialCatalog, new SqlConnectionStringBuilder(CSQLConnection.connString).InitialCatalog);
