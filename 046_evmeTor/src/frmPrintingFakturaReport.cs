@@ -11,7 +11,7 @@ namespace evmeTor
 	/// Shows, previews and prints a filled data set (dsFaktura, dsRezervacija): each table that has
 	/// rows prints its column names, then one line per row. Once the data is added the window shows
 	/// the pages. Where no printer is installed, the preview is this window and printing writes the
-	/// pages as PNG files named after the data set into the program's folder. Escape closes it.
+	/// pages as PNG files named after the data set into the program's folder. Its Exit button, or Escape, closes it.
 	/// </summary>
 	public class frmPrintingFakturaReport : System.Windows.Forms.Form
 	{
@@ -34,8 +34,12 @@ namespace evmeTor
 			m_Pages.BackColor = Color.Gray;
 			this.Controls.Add(m_Pages);
 			m_Lines = new ArrayList();
-			this.KeyPreview = true;
-			this.KeyDown += delegate(object sender, KeyEventArgs e) { if (e.KeyCode == Keys.Escape) this.Close(); };
+			Button close = new Button();
+			close.Text = ZalmeDor.IServices.MultiLang.Lang.GetString("STR_IZLEZ");
+			close.Dock = DockStyle.Top;
+			close.Click += delegate { this.Close(); };
+			this.Controls.Add(close);
+			this.CancelButton = close;
 		}
 
 		public void AddDataSource(DataSet dataSet)
@@ -66,6 +70,8 @@ namespace evmeTor
 		{
 			if (PrinterSettings.InstalledPrinters.Count == 0)
 			{
+				// Mono's modal loop leaves a window that was shown before disabled, its Exit button too.
+				this.VisibleChanged += delegate { if (this.Visible && this.Modal) this.Enabled = true; };
 				this.ShowDialog();
 				return;
 			}
