@@ -40,6 +40,8 @@ namespace evmeTor
 			close.Click += delegate { this.Close(); };
 			this.Controls.Add(close);
 			this.CancelButton = close;
+			// Mono's modal loop leaves a window that was shown before disabled, its Exit button too.
+			this.VisibleChanged += delegate { if (this.Visible && this.Modal) this.Enabled = true; };
 		}
 
 		public void AddDataSource(DataSet dataSet)
@@ -70,8 +72,6 @@ namespace evmeTor
 		{
 			if (PrinterSettings.InstalledPrinters.Count == 0)
 			{
-				// Mono's modal loop leaves a window that was shown before disabled, its Exit button too.
-				this.VisibleChanged += delegate { if (this.Visible && this.Modal) this.Enabled = true; };
 				this.ShowDialog();
 				return;
 			}
