@@ -587,7 +587,7 @@ INSERT INTO [dbo].[tblMeni] ([Colona], [Red], [NASLOV]) VALUES (15, 10, N'Пра
 GO
 
 -- Default settings. Paths end with a separator, because the code appends file names directly.
-INSERT INTO [dbo].[tblDefaultKonfiguracija] ([ImeID], [Vrednost], [Tip], [Dolzina], [Opis], [Ogranicuvanje]) VALUES (N'DOMASNA_VALUTA', N'ДЕН', N'String', 3, N'Домашна валута', 0)
+INSERT INTO [dbo].[tblDefaultKonfiguracija] ([ImeID], [Vrednost], [Tip], [Dolzina], [Opis], [Ogranicuvanje]) VALUES (N'DOMASNA_VALUTA', N'ДЕН', N'String', 3, N'Домашна валута', 4)
 GO
 INSERT INTO [dbo].[tblDefaultKonfiguracija] ([ImeID], [Vrednost], [Tip], [Dolzina], [Opis], [Ogranicuvanje]) VALUES (N'DOMASNA_FAKTURA_JAZIK', N'МАК', N'String', 3, N'Јазик на домашната фактура', 0)
 GO
@@ -597,7 +597,7 @@ INSERT INTO [dbo].[tblDefaultKonfiguracija] ([ImeID], [Vrednost], [Tip], [Dolzin
 GO
 INSERT INTO [dbo].[tblDefaultKonfiguracija] ([ImeID], [Vrednost], [Tip], [Dolzina], [Opis], [Ogranicuvanje]) VALUES (N'EXCELPATH', N'/tmp/', N'String', 255, N'Патека на Excel датотеките', 0)
 GO
-INSERT INTO [dbo].[tblDefaultKonfiguracija] ([ImeID], [Vrednost], [Tip], [Dolzina], [Opis], [Ogranicuvanje]) VALUES (N'FISCAL', N'D', N'String', 1, N'Фискализација (D/N)', 0)
+INSERT INTO [dbo].[tblDefaultKonfiguracija] ([ImeID], [Vrednost], [Tip], [Dolzina], [Opis], [Ogranicuvanje]) VALUES (N'FISCAL', N'D', N'String', 1, N'Фискализација (D/N)', 2)
 GO
 INSERT INTO [dbo].[tblDefaultKonfiguracija] ([ImeID], [Vrednost], [Tip], [Dolzina], [Opis], [Ogranicuvanje]) VALUES (N'FISCPATH', N'/tmp/', N'String', 255, N'Патека на фискалниот принтер', 0)
 GO
@@ -607,15 +607,15 @@ INSERT INTO [dbo].[tblDefaultKonfiguracija] ([ImeID], [Vrednost], [Tip], [Dolzin
 GO
 INSERT INTO [dbo].[tblDefaultKonfiguracija] ([ImeID], [Vrednost], [Tip], [Dolzina], [Opis], [Ogranicuvanje]) VALUES (N'PECATI_FAKTURA_SMETKA', N'02', N'String', 2, N'Печатење: 01 сметка, 02 фактура, 03 по избор', 0)
 GO
-INSERT INTO [dbo].[tblDefaultKonfiguracija] ([ImeID], [Vrednost], [Tip], [Dolzina], [Opis], [Ogranicuvanje]) VALUES (N'PECATI_NADLEZEN_SUD', N'D', N'String', 1, N'Печатење на надлежниот суд (D/N)', 0)
+INSERT INTO [dbo].[tblDefaultKonfiguracija] ([ImeID], [Vrednost], [Tip], [Dolzina], [Opis], [Ogranicuvanje]) VALUES (N'PECATI_NADLEZEN_SUD', N'D', N'String', 1, N'Печатење на надлежниот суд (D/N)', 2)
 GO
-INSERT INTO [dbo].[tblDefaultKonfiguracija] ([ImeID], [Vrednost], [Tip], [Dolzina], [Opis], [Ogranicuvanje]) VALUES (N'PECATI_SO_BUKVI', N'D', N'String', 1, N'Печатење на износот со букви (D/N)', 0)
+INSERT INTO [dbo].[tblDefaultKonfiguracija] ([ImeID], [Vrednost], [Tip], [Dolzina], [Opis], [Ogranicuvanje]) VALUES (N'PECATI_SO_BUKVI', N'D', N'String', 1, N'Печатење на износот со букви (D/N)', 2)
 GO
-INSERT INTO [dbo].[tblDefaultKonfiguracija] ([ImeID], [Vrednost], [Tip], [Dolzina], [Opis], [Ogranicuvanje]) VALUES (N'DALI_DOMASNI_PROIZODI', N'N', N'String', 1, N'Домашни производи (D/N)', 0)
+INSERT INTO [dbo].[tblDefaultKonfiguracija] ([ImeID], [Vrednost], [Tip], [Dolzina], [Opis], [Ogranicuvanje]) VALUES (N'DALI_DOMASNI_PROIZODI', N'N', N'String', 1, N'Домашни производи (D/N)', 2)
 GO
 INSERT INTO [dbo].[tblDefaultKonfiguracija] ([ImeID], [Vrednost], [Tip], [Dolzina], [Opis], [Ogranicuvanje]) VALUES (N'BLAGODARNOST_DANE', N'Ви благодариме!', N'String', 100, N'Благодарност на сметката', 0)
 GO
-INSERT INTO [dbo].[tblDefaultKonfiguracija] ([ImeID], [Vrednost], [Tip], [Dolzina], [Opis], [Ogranicuvanje]) VALUES (N'CENA_DECIMALNI_MESTA', N'2', N'Int', 1, N'Децимални места на цената', 0)
+INSERT INTO [dbo].[tblDefaultKonfiguracija] ([ImeID], [Vrednost], [Tip], [Dolzina], [Opis], [Ogranicuvanje]) VALUES (N'CENA_DECIMALNI_MESTA', N'2', N'Int', 1, N'Децимални места на цената', 3)
 GO
 
 -- The home currency.

@@ -97,6 +97,26 @@ namespace oXRecepcija.Tests
 			}
 		}
 
+		/// <summary>
+		/// A new year's price decimals setting takes whole numbers only: leaving the box with
+		/// another value warns and keeps the box, a number passes.
+		/// </summary>
+		[Fact]
+		public void Settings_refuse_a_price_decimals_value_that_is_not_a_whole_number()
+		{
+			ProgramFixture.Start();
+			DSConfig ds = new DSConfig();
+			ds.FillConfiguracija();
+			ChangeConfig change = new ChangeConfig();
+			change.LoadConfigPoConfigRow(Row(ds, "CENA_DECIMALNI_MESTA"));
+			TextBox box = Field<TextBox>(change, "txtConfigValue");
+			box.Text = "x";
+			Assert.Contains(Lang("messCelBroj"), Assert.Single(MasterDataTests.Boxes(() => Call(change, "txtConfigValue_Leave", null, EventArgs.Empty))));
+			box.Text = "3";
+			Assert.Empty(MasterDataTests.Boxes(() => Call(change, "txtConfigValue_Leave", null, EventArgs.Empty)));
+			change.Dispose();
+		}
+
 		[Fact]
 		public void The_settings_window_lists_every_default_with_the_value_in_force()
 		{

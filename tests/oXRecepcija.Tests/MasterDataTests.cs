@@ -73,7 +73,7 @@ namespace oXRecepcija.Tests
 		}
 
 		/// <summary>Runs a window action and closes the message boxes it shows; returns their texts.</summary>
-		private static List<string> Boxes(Action work)
+		internal static List<string> Boxes(Action work)
 		{
 			List<string> texts = new List<string>();
 			Timer timer = new Timer();
