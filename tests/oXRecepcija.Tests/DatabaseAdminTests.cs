@@ -87,32 +87,6 @@ namespace oXRecepcija.Tests
 			}
 		}
 
-		/// <summary>Runs a worker and closes the message boxes it shows; returns how many there were.</summary>
-		private static int Answering(Action work)
-		{
-			int shown = 0;
-			Timer timer = new Timer();
-			timer.Interval = 100;
-			timer.Tick += delegate
-			{
-				foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToArray())
-				{
-					shown++;
-					box.Close();
-				}
-			};
-			timer.Start();
-			try
-			{
-				work();
-			}
-			finally
-			{
-				timer.Dispose();
-			}
-			return shown;
-		}
-
 		private static void Registered(string id, Type command)
 		{
 			ProgramFixture.Start();
@@ -179,7 +153,7 @@ namespace oXRecepcija.Tests
 			Sql(from, "INSERT INTO tblFakturaJazik (FakturaJazikOznaka, FakturaJazik, Total) VALUES (N'TST', N'Invoice', N'Total')");
 			Sql(from, "INSERT INTO tblDomasnaFakturaJazik (FakturaJazikOznaka, FakturaJazik, Total) VALUES (N'TST', N'Faktura', N'Vkupno')");
 			string to = NewYear("1992");
-			int boxes = Answering(() => OnYear(to, () => new CPrezemanje("1991").PrezemiOdBaza()));
+			int boxes = MasterDataTests.Boxes(() => OnYear(to, () => new CPrezemanje("1991").PrezemiOdBaza())).Count;
 			Assert.Equal(0, boxes);
 			Assert.Equal(61.5, (double)Sql(to, "SELECT Kurs FROM tblValuta WHERE Valuta = N'TST'"));
 			Assert.Equal("Test unit", Sql(to, "SELECT EdmerkaIme FROM tblEdmerka WHERE Edmerka = N'TS'"));
@@ -192,7 +166,7 @@ namespace oXRecepcija.Tests
 		{
 			string to = NewYear("1992");
 			int before = (int)Sql(to, "SELECT COUNT(*) FROM tblValuta");
-			SqlException e = Assert.Throws<SqlException>(() => Answering(() => OnYear(to, () => new CPrezemanje("1899").PrezemiOdBaza())));
+			SqlException e = Assert.Throws<SqlException>(() => MasterDataTests.Boxes(() => OnYear(to, () => new CPrezemanje("1899").PrezemiOdBaza())));
 			Assert.Equal(4060, e.Number);
 			Assert.Equal(before, (int)Sql(to, "SELECT COUNT(*) FROM tblValuta"));
 		}
@@ -258,7 +232,7 @@ namespace oXRecepcija.Tests
 			Sql(db, "INSERT INTO tblEdmerka (Edmerka, EdmerkaIme, Aktivna) VALUES (N'TS', N'Test unit', N'D')");
 			Sql(db, "UPDATE tblTipNaDokument SET RedenBroj = 7");
 			Sql(db, "UPDATE tblArhiva SET ArhivskiBroj = 9");
-			int boxes = Answering(() => OnYear(db, () => new CDatabaseDelete().DeleteDatabase()));
+			int boxes = MasterDataTests.Boxes(() => OnYear(db, () => new CDatabaseDelete().DeleteDatabase())).Count;
 			Assert.Equal(0, boxes);
 			Assert.Equal(0, (int)Sql(db, "SELECT COUNT(*) FROM tblEdmerka"));
 			Assert.Equal(0, (int)Sql(db, "SELECT COUNT(*) FROM tblValuta"));
