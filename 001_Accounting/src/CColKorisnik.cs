@@ -17,6 +17,7 @@ namespace Accounting
         {
             cdbcolkorisnik = new CDBCCollKorisnik();
             m_ALKorisnik = new ArrayList();
+            m_nKorisnik = -1;
         }
         public void Initialize()
         {
