@@ -44,7 +44,8 @@ namespace Accounting
                                 ",  PostenskiBroj = @PostenskiBroj" + 
                                 ", Opstina = @Opstina, Telefon = @Telefon" + 
                                 ", Telefax = @Telefax, Email = @Email" +
-                                ", URL = @URL, NadlezenSud = @NadlezenSud " ;
+                                ", URL = @URL, NadlezenSud = @NadlezenSud " +
+                                " WHERE Korisnik = @Korisnik";
                     AddKorisnikParameters(m_cmd, Korisnik);
 
                 }
