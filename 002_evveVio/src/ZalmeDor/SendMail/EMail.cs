@@ -71,7 +71,7 @@ namespace ZalmeDor.SendMail
         }
 
         /// <summary>
-        /// Splits the cc and bcc lists on ';', but the pieces are never added to the message. A
+        /// Splits the cc and bcc lists on ';' and adds each non-empty piece to the message. A
         /// null cc or bcc throws before the try block.
         /// </summary>
         public static string SendMail(string to, string cc, string bcc, string subj, string msg)
@@ -88,6 +88,18 @@ namespace ZalmeDor.SendMail
             {
 
                 myMail.To.Add(new System.Net.Mail.MailAddress(to));
+
+                foreach (string sCC in sCCArray)
+                {
+                    if (sCC.Trim().Length > 0)
+                        myMail.CC.Add(new System.Net.Mail.MailAddress(sCC.Trim()));
+                }
+
+                foreach (string sBCC in sBCCArray)
+                {
+                    if (sBCC.Trim().Length > 0)
+                        myMail.Bcc.Add(new System.Net.Mail.MailAddress(sBCC.Trim()));
+                }
 
                 myMail.Subject = subj;
 
