@@ -149,14 +149,14 @@ namespace evveVio.Common
             System.Data.SqlClient.SqlDataAdapter adapter = new System.Data.SqlClient.SqlDataAdapter(sqlCmd);
             adapter.Fill(dt);
 
-            float carinaTotal = 0;
+            decimal carinaTotal = 0;
             foreach (System.Data.DataRow drMaterijal in dt.Rows)
             {
                 string materijalSifra = drMaterijal[0].ToString();
-                float normativ = ReadFloat(drMaterijal[1].ToString());
+                decimal normativ = decimal.Parse(drMaterijal[1].ToString(), System.Globalization.NumberStyles.Float | System.Globalization.NumberStyles.AllowThousands, System.Threading.Thread.CurrentThread.CurrentCulture.NumberFormat);
                 // GetMaterijalCarina runs a query of its own for each material, which means one
                 // extra round trip for every row.
-                float floatCarina = ((float)normativ) * (float)LonFunctions.GetMaterijalCarina(deklaracija, materijalSifra);
+                decimal floatCarina = normativ * LonFunctions.GetMaterijalCarina(deklaracija, materijalSifra);
                 carinaTotal += floatCarina;
             }
             return (decimal)carinaTotal;
@@ -354,19 +354,18 @@ namespace evveVio.Common
         }
 
         /// <summary>
-        /// The two SUMs are subtracted in SQL. If either side has no rows, the result is NULL, the
-        /// parse fails, and the method returns 0.
+        /// The two SUMs are subtracted in SQL. A side with no rows counts as 0.
         /// </summary>
         public static decimal GetOstanatMaterijal11(string materijalSifra, string deklaracija)
         {
             decimal retVal = new decimal(0);
             string strSqlCommand = "select " +
-                                   "(select SUM(Kolicina) from tblReproMaterijalLonVlezIzlez " +
+                                   "(select ISNULL(SUM(Kolicina), 0) from tblReproMaterijalLonVlezIzlez " +
                                    "WHERE Proizvod =@Materijal AND VlezIzlez='+' " +
                                    "AND CarinskaDeklaracijaID = @Deklaracija  " +
                                    " ) " +
                                    " - " +
-                                   "(select SUM(Kolicina) from tblReproMaterijalLonVlezIzlez " +
+                                   "(select ISNULL(SUM(Kolicina), 0) from tblReproMaterijalLonVlezIzlez " +
                                    "WHERE Proizvod =@Materijal AND VlezIzlez='-' " +
                                    "AND CarinskaDeklaracijaID = @Deklaracija " +
                                    " ) ";
@@ -439,18 +438,18 @@ namespace evveVio.Common
 
         /// <summary>
         /// This is the same balance as GetOstanatMaterijal11, but it leaves out rows whose
-        /// Numeracija is "048". It too returns NULL when either side is empty.
+        /// Numeracija is "048". It too counts an empty side as 0.
         /// </summary>
         public static decimal _GetOstanatMaterijalBezUnistuvanje(string materijalSifra, string deklaracija)
         {
             decimal retVal = new decimal(0);
             string strSqlCommand = "select " +
-                                   "(select SUM(Kolicina) from tblReproMaterijalLonVlezIzlez " +
+                                   "(select ISNULL(SUM(Kolicina), 0) from tblReproMaterijalLonVlezIzlez " +
                                    "WHERE Proizvod =@Materijal AND VlezIzlez='+' " +
                                    "AND CarinskaDeklaracijaID = @Deklaracija  AND Numeracija != @Unistuvanje " +
                                    " ) " +
                                    " - " +
-                                   "(select SUM(Kolicina) from tblReproMaterijalLonVlezIzlez " +
+                                   "(select ISNULL(SUM(Kolicina), 0) from tblReproMaterijalLonVlezIzlez " +
                                    "WHERE Proizvod =@Materijal AND VlezIzlez='-' " +
                                    "AND CarinskaDeklaracijaID = @Deklaracija AND Numeracija != @Unistuvanje " +
                                    " ) ";
