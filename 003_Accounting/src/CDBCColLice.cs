@@ -78,8 +78,9 @@ namespace Accounting
                         SqlDR.Close();
                     }
 				}
-				catch (Exception)
+				catch (Exception ee)
 				{
+					MessageBox.Show(ee.ToString());
 				}
 			}
 			catch(Exception ex)
