@@ -83,14 +83,14 @@ namespace Accounting
 
 				// Saving a person as active ("D") first sets every row to 'N', so the saved row is
 				// the only active one.
-				if (bAktivna) 
-				{
-					SetAktivnaN(trans);
-					bAktivna =false;
-				}
-
 				try
 				{
+					if (bAktivna) 
+					{
+						SetAktivnaN(trans);
+						bAktivna =false;
+					}
+
 					cmdSQL.ExecuteNonQuery();
 					trans.Commit();
 				}
@@ -98,6 +98,7 @@ namespace Accounting
 				{
 					trans.Rollback();
 					MessageBox.Show(oExSQL.Message.ToString());
+					bResult = false;
 				}
 				trans = null;
 			}
@@ -111,9 +112,9 @@ namespace Accounting
   //Vnesuvanje na novi lica, na pocetok od programot vo slucaj ako tabelata e prazna vo baza.
 		public void InsertLice(CColLice collLice)
 		{
+			SqlTransaction trans = null;
 			try
 			{
-				SqlTransaction trans;
 				trans = m_conn.BeginTransaction();
 				
 				foreach(CLice obj in collLice)
@@ -149,6 +150,10 @@ namespace Accounting
 			}
 			catch (Exception ex)
 			{
+				if (trans != null && trans.Connection != null)
+				{
+					trans.Rollback();
+				}
 				MessageBox.Show(ex.ToString());
 			}
 		}
