@@ -539,12 +539,12 @@ namespace Accounting
 		{
 			ControlToObject();	
 			// On a failed save the group stays enabled so the input can be corrected. The save and
-			// cancel buttons are disabled either way.
+			// cancel buttons are disabled only after a successful save.
 			if(m_ZiroSmetka.Save())
 			{
 				m_grpZiroSmetkaProperties.Enabled = false;
+				panelButtons.Enabled = false;
 			}
-			panelButtons.Enabled = false;
 			ForStatusInformacija(true);
 		}
 		
@@ -657,12 +657,15 @@ namespace Accounting
 				Save();
 				// Reload from the store before rebinding the list, so the saved account shows up
 				// in it.
-				colZiroSmetka.Initialize();
-				frmAllSmetki.Initialize(colZiroSmetka);
+				if (panelButtons.Enabled == false)
+				{
+					colZiroSmetka.Initialize();
+					frmAllSmetki.Initialize(colZiroSmetka);
 
-				frmAllSmetki.Enabled = true;
-				frmAllSmetki.Focus();
-				frmAllSmetki.lstViewAllZiroSmetki.Focus();
+					frmAllSmetki.Enabled = true;
+					frmAllSmetki.Focus();
+					frmAllSmetki.lstViewAllZiroSmetki.Focus();
+				}
 			}
 			else
 			{
