@@ -67,23 +67,23 @@ namespace Accounting
 				// Setting every row to "N" inside the same transaction and before the write leaves
 				// the saved tariff as the only active one. If the write fails, the rollback undoes
 				// both.
-				if(aktivnaIsD)
-				{
-					SetAktivnaN(tran);
-					aktivnaIsD = false;
-				}
-						
 				try
 				{
+					if(aktivnaIsD)
+					{
+						SetAktivnaN(tran);
+						aktivnaIsD = false;
+					}
+						
 					cmd.ExecuteNonQuery();
 					tran.Commit();
 				}
 				catch(Exception ex)
 				{
-					// A failed write is rolled back and shown to the user, but isSaved stays true;
-					// it becomes false only when an exception reaches the outer catch.
+					// A failed write is rolled back, shown to the user and reported as not saved.
 					tran.Rollback();
 					MessageBox.Show(ex.Message.ToString());
+					isSaved = false;
 				}
 				
 				tran = null;
@@ -105,9 +105,10 @@ namespace Accounting
 		/// </summary>
 		public void InsertTarifa(CColTarifa collTarifa)
 		{
+			SqlTransaction tran = null;
 			try
 			{
-				SqlTransaction tran = CSQLConnection.m_conn.BeginTransaction();
+				tran = CSQLConnection.m_conn.BeginTransaction();
 				System.Data.SqlClient.SqlCommand cmd;
 
 				foreach(CTarifa Tarifa in collTarifa)
@@ -139,6 +140,10 @@ namespace Accounting
 			}
 			catch(Exception e)
 			{
+				if(tran != null && tran.Connection != null)
+				{
+					tran.Rollback();
+				}
 				MessageBox.Show(e.ToString());
 			}
 		}
