@@ -184,10 +184,9 @@ namespace Accounting
 			m_isExsist = false;
 			// Reloads the collection so the lookup sees tariffs saved since the panel opened.
 			colTarifa.Initialize();
-			// The two-space padding keeps Substring(0,2) from throwing on short input, e.g. "7"
-			// becomes "7  " and is looked up as "7 ". Only the first two characters are used even
-			// though the box allows five.
-			CTarifa tar = colTarifa.FindTarifa((txtTarifa.Text.Trim() + "  ").Substring(0,2));
+			// Short input is padded to two characters, e.g. "7" is looked up as "7 ". Longer codes
+			// are looked up whole.
+			CTarifa tar = colTarifa.FindTarifa(txtTarifa.Text.Trim().PadRight(2));
 			// A null result is reported as a database problem. A result with a blank code means
 			// the code is new.
 			if(tar == null)
