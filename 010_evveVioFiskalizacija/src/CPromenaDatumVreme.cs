@@ -26,7 +26,7 @@ namespace evveVio.Fiskalizacija
             IConfigObject cFiscPrint = null;
             cFiscPrint = cFunctions.GetConfig("FISCPRINT");
 
-            cFiscalPromenaDatumVreme = new CFiscalPromenaNaDatum(cFiscPrint.Vrednost, cPortRS232.Vrednost);
+            cFiscalPromenaDatumVreme = new CFiscalPromenaNaDatum(cFiscPrint != null ? cFiscPrint.Vrednost : "", cPortRS232 != null ? cPortRS232.Vrednost : "");
 
 
             if (cPortRS232 != null)
