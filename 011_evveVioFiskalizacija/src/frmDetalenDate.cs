@@ -73,6 +73,7 @@ namespace evveVio.Fiskalizacija
         private void DetalenIzvestaj()
         {   
             bool flag = false;
+            bool datesOk = false;
             try
             {   
                 odDatum = Convert.ToDateTime(txtPocDatum.Text);
@@ -81,6 +82,7 @@ namespace evveVio.Fiskalizacija
                 // catch after the flag is set, and they focus the end date.
                 flag = true;
                 doDatum = Convert.ToDateTime(txtKraenDatum.Text);
+                datesOk = true;
 
                 // Equal dates pass, so a single-day period is allowed.
                 if(odDatum>doDatum)
@@ -96,9 +98,9 @@ namespace evveVio.Fiskalizacija
                 }
                
             }
-            catch(Exception)
+            catch(Exception ex)
             {
-                MessageBox.Show(ZalmeDor.IServices.MultiLang.Lang.GetString("wrongDateFormat"),ZalmeDor.IServices.MultiLang.Lang.GetString("messWarning"),
+                MessageBox.Show(datesOk ? ex.Message : ZalmeDor.IServices.MultiLang.Lang.GetString("wrongDateFormat"),ZalmeDor.IServices.MultiLang.Lang.GetString("messWarning"),
                     System.Windows.Forms.MessageBoxButtons.OK,System.Windows.Forms.MessageBoxIcon.Warning);
                 if(flag)
                     txtKraenDatum.Focus();
