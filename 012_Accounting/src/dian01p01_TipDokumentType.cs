@@ -27,7 +27,7 @@ namespace Accounting
 
         /// <summary>
         /// Numeracija is the match key: a type whose Numeracija already exists is updated in place,
-        /// otherwise a new row is inserted. Returns false only when the lookup itself fails.
+        /// otherwise a new row is inserted. Returns false when the lookup or the write fails.
         /// </summary>
         public bool SaveTipNaDokument(ITipNaDokument TipNaDokument)
         {
@@ -79,10 +79,10 @@ namespace Accounting
                 }
                 catch(Exception ex)
                 {
-                    // A failed write is rolled back and reported, but bSave stays true, so the
-                    // caller cannot tell it apart from a successful save.
+                    // A failed write is rolled back, reported and returned as false.
                     myTrx.Rollback();
                     MessageBox.Show(ex.Message.ToString());
+                    bSave = false;
                 }
             }
             catch(Exception e)
@@ -99,9 +99,9 @@ namespace Accounting
         /// </summary>
         public void InsertTipDokument(CColTipNaDokument collTipDocument)
         {
+            SqlTransaction myTrx = null;
             try
             {
-                SqlTransaction myTrx;
                 myTrx = m_conn.BeginTransaction();
 
                 foreach(CTipNaDokument tipDocument in collTipDocument)
@@ -121,8 +121,8 @@ namespace Accounting
                     cmd.Parameters.AddWithValue("@NalogEkstenzija", tipDocument.NalogEkstenzija);
                     cmd.Parameters.AddWithValue("@DefaultKomentar", tipDocument.DefaultKomentar ?? "");
                     cmd.Parameters.AddWithValue("@RedenBroj", tipDocument.RedenBroj);
-                    // An exception here jumps to the outer catch without Rollback, so the
-                    // transaction stays open on m_conn.
+                    // An exception here jumps to the outer catch, which rolls the transaction
+                    // back on m_conn.
                     cmd.ExecuteNonQuery();
                 }
                 
@@ -141,6 +141,8 @@ namespace Accounting
             }
             catch(Exception e)
             {
+                if (myTrx != null)
+                    myTrx.Rollback();
                 MessageBox.Show(e.ToString());
             }
         }
