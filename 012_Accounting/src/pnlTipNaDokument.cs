@@ -929,7 +929,7 @@ namespace Accounting
 		private void btnRecord_Click(object sender, System.EventArgs e)
 		{
 			// All fields except the default comment must be non-empty before saving.
-			if (this.txtRedenBroj.Text != "" && this.txtNumeracija.Text != "" && this.txtNalogEkstenzija.Text != "" && this.txtIme.Text != "" && this.txtDokument.Text != "")
+			if (this.txtRedenBroj.Text.Trim() != "" && this.txtNumeracija.Text != "" && this.txtNalogEkstenzija.Text.Trim() != "" && this.txtIme.Text != "" && this.txtDokument.Text != "")
 			{
 				this.Save();
 				// The list is rebuilt from a fresh load whether or not Save succeeded.
