@@ -31,7 +31,7 @@ namespace Accounting
 				vrednost = zaFloat;
 			if(ostatok > 0.25 && ostatok <= 0.75)
 				vrednost = zaFloat + 0.5F;
-			if(ostatok > 0.75 && ostatok <= 0.99)
+			if(ostatok > 0.75 && ostatok < 1)
 				vrednost = zaFloat + 1;
 			if(otricatelnaVrednost)
 				vrednost *= (-1);
