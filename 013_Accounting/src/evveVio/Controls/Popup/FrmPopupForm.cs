@@ -68,12 +68,13 @@ namespace evveVio.Controls.Popup
         }
 
         /// <summary>
-        /// Docks the list into the panel. KeyDown is hooked on the form's direct children and the
-        /// panel's direct children, not on deeper nested controls.
+        /// Docks the list into the panel. KeyDown is hooked on the search box, the form's direct
+        /// children and the panel's direct children, not on other nested controls.
         /// </summary>
         public virtual void AddPopupList(IPopupList iPopupList)
         {
             m_PopupList = iPopupList;
+            txtFilter.KeyDown += new KeyEventHandler(FrmPopupForm_KeyDown);
 
             // A list that is not a Control is still kept for Filter and AllowClose but is never
             // shown.
