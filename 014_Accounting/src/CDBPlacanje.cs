@@ -61,14 +61,14 @@ namespace Accounting
 				// update, so the clear and the write commit or roll back together.
 				tran = m_conn.BeginTransaction();
 				sqlCmd.Transaction = tran;
-				if (bAktivnaDN)
-				{
-					SetAktivnaN(tran);
-					bAktivnaDN = false;
-				}
 
 				try
 				{
+					if (bAktivnaDN)
+					{
+						SetAktivnaN(tran);
+						bAktivnaDN = false;
+					}
 
 					sqlCmd.ExecuteNonQuery();
 					tran.Commit();
@@ -77,6 +77,7 @@ namespace Accounting
 				{
 					tran.Rollback();
 					MessageBox.Show(exc.Message.ToString());
+					retValue = false;
 				}
 				finally
 				{
@@ -124,9 +125,10 @@ namespace Accounting
 		/// </summary>
 		public void InsertPlacanje(CColPlacanje collPlacanje)
 		{
+			SqlTransaction tran = null;
 			try
 			{
-				SqlTransaction tran = m_conn.BeginTransaction();
+				tran = m_conn.BeginTransaction();
 
 				foreach (CPlacanje Placanje in collPlacanje)
 				{
@@ -158,6 +160,8 @@ namespace Accounting
 			}
 			catch(Exception exc)
 			{
+				if (tran != null)
+					tran.Rollback();
 				MessageBox.Show(exc.ToString());
 			}
 		}
