@@ -140,12 +140,15 @@ namespace evveVio.Database
 
                 // Raised synchronously before the connection closes, so handlers must be attached
                 // before FindDatabases is called.
-                OnFindDatabases(this, new FindDatabaseEventArgs(m_DatabaseIndex, m_DatabaseYear));
+                if (OnFindDatabases != null)
+                    OnFindDatabases(this, new FindDatabaseEventArgs(m_DatabaseIndex, m_DatabaseYear));
 
                 this.sqlConnection.Close();
             }
             catch
             {
+                this.sqlConnection.Close();
+                throw;
             }
         }
     }
