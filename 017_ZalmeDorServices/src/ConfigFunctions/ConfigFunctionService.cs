@@ -50,12 +50,13 @@ namespace ZalmeDor.Services.ConfigFunctions {
                 "FROM tblDefaultKonfiguracija INNER JOIN tblKonfiguracija " +
                 "ON tblDefaultKonfiguracija.ImeID = tblKonfiguracija.ImeID WHERE tblKonfiguracija.ImeID=@ImeID " ; 
 
+            SqlDataReader reader = null;
             try {
                 SqlCommand cmd = new SqlCommand(query, sqlService.SQLConnection);
 
                 cmd.Parameters.Add("@ImeID", SqlDbType.NVarChar).Value = ImeID;
 
-                SqlDataReader reader = cmd.ExecuteReader();
+                reader = cmd.ExecuteReader();
                 // Only the first row is read. When there are no rows, configObject stays null.
                 if (reader.HasRows) {
 
@@ -77,6 +78,8 @@ namespace ZalmeDor.Services.ConfigFunctions {
                     reader.Close();
             }
             catch (Exception) {
+                if (reader != null && !reader.IsClosed)
+                    reader.Close();
             }
 
             return configObject;
@@ -123,6 +126,10 @@ namespace ZalmeDor.Services.ConfigFunctions {
             }
             catch (Exception ae) {
                 throw ae;
+            }
+            finally {
+                if (!objReader.IsClosed)
+                    objReader.Close();
             }
 
             return configObject;
