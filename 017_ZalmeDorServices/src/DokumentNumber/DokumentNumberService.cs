@@ -42,7 +42,7 @@ namespace ZalmeDor.Services.DokumentNumber
             int iCoutsNum = 0;
 			//START TRANSACTION 
 			//---------------------------------------------------------------------------------
-            string sqlquery = "SELECT ArhivskiBroj FROM tblArhiva WITH ( SERIALIZABLE ) ";
+            string sqlquery = "SELECT ArhivskiBroj FROM tblArhiva WITH ( UPDLOCK, SERIALIZABLE ) ";
 			SqlCommand  SelectCommand = new SqlCommand(sqlquery,sqlConSrv.SQLConnection);
 			
 			string sqlqueryUpdate = "UPDATE tblArhiva SET ArhivskiBroj=@ArhivskiBroj WHERE ArhivskiBroj=@OldArhivskiBroj ";
@@ -56,7 +56,7 @@ namespace ZalmeDor.Services.DokumentNumber
 			try
 			{
                 SelectCommand.Transaction = oTrans;
-                // Reads the single current archive number; with the SERIALIZABLE hint inside this
+                // Reads the single current archive number; with the UPDLOCK and SERIALIZABLE hints inside this
                 // serializable transaction, a concurrent caller waits here instead of reading the
                 // same value, so two callers never get the same number. ExecuteScalar returns null
                 // on an empty table, and the int cast then throws before any update.
@@ -105,7 +105,7 @@ namespace ZalmeDor.Services.DokumentNumber
 			int		brojac= 0;
 			//START TRANSACTION 
 			//---------------------------------------------------------------------------------
-			string sqlquery = "SELECT RedenBroj  FROM tblTipNaDokument  WITH ( SERIALIZABLE ) WHERE Numeracija= @Numeracija ";
+			string sqlquery = "SELECT RedenBroj  FROM tblTipNaDokument  WITH ( UPDLOCK, SERIALIZABLE ) WHERE Numeracija= @Numeracija ";
 			SqlCommand  SelectCommand = new SqlCommand(sqlquery,sqlConSrv.SQLConnection);				
 			SelectCommand.Parameters.Add("@Numeracija",SqlDbType.NVarChar).Value = _numeracija;
 			
