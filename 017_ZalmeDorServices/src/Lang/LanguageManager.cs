@@ -75,9 +75,13 @@ namespace ZalmeDor.Services.Lang
 			doc.XmlResolver=null;
 			doc.Load(fileName);
 			XmlElement element; 
-			// GetElementById finds elements only through an ID attribute declared by a DTD;
-			// without one it returns null, and a second string with the same ID is appended.
-			element=doc.GetElementById(stringID);
+			// The string elements are searched by their ID attribute, so an existing string is
+			// updated in place rather than appended again.
+			element=null;
+			foreach(XmlElement strElem in doc.GetElementsByTagName("string"))
+			{
+				if(strElem.GetAttribute("ID")==stringID){element=strElem;break;}
+			}
 			if(element!=null)
 			{
 				element.InnerText=stringValue;
