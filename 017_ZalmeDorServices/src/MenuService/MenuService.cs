@@ -336,12 +336,12 @@ namespace ZalmeDor.Services.MenuService {
 
                 IConfigObject configObject = null;
 
-                // GetConfig returns null on a missing key or on error. Vrednost would then throw
-                // from inside this finally block.
+                // GetConfig returns null on a missing key or on error. That is then treated as a
+                // home currency other than "ДЕН".
                 configObject = configService.GetConfig("DOMASNA_VALUTA");
                 // Groups pr09p00 and pr10p00 are shown only when the home currency is "ДЕН". All
                 // other groups are always added.
-                if (configObject.Vrednost == "ДЕН")
+                if (configObject != null && configObject.Vrednost == "ДЕН")
                 {
                     if (mi != null)
                         m_MenuStrip.Items.Add(mi);
