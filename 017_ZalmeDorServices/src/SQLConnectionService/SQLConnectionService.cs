@@ -43,9 +43,8 @@ namespace ZalmeDor.Services.SQLConnectionService
             }
             catch(SQLException) 
 			{
-                 // The call retries by recursion on every SQLException, with no limit, until
-                 // construction succeeds.
-                 InitializeService();
+                 // An SQLException during construction is passed on to the caller.
+                 throw;
 			}
 		}
 		#endregion
