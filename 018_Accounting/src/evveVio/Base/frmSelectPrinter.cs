@@ -152,9 +152,13 @@ namespace evveVio.Base
 
         private void btnPecati_KeyPress(object sender, KeyPressEventArgs e)
         {
-            if (printOrCancelHandler != null)
-                printOrCancelHandler(this, new PrintOrCancelEventArgs(false, ""));
-            this.Close();
+            // Enter and Space reach btnPecati_Click; only Escape cancels from here.
+            if (e.KeyChar == (char)27)
+            {
+                if (printOrCancelHandler != null)
+                    printOrCancelHandler(this, new PrintOrCancelEventArgs(false, ""));
+                this.Close();
+            }
         }
 
 
