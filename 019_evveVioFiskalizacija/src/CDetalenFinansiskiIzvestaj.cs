@@ -104,7 +104,7 @@ namespace evveVio.Fiskalizacija
                         // The path is built with a backslash here but without one in the existence
                         // check, so filePath ending in a separator yields a doubled backslash.
                         command.StartInfo.FileName = filePath + @"\fiscal32.exe";
-                        command.StartInfo.Arguments = filePath + @"\pf500.in";
+                        command.StartInfo.Arguments = "\"" + filePath + @"\pf500.in" + "\"";
                         command.Start();
                     }
                     break;
