@@ -3,6 +3,7 @@ using System.Text;
 using System.IO;
 using System.Windows.Forms;
 using System.Diagnostics;
+using System.Globalization;
 using static ZalmeDor.IServices.MultiLang;
 using static ZalmeDor.LicenseManager;
 namespace evveVio.Fiskalizacija
@@ -81,9 +82,9 @@ namespace evveVio.Fiskalizacija
                         this.bw.Write("-".ToCharArray());
                         this.bw.Write(godinaPromena.ToCharArray());
                         this.bw.Write(" ".ToCharArray());
-                        // The time format follows the current culture's long time pattern, so the
-                        // bytes sent depend on the machine's regional settings.
-                        this.bw.Write(vreme.ToLongTimeString().ToCharArray());
+                        // The time is written as 24-hour HH:mm:ss, independent of the machine's
+                        // regional settings.
+                        this.bw.Write(vreme.ToString("HH:mm:ss", CultureInfo.InvariantCulture).ToCharArray());
                         this.bw.Write(cr);
                         this.bw.Write(lf);
                         // The command file is closed before the driver starts so the driver reads
