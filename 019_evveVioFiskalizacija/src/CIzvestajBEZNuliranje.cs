@@ -87,7 +87,7 @@ namespace evveVio.Fiskalizacija
 
                         Process command = new Process();
                         command.StartInfo.FileName = filePath + @"\fiscal32.exe";
-                        command.StartInfo.Arguments = filePath + @"\pf500.in";
+                        command.StartInfo.Arguments = "\"" + filePath + @"\pf500.in" + "\"";
                         // Start does not wait, so the tool may still be reading the file when the
                         // method returns.
                         command.Start();
