@@ -95,8 +95,8 @@ namespace evveVio.SQLConnection
 
 
 				// SqlException number 2 is a server that cannot be reached, 4060 a database that
-				// cannot be opened, 18456 a failed login; any other number is swallowed and the
-				// constructor returns.
+				// cannot be opened, 18456 a failed login; any other number is rethrown to the
+				// caller.
 				if(ex.Number == 2)
 				{
 					throw new Exception( lang.GetString( "Error_NoActiveSQLServer" ) );
@@ -119,6 +119,10 @@ namespace evveVio.SQLConnection
 				{
 					throw new Exception( lang.GetString( "Error_NoProperAuthentication" ) );
 
+				}
+				else
+				{
+					throw;
 				}
 			}
             catch (Exception)
@@ -305,14 +309,15 @@ namespace evveVio.SQLConnection
 				if(m_close)
 				{
 					Application.Exit();
+					return ConnectionState.Closed;
 				}
 				else
 				{
 					throw new SQLException();
 				}
 			}
-			// When the user closes the year dialog, this is still reached after Exit and reads
-			// m_conn, which GenerateWorkYear set to null.
+			// When the user closes the year dialog, the method returns Closed after Exit instead
+			// of reading m_conn, which GenerateWorkYear set to null.
 			return m_conn.State;
 		}
 
