@@ -380,10 +380,10 @@ namespace evmeTor
 		}
 		private void m_btnOtkazi_KeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e)
 		{
-			if(e.KeyChar == (char)(Keys.Escape))
+			if(e.KeyChar == (char)(Keys.Escape) && EscFromButtonsFaktura != null)
 			{
-				// The Escape events pass null arguments, and a subscriber must be attached before
-				// Escape is pressed.
+				// The Escape events pass null arguments, and are raised only when a subscriber is
+				// attached.
 				EscFromButtonsFaktura(this, null);
 			}
 		}
@@ -402,7 +402,7 @@ namespace evmeTor
 		}
 		private void m_btnPecati_KeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e)
 		{
-			if(e.KeyChar == (char)(Keys.Escape))
+			if(e.KeyChar == (char)(Keys.Escape) && EscFromButtonsFaktura != null)
 			{
 				EscFromButtonsFaktura(this, null);
 			}
@@ -423,7 +423,7 @@ namespace evmeTor
 		}
 		private void m_btnPotvrdi_KeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e)
 		{
-			if(e.KeyChar == (char)(Keys.Escape))
+			if(e.KeyChar == (char)(Keys.Escape) && EscFromButtonPotvrdiFaktura != null)
 			{
 				// Escape on Potvrdi raises EscFromButtonPotvrdi rather than EscFromButton, so the
 				// host can handle it differently.
@@ -445,7 +445,7 @@ namespace evmeTor
 		}
 		private void m_btnFiskaliziraj_KeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e)
 		{
-			if(e.KeyChar == (char)(Keys.Escape))
+			if(e.KeyChar == (char)(Keys.Escape) && EscFromButtonsFaktura != null)
 			{
 				EscFromButtonsFaktura(this, null);
 			}
@@ -466,7 +466,7 @@ namespace evmeTor
 		}
 		private void m_btnStorno_KeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e)
 		{
-			if(e.KeyChar == (char)(Keys.Escape))
+			if(e.KeyChar == (char)(Keys.Escape) && EscFromButtonsFaktura != null)
 			{
 				EscFromButtonsFaktura(this, null);
 			}
