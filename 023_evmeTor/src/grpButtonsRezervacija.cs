@@ -231,6 +231,7 @@ namespace evmeTor
 			{
 				m_btnPrijavi.Enabled=false;
 				m_btnPotvrdi.Enabled=true;
+				m_btnPotvrdi.Visible=true;
 				m_btnOtkazi.Enabled=false;
 				m_btnPecati.Enabled=false;
 				this.BackColor=Color.FromArgb(clrLgtR,clrLgtG,clrLgtB);
@@ -249,9 +250,8 @@ namespace evmeTor
 			if (m_Status==Accounting.DocumentStatus.Fiscal)
 			{
 				m_btnPrijavi.Enabled=false;
-				// Fiscal hides Potvrdi instead of disabling it, and no other branch sets Visible
-				// back to true, so once a Fiscal status has been shown, Potvrdi stays hidden for
-				// the life of this control.
+				// Fiscal hides Potvrdi instead of disabling it; the Signed and InProgress branches,
+				// which enable it, set Visible back to true.
 				m_btnPotvrdi.Visible=false;
 				m_btnOtkazi.Enabled=false;
 				m_btnPecati.Enabled=true;
@@ -262,6 +262,7 @@ namespace evmeTor
 			{
 				m_btnPrijavi.Enabled=false;
 				m_btnPotvrdi.Enabled=true;
+				m_btnPotvrdi.Visible=true;
 				m_btnOtkazi.Enabled=false;
 				m_btnPecati.Enabled=false;
 				this.BackColor=Color.FromArgb(clrLgtR,clrLgtG,clrLgtB);
