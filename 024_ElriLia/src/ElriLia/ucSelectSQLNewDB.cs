@@ -193,23 +193,26 @@ namespace ElriLia
         {
             try
             {
-                // The list is rebuilt, so any earlier selection is lost and the server counts as
-                // invalid until picked again.
-                this.m_ValidSerevr = false;
-                cmbSqlServers.Items.Clear();
                 string[] arrSrv = Pixel.Controls.SqlLocator.GetServers();
-                if (arrSrv != null)
+                this.Invoke(new System.Windows.Forms.MethodInvoker(delegate
                 {
-                    foreach (string strS in arrSrv)
+                    // The list is rebuilt, so any earlier selection is lost and the server counts as
+                    // invalid until picked again.
+                    this.m_ValidSerevr = false;
+                    cmbSqlServers.Items.Clear();
+                    if (arrSrv != null)
                     {
-                        cmbSqlServers.Items.Add(strS);
+                        foreach (string strS in arrSrv)
+                        {
+                            cmbSqlServers.Items.Add(strS);
+                        }
                     }
-                }
-                // "(local)" is always appended last, even when the lookup returns null, so the
-                // list is never empty.
-                cmbSqlServers.Items.Add("(local)");
+                    // "(local)" is always appended last, even when the lookup returns null, so the
+                    // list is never empty.
+                    cmbSqlServers.Items.Add("(local)");
 
-                this.FireOnEnableNextStep(m_CurentStep, (m_ValidName && m_ValidSerevr),true);
+                    this.FireOnEnableNextStep(m_CurentStep, (m_ValidName && m_ValidSerevr),true);
+                }));
             }
             catch (Exception ex)
             {
