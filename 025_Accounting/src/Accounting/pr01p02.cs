@@ -227,7 +227,15 @@ namespace Accounting
 				{
 					// The reset runs inside the same transaction as the save, so a rollback also
 					// undoes the reset.
-					this.SetAktivnaN(tran);
+					try
+					{
+						this.SetAktivnaN(tran);
+					}
+					catch
+					{
+						tran.Rollback();
+						throw;
+					}
 					SetAktive = false;
 				}
 				try
@@ -259,7 +267,7 @@ namespace Accounting
 		/// <param name="collEdmerka">The collection of edmerki to insert.</param>
 		public void InsertEdmerka(CColEdmerka collEdmerka)
 		{
-		SqlTransaction tran;
+		SqlTransaction tran = null;
 		SqlCommand cmStavkaInsert;
 		try
 			{
@@ -297,6 +305,16 @@ namespace Accounting
 			} //try
 			catch(Exception exMaine)
 			{
+				if(tran != null)
+				{
+					try
+					{
+						tran.Rollback();
+					}
+					catch(Exception)
+					{
+					}
+				}
 				MessageBox.Show(exMaine.ToString());
 			}
 
