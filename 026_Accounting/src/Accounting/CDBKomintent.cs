@@ -110,10 +110,10 @@ namespace Accounting
 		/// </summary>
 		public void InsertKomintent( CColKomintent collKomintent )
 		{
+			SqlTransaction myTrans = null;
 			try
 			{
 				
-				SqlTransaction myTrans;
                 myTrans = CSQLConnection.m_conn.BeginTransaction();
 				foreach  (CKomintent col in collKomintent) {
 				SqlCommand cmd = new SqlCommand();
@@ -158,6 +158,11 @@ namespace Accounting
 			}
 			catch(Exception ex)
 			{
+				if (myTrans != null)
+				{
+					try { myTrans.Rollback(); } catch (Exception) { }
+					myTrans.Dispose();
+				}
 				MessageBox.Show(ex.ToString());
 			}
 		}
