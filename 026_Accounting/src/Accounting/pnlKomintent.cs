@@ -666,6 +666,7 @@ namespace Accounting
 		{
 			if (txtFirmaSifra.Text!="") 
 			{
+				colKomintent.Initialize();
 				CKomintent kom=colKomintent.FindKomintent(txtFirmaSifra.Text.Trim());
 				if (kom.Firma!="")  // ako najde odi dole
 				{
@@ -1321,12 +1322,14 @@ namespace Accounting
 			string oz=this.txtOdZemjata.Text.Trim();
 			if (ff!=""&(ii!="")&(oz!=""))
 			{
-				Save(); 
 				m_grpFirmaProperties.Enabled = true;
-				// New() runs after Save() whatever Save returned. So the form is cleared and
-				// enabled again in both cases, and the group-box state set inside Save is
-				// overwritten.
-				New(); 
+				Save(); 
+				// Save() disables the group box only on success. Only then is the form cleared;
+				// after a failed save the entered data stays in the enabled form.
+				if (!m_grpFirmaProperties.Enabled)
+				{
+					New(); 
+				}
 
 				panelButtons.Enabled = true;
 			}
