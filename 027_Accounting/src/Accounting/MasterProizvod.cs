@@ -419,9 +419,9 @@ namespace Accounting
         /// </summary>
         public void InsertProizvod(CCollProizvod collProizvod)
         {
+            SqlTransaction mTransaction = null;
             try
             {
-                SqlTransaction mTransaction;
                 mTransaction = CSQLConnection.m_conn.BeginTransaction();
 
                 foreach (CProizvod mProizvod in collProizvod)
@@ -497,6 +497,18 @@ namespace Accounting
             {
                 // An exception from any product ends the loop. The full exception text is shown,
                 // and nothing is rethrown to the caller.
+                if (mTransaction != null)
+                {
+                    try
+                    {
+                        mTransaction.Rollback();
+                    }
+                    catch (Exception)
+                    {
+                    }
+                    mTransaction.Dispose();
+                    mTransaction = null;
+                }
                 MessageBox.Show(ex.ToString());
             }
         }
