@@ -94,9 +94,17 @@ namespace Accounting
 				// row's "D" is written.
 				if (bAktivna)
 				{
-					// If this throws, the outer catch returns false, leaving the transaction
-					// neither committed nor rolled back.
-					SetAktivnaN(tran);
+					// If this throws, the transaction is rolled back and the outer catch
+					// returns false.
+					try
+					{
+						SetAktivnaN(tran);
+					}
+					catch
+					{
+						tran.Rollback();
+						throw;
+					}
 					bAktivna = false;
 				}
 				try
@@ -126,8 +134,10 @@ namespace Accounting
 				
 				SqlTransaction tran = m_conn.BeginTransaction();
 				
-				// Any failing insert jumps to the outer catch, so no row in the batch is
-				// committed.
+				// Any failing insert rolls back and jumps to the outer catch, so no row in the
+				// batch is committed.
+				try
+				{
 				foreach (CZiroSmetka zs in collZiroSmetka)
 				{
 					
@@ -156,6 +166,12 @@ namespace Accounting
 					AddParam(lcmd, "@TipSmetka", sTipSmetka);
 					lcmd.ExecuteNonQuery();
 					
+				}
+				}
+				catch
+				{
+					tran.Rollback();
+					throw;
 				}
 				try
 				{
