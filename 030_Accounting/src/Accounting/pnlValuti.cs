@@ -500,6 +500,10 @@ namespace Accounting
             {
                 this.m_grpValutaProperties.Enabled = false;
             }
+            else
+            {
+                throw new Exception(Lang.GetString("messDBaseProblem"));
+            }
             panelButtons.Enabled = true;
 
             this.ForStatusInformacija(true);
@@ -679,7 +683,8 @@ namespace Accounting
                 case ((char)Keys.Escape):
                     // Escape is ignored while the rate reads zero, so the user cannot leave with a
                     // zero rate.
-                    if (Convert.ToSingle(txtKurs.Text) != 0)
+                    float kursVrednost;
+                    if (float.TryParse(txtKurs.Text, out kursVrednost) && kursVrednost != 0)
                     {
                         EscapeFromTextBox();
                         this.panelButtons.Enabled = false;
