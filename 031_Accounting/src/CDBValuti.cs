@@ -34,6 +34,7 @@ namespace Accounting
 		{
 			bool bSt = true;
             bool bACTIVE = false;
+            SqlTransaction trans = null;
 
             #region SQL Connection
             try
@@ -46,7 +47,7 @@ namespace Accounting
                 slqCmd.Parameters.Add("@Valuta", System.Data.SqlDbType.NVarChar).Value = (object)Valuta.Valuta ?? string.Empty;
                 // The lookup, the clearing of the main mark and the write all run in one
                 // transaction.
-                SqlTransaction trans = m_conn.BeginTransaction();
+                trans = m_conn.BeginTransaction();
                 slqCmd.Transaction = trans;
 
                 SqlDataReader reader = slqCmd.ExecuteReader();
@@ -111,6 +112,7 @@ namespace Accounting
             catch (Exception e)
             {
                 // Any failure before the commit lands here and makes the method return false.
+                if (trans != null) { try { trans.Rollback(); } catch { } }
                 System.Windows.Forms.MessageBox.Show(e.Message.ToString());
                 bSt = false;
             }
@@ -126,10 +128,11 @@ namespace Accounting
         /// <param name="collValuti"></param>
 		public void InsertValuta(CColValuti collValuti)
 		{
+			 SqlTransaction trans = null;
 			 try
                 {
                     #region SQL Connection
-                    SqlTransaction trans = m_conn.BeginTransaction();
+                    trans = m_conn.BeginTransaction();
                     // The foreach uses the collection's own list enumerator, so Reset is not
                     // needed.
                     foreach(CValuti Valuta in collValuti)
@@ -165,6 +168,7 @@ namespace Accounting
                 }
                 catch (Exception e)
                 {
+                    if (trans != null) { try { trans.Rollback(); } catch { } }
                     System.Windows.Forms.MessageBox.Show(e.ToString());
                 }
            
@@ -204,11 +208,12 @@ namespace Accounting
         public bool SaveKoregiranKurs(float kurs, string valuta )
         {
             bool bSt = true;
+            SqlTransaction trans = null;
             #region SQL Connection
             try
             {
                 // All three updates run in one transaction and commit together.
-                SqlTransaction trans = m_conn.BeginTransaction();
+                trans = m_conn.BeginTransaction();
                 {
                     SqlCommand slqCmd = new SqlCommand();
                     slqCmd.Connection = m_conn;
@@ -261,6 +266,7 @@ namespace Accounting
             }
             catch (Exception e)
             {
+                if (trans != null) { try { trans.Rollback(); } catch { } }
                 System.Windows.Forms.MessageBox.Show(e.Message.ToString());
                 bSt = false;
 
