@@ -29,7 +29,7 @@ namespace evveVio.Fiskalizacija
             IConfigObject PrinterConfig = null;
             PrinterConfig = iConfigFunctions.GetConfig("FISCPRINT");
 
-            cSkratenFinansiskiIzvestaj = new CSkratenFinanskiIzvestaj(PrinterConfig.Vrednost, IConfig.Vrednost);
+            cSkratenFinansiskiIzvestaj = new CSkratenFinanskiIzvestaj(PrinterConfig != null ? PrinterConfig.Vrednost : "", IConfig != null ? IConfig.Vrednost : "");
 
             if (IConfig != null)
             {
