@@ -105,12 +105,13 @@ namespace evmeTor {
 		
 		/// <summary>
 		/// Inserts every room in one transaction; rooms whose number already exists are skipped by
-		/// the SQL guard. An exception from any insert is caught by the outer handler without a
-		/// rollback.
+		/// the SQL guard. An exception from any insert is caught by the outer handler, which rolls
+		/// the transaction back.
 		/// </summary>
 		public void InsertSoba(CCollSobi collsoba){
+			System.Data.SqlClient.SqlTransaction trans = null;
 			try{
-				System.Data.SqlClient.SqlTransaction trans = m_conn.BeginTransaction();
+				trans = m_conn.BeginTransaction();
 				foreach (CSobi sobi in collsoba){
 					System.Data.SqlClient.SqlCommand comm = new System.Data.SqlClient.SqlCommand();
 					comm.Connection = m_conn;
@@ -142,6 +143,15 @@ namespace evmeTor {
 				trans=null;
 			}
 			catch(Exception err){
+				if(trans != null){
+					try{
+						trans.Rollback();
+					}
+					catch(Exception){
+					}
+					trans.Dispose();
+					trans = null;
+				}
 				MessageBox.Show(err.ToString());
 			}
 		}
