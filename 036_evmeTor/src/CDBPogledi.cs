@@ -56,10 +56,11 @@ namespace evmeTor
 				}
 				catch(Exception err) 
 				{
-					// On a failed write the error is shown but bRet stays true, so callers only
-					// see false when the existence check or BeginTransaction throws.
+					// On a failed write the error is shown and bRet is set to false, so callers
+					// see the failed save.
 					sqlTransaction.Rollback();
 					System.Windows.Forms.MessageBox.Show( err.Message.ToString() );
+					bRet = false;
 				}
 				sqlTransaction = null;
 			}			
@@ -84,6 +85,8 @@ namespace evmeTor
 				
 				sqlTransaction = CSQLConnection.m_conn.BeginTransaction();
 
+				try
+				{
                 foreach (CPogledi Pogled in collPogled)
 				{
                     SqlCommand cmd = new SqlCommand();
@@ -99,10 +102,8 @@ namespace evmeTor
 					cmd.ExecuteNonQuery();                    					
 				}
 
-				// Only Commit is guarded by this rollback; if an insert inside the loop throws,
-				// the outer handler shows the error and the transaction is left open.
-				try
-				{
+				// Both the inserts in the loop and Commit are guarded by this rollback, so the
+				// transaction is not left open when one of them throws.
 					sqlTransaction.Commit();
 				}
 				catch(Exception err) 
