@@ -283,12 +283,14 @@ namespace evmeTor
 
 			if (KeyCode == Keys.Insert)
 			{
-				// NewPogled has no null check, so pressing Insert throws unless a handler is
-				// attached.
-				NewPogled(this, null);
-				// The control is disabled while the new-view form is open and must be re-enabled
-				// by the handler.
-				this.Enabled = false;
+				// NewPogled is raised only when a handler is attached.
+				if (NewPogled != null)
+				{
+					NewPogled(this, null);
+					// The control is disabled while the new-view form is open and must be re-enabled
+					// by the handler.
+					this.Enabled = false;
+				}
 			}
 
 		}
