@@ -58,8 +58,8 @@ namespace evmeTor
                 cSql.Transaction = trans;
                 try
                 {
-                    // A failure here is rolled back and shown in a message box but not reported
-                    // back, because ret is still true.
+                    // A failure here is rolled back, shown in a message box and reported back
+                    // by setting ret to false.
                     cSql.ExecuteNonQuery();
                     trans.Commit();
                 }
@@ -67,6 +67,7 @@ namespace evmeTor
                 {
                     trans.Rollback();
                     System.Windows.Forms.MessageBox.Show(exep.Message.ToString());
+                    ret = false;
                 }
                 trans = null;
             }
@@ -90,8 +91,10 @@ namespace evmeTor
             try
             {
                 SqlTransaction trans = m_conn.BeginTransaction();
-                // A failure inside this loop goes to the outer catch, which neither commits nor
-                // rolls back the transaction.
+                // A failure inside this loop rolls back the transaction and then goes to the
+                // outer catch.
+                try
+                {
                 foreach (CKategorija kategorija in collKategorija)
                 {
                     SqlCommand cSql = new SqlCommand();
@@ -108,6 +111,12 @@ namespace evmeTor
                     cSql.Parameters.AddWithValue("@KategorijaOpis", kategorija.KategorijaOpis ?? "");
 
                     cSql.ExecuteNonQuery();
+                }
+                }
+                catch
+                {
+                    trans.Rollback();
+                    throw;
                 }
 
                 try
