@@ -120,8 +120,11 @@ namespace evmeTor
 				case Keys.Insert:
 					{
 						//raise the event for new kategory
-						this.NewKategory(this, null);
-						this.Enabled = false;
+						if (NewKategory != null)
+						{
+							this.NewKategory(this, null);
+							this.Enabled = false;
+						}
 						break;
 					}
 			}
