@@ -309,9 +309,10 @@ namespace evmeTor
 		private bool txtKategory_Validate()
 		{
 			bool returnValue = true;
-			// The lookup key is always exactly two characters. Padding keeps Substring from
-			// throwing on short input, so "A" becomes "A " and "ABCDE" becomes "AB".
-			CKategorija kategorija = collKategorija.FindKategorija((txtKategorija.Text.Trim() + "  ").Substring(0,2));
+			// The lookup key is at least two characters. Padding keeps Substring from
+			// throwing on short input, so "A" becomes "A " and "ABCDE" stays "ABCDE".
+			string kod = txtKategorija.Text.Trim();
+			CKategorija kategorija = collKategorija.FindKategorija((kod + "  ").Substring(0, Math.Max(2, kod.Length)));
             // A null result is reported as a database problem. A found entry with an empty code
             // means the code is unused, and the method returns true without touching the fields.
             if (kategorija == null)
