@@ -762,9 +762,10 @@ namespace evmeTor
 
         public void InsertSobaCenovnik(CCollUslugiCenovnik collSobaCenovnik)
         {
+            System.Data.SqlClient.SqlTransaction trans = null;
             try
             {
-                System.Data.SqlClient.SqlTransaction trans = CSQLConnection.m_conn.BeginTransaction();
+                trans = CSQLConnection.m_conn.BeginTransaction();
 
                 foreach (CUslugiCenovnik Soba in collSobaCenovnik)
                 {
@@ -797,8 +798,8 @@ namespace evmeTor
                     cmd.ExecuteNonQuery();
                 }
 
-                // If any insert throws, control jumps to the outer catch and neither Commit nor
-                // Rollback is called on this transaction.
+                // If any insert throws, control jumps to the outer catch, which rolls back this
+                // transaction.
                 try
                 {
                     trans.Commit();
@@ -814,6 +815,10 @@ namespace evmeTor
             }
             catch (Exception myException)
             {
+                if (trans != null)
+                {
+                    try { trans.Rollback(); } catch { }
+                }
                 MessageBox.Show(myException.ToString());
             }
         }
