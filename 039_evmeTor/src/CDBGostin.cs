@@ -45,8 +45,8 @@ namespace evmeTor
 		/// </summary>
 		public bool  SaveKorisnik(IGostin Gostin)
 		{
-			// A failed command that was rolled back still returns true; only failures before or
-			// around the transaction return false.
+			// A failed command is rolled back and returns false, as do failures before or
+			// around the transaction.
 			bool bRetVal = true;
 
 			try
@@ -108,6 +108,7 @@ namespace evmeTor
 				{
 					transaction.Rollback();
 					MessageBox.Show(e.Message.ToString());
+					bRetVal = false;
 				}
 
 				transaction = null;
@@ -158,8 +159,8 @@ namespace evmeTor
 					AddGostinParameters(cmdSelect, gostin);
 					cmdSelect.Parameters.Add("@AvCreditCard", System.Data.SqlDbType.DateTime).Value = gostin.AvalibleCreditCard;
 
-					// An error here jumps to the outer catch, which shows it but never rolls back
-					// the open transaction.
+					// An error here jumps to the outer catch, which rolls back the open
+					// transaction and shows it.
 					cmdSelect.ExecuteNonQuery();
 				}
 				try
@@ -176,6 +177,8 @@ namespace evmeTor
 			}
 			catch(Exception e)
 			{
+				if(transaction != null && transaction.Connection != null)
+					transaction.Rollback();
 				MessageBox.Show(e.ToString());
 			}
 		}
