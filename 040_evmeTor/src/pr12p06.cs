@@ -241,8 +241,8 @@ namespace evmeTor
 		#region ControlToObject
 		private void ControlToObject()
 		{
-			// The Enter handler only rejects empty text, so this expects txtStorno to hold a whole
-			// number; Convert.ToInt32 throws on anything else.
+			// The Enter handler only accepts text that parses as a whole number, so txtStorno
+			// holds one here; Convert.ToInt32 throws on anything else.
 			this.m_TtaksaIStornoVreme.StornoVreme = Convert.ToInt32(this.txtStorno.Text.Trim());
 		}
 
@@ -332,7 +332,8 @@ namespace evmeTor
 			switch(e.KeyChar)
 			{
 				case (char) 13:
-					if (this.txtStorno.Text.Trim()=="")
+					int iStorno;
+					if (this.txtStorno.Text.Trim()=="" || !int.TryParse(this.txtStorno.Text.Trim(), out iStorno))
 					{
 						bFlag = false;
 					}
