@@ -514,7 +514,9 @@ namespace evmeTor
 			if(txtSobaBroj.Text != "")
 				m_Rezervacija.SobaBroj = System.Convert.ToInt32(this.txtSobaBroj.Text);
 
-			m_Rezervacija.BrojNaGosti = System.Convert.ToInt32(txtBrojGosti.Text);
+			int brojGosti;
+			if(int.TryParse(txtBrojGosti.Text, out brojGosti))
+				m_Rezervacija.BrojNaGosti = brojGosti;
 			// The same list object is handed back, so the reservation sees every edit made in the
 			// panel.
 			m_Rezervacija.UslugiStavka = m_UslugaStavka;
@@ -1531,9 +1533,13 @@ namespace evmeTor
 			if(m_pUslugi.Korekcija == true)
 			{
 				this.KoregirajStavka(arg.UslugiStavka,arg.IndexUslugiStavka);
-				// KoregirajStavka inserts the corrected row at the same index. That pushes the old
-				// row down one place, so the old row is removed at index + 1.
-				this.m_lstUslugi.Items[arg.IndexUslugiStavka + 1].Remove();
+				// KoregirajStavka inserts the corrected row at the same index, unless it has zero
+				// persons. An inserted row pushes the old row down one place, so the old row is
+				// then removed at index + 1; otherwise it is removed at the index itself.
+				if(arg.UslugiStavka.BrojLica != 0)
+					this.m_lstUslugi.Items[arg.IndexUslugiStavka + 1].Remove();
+				else
+					this.m_lstUslugi.Items[arg.IndexUslugiStavka].Remove();
 				this.PresmetajDodadenaUslugaStavka();
 			}
 			else
