@@ -474,8 +474,7 @@ namespace evmeTor
 			// empty or non-numeric text.
 			m_UslugiStavka.Cena = System.Convert.ToSingle(txtCena.Text);
 			m_UslugiStavka.BrojLica = System.Convert.ToSingle(txtBrojLica.Text);
-			m_UslugiStavka.IznosBezTaksa = System.Convert.ToSingle(lblIznosBezTaksa.Text);
-			m_UslugiStavka.IznosSoTaksa = System.Convert.ToSingle(lblIznosSoTaksa.Text);
+			m_UslugiStavka.IznosBezTaksa = m_UslugiStavka.Cena * m_UslugiStavka.BrojLica;
 			CVratiUslugiCenovnik vrati = new CVratiUslugiCenovnik();
 			// Codes are fixed at five characters (the code box also has MaxLength 5). Padding with
 			// spaces before Substring(0,5) keeps short input from throwing and makes it match the
@@ -495,6 +494,7 @@ namespace evmeTor
 					m_UslugiStavka.Taksa = 0;
 				}
 			}
+			m_UslugiStavka.IznosSoTaksa = m_UslugiStavka.IznosBezTaksa + m_UslugiStavka.BrojLica * m_UslugiStavka.Taksa;
 		}
 
 		public void NewStavka()
@@ -721,7 +721,10 @@ namespace evmeTor
 
 		private void btnRecord_KeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e)
 		{
-			this.ClosePnlUslugiStavka(this, null);
+			if(e.KeyChar == (char)27)
+			{
+				this.ClosePnlUslugiStavka(this, null);
+			}
 		}
 		public bool Korekcija
 		{
