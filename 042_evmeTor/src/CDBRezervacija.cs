@@ -28,6 +28,7 @@ namespace evmeTor
         {
             bool boolOperationOK = true;
             int brojac = Rezervacija.UslugiStavka.Count;
+            SqlTransaction trans = null;
 
             try
             {
@@ -39,7 +40,7 @@ namespace evmeTor
                 // The existence check runs inside the transaction, so every later statement on
                 // this connection must carry trans as well; SqlClient rejects a command without it
                 // while a transaction is pending.
-                SqlTransaction trans = m_conn.BeginTransaction();
+                trans = m_conn.BeginTransaction();
                 cmd.Transaction = trans;
 
                 // The reader must be closed before any further command runs on m_conn, because the
@@ -214,8 +215,9 @@ namespace evmeTor
             }
             catch (Exception ex)
             {
-                // Failures before the commit leave trans neither committed nor rolled back in this
-                // method.
+                // Failures before the commit roll back the pending transaction.
+                if (trans != null && trans.Connection != null)
+                    trans.Rollback();
                 MessageBox.Show(ex.Message.ToString());
                 boolOperationOK = false;
             }
@@ -248,6 +250,7 @@ namespace evmeTor
                                     + "ArhivskiBroj = @ArhivskiBroj ";
                     cmd.Parameters.AddWithValue("@ArhivskiBroj", Rezervacija.RezervacijaID.ToString());
                 }
+                rdr.Close();
 
                 // The transaction starts only after the reader is closed on the update path, so
                 // the SELECT itself runs outside it.
@@ -294,7 +297,7 @@ namespace evmeTor
             try
             {
                 
-                // With no items nothing is committed and trans is left pending on the connection.
+                // With no items nothing is inserted and the empty transaction is committed.
                 if (brojac != 0)
                 {
                     int RBR = 0;
@@ -326,9 +329,9 @@ namespace evmeTor
                             cmd.ExecuteNonQuery();
                         }
                     }
-                    trans.Commit();
-                    trans = null;
                 }
+                trans.Commit();
+                trans = null;
             }
             catch (Exception ex)
             {
