@@ -838,7 +838,7 @@ namespace evmeTor
                 {
                     newItem.SubItems.Add(" ");
                 }
-                newItem.SubItems.Add(usl.UslugaIme.Trim());
+                newItem.SubItems.Add(usl != null ? usl.UslugaIme.Trim() : " ");
                 newItem.SubItems.Add(Convert.ToString(String.Format("{0:N}", prijavaGostin.IznosBezTaksa)));
                 newItem.SubItems.Add(Convert.ToString(String.Format("{0:f2}", prijavaGostin.Taksa)));
                 newItem.SubItems.Add(Convert.ToString(String.Format("{0:N}", prijavaGostin.IznosSoTaksa)));
@@ -877,7 +877,7 @@ namespace evmeTor
                 {
                     newItem.SubItems.Add(" ");
                 }
-                newItem.SubItems.Add(usl.UslugaIme.Trim());
+                newItem.SubItems.Add(usl != null ? usl.UslugaIme.Trim() : " ");
                 newItem.SubItems.Add(Convert.ToString(String.Format("{0:N}", prijavaGostin.IznosBezTaksa)));
                 newItem.SubItems.Add(Convert.ToString(String.Format("{0:f2}", prijavaGostin.Taksa)));
                 newItem.SubItems.Add(Convert.ToString(String.Format("{0:N}", prijavaGostin.IznosSoTaksa)));
@@ -963,6 +963,7 @@ namespace evmeTor
             m_grpRezNumber.Enabled = true;
             m_Prijava = new CPrijava();
             m_Prijava.NovaPrijava();
+            m_Rezervacija = null;
             ObjectToControl();
             grpButtonsPrijava.Status = DocumentStatus.NOTINITIALIZED;
             if (m_lstGosti.Items.Count == 0)
@@ -1019,7 +1020,7 @@ namespace evmeTor
 
         /// <summary>
         /// Returns the last registered number for document type "153" plus one. If none is found it
-        /// returns an empty string; Int32.Parse is called only on a non-empty value.
+        /// counts from zero, so it returns "1".
         /// </summary>
         private string GeneriranBrojNaPrijava()
         {
@@ -1027,6 +1028,10 @@ namespace evmeTor
             CVratiRedenBroj lastNumber = new CVratiRedenBroj();
             CSuccesfullNajde lastReden = lastNumber.FindLastNumber(tipDokument);
             string redenBroj = lastReden.Opis.Trim();
+            if (redenBroj == "")
+            {
+                redenBroj = "0";
+            }
             if (redenBroj != "")
             {
                 Int32 redenBr = Int32.Parse(redenBroj);
@@ -1055,6 +1060,13 @@ namespace evmeTor
         /// </summary>
         private void SavePrijava()
         {
+            if (txtSobaBroj.Text.Trim() == "" || txtDatumArrival.Text == "  .  .")
+            {
+                MessageBox.Show("Немате внесено доволен број на податоци!");
+                grpButtonsPrijava.Status = DocumentStatus.NOTINITIALIZED;
+                txtPrijavaBroj.Focus();
+                return;
+            }
             ControlToObject();
             if (!m_SnimenaPrijava)
             {
