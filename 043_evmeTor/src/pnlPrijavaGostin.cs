@@ -646,9 +646,9 @@ namespace evmeTor
 					m_prijavaGostin.Taksa = 0;
 				}
 			}
-			// The amount with tax is read back from what lblIznosSoTaksa shows right now.
+			// The amount with tax is the price plus the tax set above.
 			// ObjectToControl and ObjectToControlUsluga reset that label to 0.00.
-			m_prijavaGostin.IznosSoTaksa = Convert.ToSingle(lblIznosSoTaksa.Text);
+			m_prijavaGostin.IznosSoTaksa = m_prijavaGostin.IznosBezTaksa + m_prijavaGostin.Taksa;
 		}
 
 		public void NewGostinPrijava()
