@@ -463,6 +463,10 @@ namespace evmeTor
 			}
 			catch(Exception sqlerror)
 			{
+				if (oraclereception != null)
+				{
+					oraclereception.Dispose();
+				}
 				MessageBox.Show(sqlerror.Message.ToString());
 				bResult = false;
 			}
@@ -484,7 +488,7 @@ namespace evmeTor
 				InsertCommand.Connection	= CSQLConnection.m_conn;
 
 				// The UPDATE is set up only when tblArhiva already has rows. If the table is
-				// empty, the reader stays open and the same SELECT runs again under the
+				// empty, the reader is closed and the same SELECT runs again under the
 				// transaction.
 				InsertCommand.CommandText = "SELECT * FROM tblArhiva";
 				SqlDataReader arhivaReader = InsertCommand.ExecuteReader();
@@ -495,6 +499,10 @@ namespace evmeTor
 					// There is no WHERE clause, so every row of tblArhiva gets the check-in's
 					// PrijavaID as its archive number.
 					InsertCommand.CommandText = "UPDATE tblArhiva SET ArhivskiBroj = '" + Prijava.PrijavaID + "' ";
+				}
+				else
+				{
+					arhivaReader.Close();
 				}
 				//transakcija
 				SqlTransaction oraclereception = CSQLConnection.m_conn.BeginTransaction();
