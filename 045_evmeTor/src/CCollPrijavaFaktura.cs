@@ -21,7 +21,7 @@ namespace evmeTor
 		/// them is called.
 		/// </summary>
 		private ArrayList m_AllPrijaviFakturi = null;
-		private int m_nPrijavaFaktura;
+		private int m_nPrijavaFaktura = -1;
 		private ArrayList m_AllGostiVoPrijava = null;
 		CDBCollPrijavaFaktura cdbcollprijavaFaktura = null;
 		
@@ -75,8 +75,8 @@ namespace evmeTor
 
 		}
 		/// <summary>
-		/// m_nPrijavaFaktura starts at 0, not -1, so Current works without Reset, but the first
-		/// MoveNext skips element 0.
+		/// m_nPrijavaFaktura starts at -1, so the first MoveNext moves to element 0 and Current
+		/// is read after MoveNext.
 		/// </summary>
 		public 
 			object Current
