@@ -47,6 +47,7 @@ namespace evmeTor
 			bool RetVal = true;
 			
 			int count = Faktura.PrijavaGosti.Count;
+			SqlTransaction tran = null;
 			try
 			{
 				SqlCommand command = new SqlCommand();
@@ -57,7 +58,7 @@ namespace evmeTor
 				command.Parameters.AddWithValue("@FakturaID", SqlText(Faktura.FakturaID));
 				// The transaction has to be attached before the reader runs, because a command on
 				// a connection with an open transaction fails unless it carries that transaction.
-				SqlTransaction tran = CSQLConnection.m_conn.BeginTransaction();
+				tran = CSQLConnection.m_conn.BeginTransaction();
 				command.Transaction = tran;
 				SqlDataReader rs = command.ExecuteReader();
 				
@@ -300,9 +301,8 @@ namespace evmeTor
 				}
 					catch(Exception ex)
 				{
-					// Rollback runs only when the commit itself throws; an exception from any
-					// earlier statement goes to the outer catch and leaves the transaction neither
-					// committed nor rolled back.
+					// Rollback here runs only when the commit itself throws; an exception from any
+					// earlier statement goes to the outer catch, which rolls the transaction back.
 					tran.Rollback();
 					MessageBox.Show(ex.Message.ToString());
 				}
@@ -311,6 +311,8 @@ namespace evmeTor
 
 			catch (Exception ex)
 			{
+				if (tran != null && tran.Connection != null)
+					tran.Rollback();
 				MessageBox.Show(ex.Message.ToString());
 				RetVal = false;
 			} // catch (Exception ex)	
@@ -344,8 +346,9 @@ namespace evmeTor
 					command.Parameters.AddWithValue("@ArhivskiBroj", SqlText(Faktura.FakturaID));
 
 				}
-				// The transaction is begun only after the reader is closed in the row branch; in
-				// the empty branch the reader stays open at this point.
+				if (!rs.IsClosed)
+					rs.Close();
+				// The transaction is begun only after the reader is closed in both branches.
 				SqlTransaction tran = CSQLConnection.m_conn.BeginTransaction();
 					
 				command.Transaction = tran;
@@ -383,8 +386,8 @@ namespace evmeTor
 			int count = prijavaFaktura.PrijavaGosti.Count;
 			SqlCommand command = new SqlCommand();
 			command.Connection = CSQLConnection.m_conn;
-			// The transaction starts before the count check; with an empty list it is never
-			// committed or rolled back.
+			// The transaction starts before the count check; with an empty list it is committed
+			// with nothing written.
 			SqlTransaction tran = CSQLConnection.m_conn.BeginTransaction();
 					
 			command.Transaction = tran;
@@ -447,9 +450,9 @@ namespace evmeTor
 							command.ExecuteNonQuery();
 						}
 					}//end for()
-					tran.Commit();
-					tran = null;
 				}// if (count!=0)
+				tran.Commit();
+				tran = null;
 			}//end try()
 			catch (Exception ex)
 			{
