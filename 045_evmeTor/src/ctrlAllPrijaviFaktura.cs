@@ -202,6 +202,7 @@ namespace evmeTor
 
 				itemLv.SubItems.Add(itemPrijavaFaktura.SobaBroj.ToString().Trim());
 
+				string nositel = "";
 				// A non-empty company number takes precedence; the guest is looked up only when
 				// FirmaBroj is empty.
 				if(itemPrijavaFaktura.FirmaBroj != "")
@@ -209,10 +210,10 @@ namespace evmeTor
 					evveVio.Common.CVratiFirma vrFirma = new evveVio.Common.CVratiFirma();
 					CSuccesfullNajde succ = new CSuccesfullNajde();
 					succ = vrFirma.FindFirma(itemPrijavaFaktura.FirmaBroj.Trim());
-					// When the company or guest lookup fails, no holder subitem is added, so the
-					// date slides into the holder column for that row and sorts there as text.
+					// When the company or guest lookup fails, the holder column is left empty for
+					// that row.
 					if (succ.Successful == true && succ.Najde==true)
-						itemLv.SubItems.Add(succ.Opis.Trim());
+						nositel = succ.Opis.Trim();
 				}
 				else
 				{
@@ -222,12 +223,13 @@ namespace evmeTor
 						CGostin gostin = vrGostin.FindGostin(itemPrijavaFaktura.GostinBroj.Trim());
 						if (gostin != null)
 						{
-							itemLv.SubItems.Add(gostin.Ime.Trim() + "  "+ gostin.Prezime.Trim());
+							nositel = gostin.Ime.Trim() + "  "+ gostin.Prezime.Trim();
 						}
 					}
 				}
 
 
+				itemLv.SubItems.Add(nositel);
 				// ToShortDateString follows the current culture, so the date column's sort parses
 				// text in that culture's short format.
 				itemLv.SubItems.Add(itemPrijavaFaktura.Datum.ToShortDateString());
