@@ -834,9 +834,9 @@ namespace evmeTor
 
 					CVratiGostin vratiGostin = new CVratiGostin();
 					CGostin gostin = vratiGostin.FindGostin(this.txtGostinBroj.Text.Trim()) ;
-					// If the lookup returns null, the guest form opens with the typed number so
-					// the guest can be entered. Focus stays in this field.
-					if(gostin== null)
+					// If the lookup returns null or finds no such guest, the guest form opens with
+					// the typed number so the guest can be entered. Focus stays in this field.
+					if(gostin== null || gostin.GuestID == "")
 					{
 						frmGostin frG=new frmGostin(this.txtGostinBroj.Text);
 						frG.frmGostinShow();
@@ -1077,7 +1077,8 @@ namespace evmeTor
 
 		private void btnRecord_KeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e)
 		{
-			ClosePnlGostinFaktura(this, null);
+			if(e.KeyChar == (char)27)
+				ClosePnlGostinFaktura(this, null);
 		}
 
 		private void btnNov_Click(object sender, System.EventArgs e)
