@@ -1,5 +1,7 @@
 using System;
 using System.Collections;
+using System.Globalization;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using ZalmeDor.Services;
 
@@ -218,13 +220,22 @@ namespace evmeTor.Report
 
 			// Both fields start at today's short date in the current culture, so a one-day report
 			// is the default.
-			txtOdDatum.Text = System.DateTime.Now.ToShortDateString().Trim();
-			txtDoDatum.Text = System.DateTime.Now.ToShortDateString().Trim();
+			txtOdDatum.Text = PaddedShortDate(System.DateTime.Now);
+			txtDoDatum.Text = PaddedShortDate(System.DateTime.Now);
 			
 			grpReport.Enabled = true;
 			// Buttons stay disabled until both dates pass the Enter check in the end-date field.
 			pnlButtons.Enabled = false;
 			txtOdDatum.Focus();
+		}
+
+		private static string PaddedShortDate(System.DateTime d)
+		{
+			string p = CultureInfo.CurrentCulture.DateTimeFormat.ShortDatePattern;
+			p = Regex.Replace(p, "d+", "dd");
+			p = Regex.Replace(p, "M+", "MM");
+			p = Regex.Replace(p, "y+", "yyyy");
+			return d.ToString(p).Trim();
 		}
 
 		private void txtOdDatum_GotFocus(object sender, System.EventArgs e)
@@ -453,9 +464,9 @@ namespace evmeTor.Report
 			float Total = 0;
 			foreach (CPrijavaFaktura tempPrijavaFakturaLoc in m_AllFakturi)
 			{
-				// Only invoices whose whole stay, from arrival to departure, lies inside the range
-				// are printed.
-				if (tempPrijavaFakturaLoc != null && tempPrijavaFakturaLoc.ArrivalDate >= m_OdDatum && tempPrijavaFakturaLoc.DepartureDate <= m_DoDatum)
+				// Only invoices whose departure date lies between the two entered dates,
+				// inclusive, are printed.
+				if (tempPrijavaFakturaLoc != null && tempPrijavaFakturaLoc.DepartureDate >= m_OdDatum && tempPrijavaFakturaLoc.DepartureDate <= m_DoDatum)
 				{
 					m_AllGosti = m_collPrijavaFaktura.FindUslugiGostiVoFaktura(tempPrijavaFakturaLoc.FakturaID);
 					foreach(CPrijavaGostiFaktura tempGostiLoc in m_AllGosti)
