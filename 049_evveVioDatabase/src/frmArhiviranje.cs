@@ -138,16 +138,37 @@ namespace evveVio.Database
                 // Paints the wait text now, because the backup runs on the UI thread and the form
                 // does not repaint until it returns.
                 this.Refresh();
-                // The file Database + WorkYear + "_BACKUP.bak" is removed first, so an older
-                // archive of the same year never stays under that name. With Database "Acc" and
+                // The file Database + WorkYear + "_BACKUP.bak" is moved aside first, so an older
+                // archive of the same year never stays under that name; it is put back if the new
+                // backup fails. With Database "Acc" and
                 // WorkYear "24" the file is "Acc24_BACKUP.bak".
+                CArchiveDataBase backUp = new CArchiveDataBase();
+                string tmpArhiva = m_BackUpPath + m_xml.Database.Trim() + m_xml.WorkYear.Trim() + "_BACKUP.bak";
                 if (System.IO.File.Exists(m_BackUpPath + m_xml.Database.Trim() + m_xml.WorkYear.Trim()+ "_BACKUP.bak") == true)
                 {
-                    File.Delete(m_BackUpPath + m_xml.Database.Trim()+m_xml.WorkYear.Trim() + "_BACKUP.bak");
+                    if (File.Exists(tmpArhiva + ".old"))
+                    {
+                        File.Delete(tmpArhiva + ".old");
+                    }
+                    File.Move(tmpArhiva, tmpArhiva + ".old");
                 }
 
-                CArchiveDataBase backUp = new CArchiveDataBase();
                 bool canBack = backUp.BackupDatabase(m_xml.Database.Trim() + m_xml.WorkYear.Trim(), m_BackUpPath.Trim());
+                if (File.Exists(tmpArhiva + ".old"))
+                {
+                    if (canBack)
+                    {
+                        File.Delete(tmpArhiva + ".old");
+                    }
+                    else
+                    {
+                        if (File.Exists(tmpArhiva))
+                        {
+                            File.Delete(tmpArhiva);
+                        }
+                        File.Move(tmpArhiva + ".old", tmpArhiva);
+                    }
+                }
                 if (canBack)
                 {
                     MessageBox.Show(Lang.GetString("uspesnoArhiviranje") + " " + m_xml.WorkYear.Trim() + "!", Lang.GetString("messInformation"), MessageBoxButtons.OK, MessageBoxIcon.Information);
