@@ -96,9 +96,10 @@ namespace evveVio.Database
             catch (Exception ex)
             {
                 // Any failed statement rolls back every earlier delete and update, and the error
-                // is shown instead of rethrown, so callers never see the exception.
+                // is shown and then rethrown, so callers know the delete did not happen.
                 transaction.Rollback();
                 MessageBox.Show(ex.ToString());
+                throw;
             }
         }
     }
