@@ -106,7 +106,7 @@ namespace oXRecepcija.Tests
 		[Fact]
 		public void Company_pr01p01_keeps_one_record_that_is_updated()
 		{
-			Start("pr01p01", typeof(evveVio.Korisnik.dorviVik));
+			Start("pr01p01", typeof(evveVio.Korisnik.oXKorisnik));
 			CKorisnik kor = new CKorisnik();
 			kor.Ime = "Test Hotel"; kor.Mesto = "Ohrid"; kor.DanocenBroj = "4030";
 			Assert.True(kor.Save());

@@ -7,12 +7,12 @@ namespace evveVio.Korisnik
     /// <summary>
     /// Menu entry for the company-details window, with ID "pr01p01" and string key "STR_KORISNIK".
     /// </summary>
-    public class dorviVik : evveVio.Base.IMenuCommand 
+    public class oXKorisnik : evveVio.Base.IMenuCommand 
     {
         private Image m_Icon;
         private string text = string.Empty;
 
-        public dorviVik()
+        public oXKorisnik()
         {
             // The resource name has to match the assembly namespace plus the file name of the
             // embedded image.
