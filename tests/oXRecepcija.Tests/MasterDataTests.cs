@@ -184,7 +184,7 @@ namespace oXRecepcija.Tests
 		[Fact]
 		public void Partners_pr01p06_are_saved_edited_and_get_the_next_code()
 		{
-			Start("pr01p06", typeof(evveVio.Komintenti.jaldaVel));
+			Start("pr01p06", typeof(evveVio.Komintenti.oXKomintenti));
 			CKomintent kom = new CKomintent();
 			kom.Firma = "90001"; kom.Ime = "Test Partner"; kom.OdZemjata = true;
 			Assert.True(kom.Save());

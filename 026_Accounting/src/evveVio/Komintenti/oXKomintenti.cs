@@ -7,7 +7,7 @@ using evveVio.Controls.Popup;
 
 namespace evveVio.Komintenti
 {
-	public class jaldaVel : IMenuCommand
+	public class oXKomintenti : IMenuCommand
     {
         private Image m_Icon = null;
 
@@ -17,7 +17,7 @@ namespace evveVio.Komintenti
         /// The embedded resource name must match the namespace and file name exactly, or no icon is
         /// loaded.
         /// </summary>
-        public jaldaVel()
+        public oXKomintenti()
         {
             this.m_Icon = ResourceHelper.GetManifestResourceImage(this.GetType(), "evveVio.Komintenti.Komitenti.png");
 
