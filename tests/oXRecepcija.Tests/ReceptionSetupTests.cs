@@ -131,7 +131,7 @@ namespace oXRecepcija.Tests
 		[Fact]
 		public void Cancellation_time_pr12p06_is_written_to_the_one_row_and_read_back()
 		{
-			Start("pr12p06", typeof(fenneTraStornoVreme));
+			Start("pr12p06", typeof(oXRecepcijaStornoVreme));
 			CDBTaksaIStornoVreme db = new CDBTaksaIStornoVreme();
 			db.ChangeTaksaIStornoVreme(48);
 			db.ChangeTaksaIStornoVreme(24);
@@ -142,7 +142,7 @@ namespace oXRecepcija.Tests
 		[Fact]
 		public void An_empty_cancellation_time_reads_back_as_zero()
 		{
-			Start("pr12p06", typeof(fenneTraStornoVreme));
+			Start("pr12p06", typeof(oXRecepcijaStornoVreme));
 			new CDBTaksaIStornoVreme().ChangeTaksaIStornoVreme(12);
 			Sql("UPDATE tblTaksa SET StornoVreme = NULL");
 			Assert.Equal(0, new CVratiVrednostStornoVreme().FindStornoVremeVrednost());

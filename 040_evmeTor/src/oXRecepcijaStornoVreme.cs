@@ -7,12 +7,12 @@ namespace evmeTor
     /// <summary>
     /// Menu command that opens the form for the reservation cancellation time.
     /// </summary>
-    public class fenneTraStornoVreme : IMenuCommand
+    public class oXRecepcijaStornoVreme : IMenuCommand
     {
         private System.Drawing.Image m_Icon = null;
         private string text = String.Empty;
 
-        public fenneTraStornoVreme()
+        public oXRecepcijaStornoVreme()
         {
             // get icon
             m_Icon = evveVio.Base.ResourceHelper.GetManifestResourceImage(this.GetType(), "evmeTor.storno vreme za  rezervacija.ico");
