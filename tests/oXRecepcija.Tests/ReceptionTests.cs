@@ -109,7 +109,7 @@ namespace oXRecepcija.Tests
 		[Fact]
 		public void Invoice_pr13p03_of_a_stay_is_saved_fiscalised_and_listed_by_the_report_pr13p05()
 		{
-			Start("pr13p03", typeof(fenneTraPrijavaFaktura));
+			Start("pr13p03", typeof(oXRecepcijaPrijavaFaktura));
 			Start("pr13p05", typeof(oXRecepcijaReport));
 			CPrijavaFaktura faktura = new CPrijavaFaktura();
 			faktura.FakturaID = 990003; faktura.FakturaBroj = "T3/2024"; faktura.GostinBroj = "TG1"; faktura.PrijavaBroj = "T2/2024";

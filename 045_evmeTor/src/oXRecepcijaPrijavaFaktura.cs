@@ -11,7 +11,7 @@ namespace evmeTor
 	/// <summary>
 	/// Menu command that opens the invoice form.
 	/// </summary>
-	public class fenneTraPrijavaFaktura : IMenuCommand
+	public class oXRecepcijaPrijavaFaktura : IMenuCommand
 	{
 		#region Fields 
 
@@ -27,7 +27,7 @@ namespace evmeTor
 		/// <summary>
 		/// Constructor
 		/// </summary>
-		public fenneTraPrijavaFaktura()
+		public oXRecepcijaPrijavaFaktura()
 		{
 			// The icon is an embedded resource, looked up by namespace plus file name, and the
 			// name includes a space.
