@@ -146,7 +146,7 @@ namespace oXRecepcija.Tests
 		[Fact]
 		public void Take_over_pr15p03_copies_the_master_data_of_another_year()
 		{
-			Registered("pr15p03", typeof(cyviLin));
+			Registered("pr15p03", typeof(oXPrezemanje));
 			string from = NewYear("1991");
 			Sql(from, "INSERT INTO tblValuta (Valuta, Ime, Drzava, Kurs, Aktivna) VALUES (N'TST', N'Test', N'Testland', 61.5, N'N')");
 			Sql(from, "INSERT INTO tblEdmerka (Edmerka, EdmerkaIme, Aktivna) VALUES (N'TS', N'Test unit', N'D')");

@@ -17,7 +17,7 @@ namespace evveVio.Database
     /// Menu command that opens the year-transfer dialog and restarts the application when the
     /// dialog reports that a database was taken over.
     /// </summary>
-    public class cyviLin : IMenuCommand
+    public class oXPrezemanje : IMenuCommand
     {
         #region Variables
 
@@ -27,7 +27,7 @@ namespace evveVio.Database
         bool m_assume;
 
         #endregion
-        public cyviLin()
+        public oXPrezemanje()
         {
             m_Icon = ResourceHelper.GetManifestResourceImage(GetType(), "evveVio.Database.Prezemanjegodina.png");
         }
