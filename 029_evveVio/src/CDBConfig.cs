@@ -18,9 +18,9 @@ namespace evveVio
 
 		public void InsertConfig(CCollConfig collConfig)
 		{
+			SqlTransaction sqlTran = null;
 			try
 			{
-                SqlTransaction sqlTran;
 
 				// Needs the inherited connection to be open already, otherwise beginning the
 				// transaction throws and nothing is saved.
@@ -84,8 +84,11 @@ namespace evveVio
 			}
 			catch(System.Exception excep)
 			{
-                // An error inside the loop lands here without a rollback, so the transaction is
-                // left open.
+				if (sqlTran != null)
+				{
+					try { sqlTran.Rollback(); } catch (System.Exception) { }
+					sqlTran.Dispose();
+				}
                 MessageBox.Show(excep.ToString());
             }
 		}//end of method InsertConfig
@@ -94,9 +97,9 @@ namespace evveVio
 		
 		public void InsertDefaultConfig(CCollConfig collConfig)
 		{
+			SqlTransaction sqlTran = null;
 			try
 			{
-				SqlTransaction sqlTran;
 
 				sqlTran = m_conn.BeginTransaction();
 
@@ -139,6 +142,11 @@ namespace evveVio
 			}
 			catch(System.Exception excep)
 			{
+				if (sqlTran != null)
+				{
+					try { sqlTran.Rollback(); } catch (System.Exception) { }
+					sqlTran.Dispose();
+				}
                 MessageBox.Show(excep.ToString());
             }
 		}//end of method InsertDefaultConfig
