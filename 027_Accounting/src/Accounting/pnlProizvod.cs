@@ -158,6 +158,7 @@ namespace Accounting
         {
             if (txtProizvodSifra.Text != "")
             {
+                colProizvod.Initialize();
                 CProizvod proizvod = colProizvod.FindProizvod(txtProizvodSifra.Text.Trim());
                 if (proizvod.ProizvodSifra != "")
                 {
@@ -651,6 +652,7 @@ namespace Accounting
                     }
                     else
                     {
+                        colProizvod.Initialize();
                         CProizvod proizvod = colProizvod.FindProizvod(txtProizvodSifra.Text.Trim());
                         if (proizvod.ProizvodSifra != "")
                         {
@@ -981,11 +983,14 @@ namespace Accounting
             // other two flags may be empty.
             if (proizvodSifra != "" && proizvodIme != "" && edmerka != "" && tarifa != "" && platenDanok != "")
             {
-                Save();
-                // Save disables the group box on success; it is re-enabled here, and New() resets
-                // the form either way.
                 m_grpFirmaProperties.Enabled = true;
-                New();
+                Save();
+                // Save disables the group box only on success. Only then is the form cleared;
+                // after a failed save the entered data stays in the enabled form.
+                if (!m_grpFirmaProperties.Enabled)
+                {
+                    New();
+                }
             }
             else
             {
