@@ -27,7 +27,7 @@ namespace evveVio.Fiskalizacija
 
             // The FISCPRINT value goes in as the first argument and the FISCPATH value as the
             // second.
-            cDetalenFinansiskiIzvestaj = new CDetalenFinansiskiIzvestaj(fiscalPrint.Vrednost, fiscalPath.Vrednost);
+            cDetalenFinansiskiIzvestaj = new CDetalenFinansiskiIzvestaj(fiscalPrint != null ? fiscalPrint.Vrednost : "", fiscalPath != null ? fiscalPath.Vrednost : "");
 
             if(fiscalPath!=null)
             {

@@ -92,7 +92,7 @@ namespace evveVio.Fiskalizacija
 
             // The printer setting (FISCPRINT) goes first and the source path (FISCPATH) second.
             // Swapping them would pass the paths to the wrong parameters.
-            izvestajBezNuliranje = new CIzvestajBEZNuliranje(iCoFisPath.Vrednost, iCoFisSourcepath.Vrednost);
+            izvestajBezNuliranje = new CIzvestajBEZNuliranje(iCoFisPath != null ? iCoFisPath.Vrednost : "", iCoFisSourcepath != null ? iCoFisSourcepath.Vrednost : "");
             if (iCoFisSourcepath != null)
             {
                 m_FiscalPath = iCoFisSourcepath.Vrednost.Trim();

@@ -33,9 +33,7 @@ namespace evveVio.Fiskalizacija
             IConfigObject cnt2 = null;
             cnt2 = iConfigFunctions.GetConfig("FISCPRINT");
 
-            // The settings are passed to the report object before the null check below, so a
-            // missing FISCPATH or FISCPRINT entry throws here.
-            izvestajSoNuliranje = new CIzvestajSONuliranje(cnt2.Vrednost, cnt.Vrednost);
+            izvestajSoNuliranje = new CIzvestajSONuliranje(cnt2 != null ? cnt2.Vrednost : "", cnt != null ? cnt.Vrednost : "");
 
             if (cnt != null)
             {
