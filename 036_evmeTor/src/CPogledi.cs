@@ -59,15 +59,9 @@ namespace evmeTor
 
 		}
 
-		/// <summary>
-		/// Always returns true; a failure in SavePogled is only shown to the user, not reported
-		/// here.
-		/// </summary>
 		public bool Save()
 		{
-			m_db.SavePogled(this);
-		
-			return true;
+			return m_db.SavePogled(this);
 		}
 
 		#endregion
