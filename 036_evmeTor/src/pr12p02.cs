@@ -396,9 +396,10 @@ namespace evmeTor {
         }
         private bool txtPogled_Validate() {
             bool Valid = true;
-            // Pads with two spaces and then keeps the first two characters, so the lookup always
-            // uses a two-character key. "A" becomes "A " and "ABCDE" becomes "AB".
-            string pogledVid = (this.txtPogled.Text.Trim() + "  ").Substring(0, 2);
+            // The lookup key is at least two characters. Padding keeps Substring from
+            // throwing on short input, so "A" becomes "A " and "ABCDE" stays "ABCDE".
+            string kod = this.txtPogled.Text.Trim();
+            string pogledVid = (kod + "  ").Substring(0, Math.Max(2, kod.Length));
             CPogledi pogledSopstven = chkpogledi.FindPogled(pogledVid );
             // A null result is treated as a lookup failure. The message is shown, focus stays on
             // the code box and Enter does not move on.
