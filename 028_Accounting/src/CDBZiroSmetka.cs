@@ -116,6 +116,7 @@ namespace Accounting
 				{
 					tran.Rollback();
 					System.Windows.Forms.MessageBox.Show(ex.Message.ToString());
+					bOK = false;
 				}
 				tran = null;
 			}

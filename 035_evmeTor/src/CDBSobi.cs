@@ -34,9 +34,8 @@ namespace evmeTor {
 		}
 
 		/// <summary>
-		/// Updates the row when the room number exists, otherwise inserts it. Returns false only
-		/// when the lookup or transaction setup throws; a failed write is rolled back and shown,
-		/// but still returns true.
+		/// Updates the row when the room number exists, otherwise inserts it. Returns false when
+		/// the lookup, the transaction setup or the write throws; a failed write is rolled back.
 		/// </summary>
 		public bool SaveSoba(ISoba Soba){
 			bool transOK = true;
@@ -93,6 +92,7 @@ namespace evmeTor {
 				catch(Exception err){
 					trans.Rollback();
 					MessageBox.Show(err.Message.ToString());
+					transOK= false;
 				}
 				trans = null;
 			}

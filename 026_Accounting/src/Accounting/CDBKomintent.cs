@@ -93,6 +93,7 @@ namespace Accounting
 				{
 					myTrans.Rollback();
 					MessageBox.Show(e.Message.ToString());
+					retVal = false;
 				}
 				myTrans = null;
 			}
