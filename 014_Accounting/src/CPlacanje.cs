@@ -48,8 +48,7 @@ namespace Accounting
 		}
 
 		/// <summary>
-		/// Writes through CDBPlacanje; true also when the statement fails inside its transaction,
-		/// because that error is only shown.
+		/// Writes through CDBPlacanje; false when the statement fails inside its transaction.
 		/// </summary>
 		public bool Save()
 		{

@@ -173,8 +173,7 @@ namespace Accounting
 
 		/// <summary>
 		/// Inserts the unit if its code is not in tblEdmerka, otherwise updates the name and active
-		/// flag. Returns false only when the outer block catches an error; a failed statement that
-		/// is rolled back still returns true.
+		/// flag. Returns false when an error is caught; a failed statement is rolled back.
 		/// </summary>
 		public bool SaveEdmerka(IEdmerka EdMerka)
 		{
@@ -249,6 +248,7 @@ namespace Accounting
 				{
 					tran.Rollback();
 					MessageBox.Show(ex.Message.ToString());
+					bolSaveEdMerka = false;
 				}
 				tran = null;
 			}
