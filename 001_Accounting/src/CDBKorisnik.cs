@@ -17,8 +17,8 @@ namespace Accounting
         }
 
         /// <summary>
-        /// Returns false only when the existence check or the command setup throws. A failed insert
-        /// or update is rolled back and shown, but still returns true.
+        /// Returns false when the existence check, the command setup or the write throws. A failed
+        /// insert or update is rolled back and shown.
         /// </summary>
         public bool SaveKorisnik(IKorisnik Korisnik)
         {
@@ -82,6 +82,7 @@ namespace Accounting
                 {
                     MyTransaction.Rollback();
                     MessageBox.Show( e.Message.ToString());
+                    bRet = false;
                 }
                 MyTransaction = null;
   
