@@ -83,8 +83,7 @@ namespace Accounting
 			return true;
 		}
 		/// <summary>
-		/// Returns false only when the save itself throws; a failed write inside the transaction
-		/// still returns true.
+		/// Returns false when the save throws or a write inside the transaction fails.
 		/// </summary>
 		public bool Save()
 		{

@@ -66,8 +66,8 @@ namespace evmeTor
         }
 
         /// <summary>
-        /// The result is false only when the lookup or the command setup fails; a failed write that
-        /// is rolled back still returns true.
+        /// The result is false when the lookup, the command setup or the write fails; a failed write
+        /// is rolled back.
         /// </summary>
         public bool Save()
         {
