@@ -95,7 +95,7 @@ namespace evveVio.Fiskalizacija
 
                         Process prog = new Process();
                         prog.StartInfo.FileName = filePath + "\\fiscal32.exe";
-                        prog.StartInfo.Arguments = filePath + "\\pf500.in";
+                        prog.StartInfo.Arguments = "\"" + filePath + "\\pf500.in" + "\"";
                         prog.Start();
                          break;
                     }

@@ -346,7 +346,7 @@ namespace evveVio.Fiskalizacija
                             case 5:
                                 Process proces3 = new Process();
                                 proces3.StartInfo.FileName = filePath + "\\fiscal32.exe";
-                                proces3.StartInfo.Arguments = filePath + "\\pf500.in";
+                                proces3.StartInfo.Arguments = "\"" + filePath + "\\pf500.in" + "\"";
                                 proces3.Start();
                                 break;
                         }
@@ -1259,7 +1259,7 @@ namespace evveVio.Fiskalizacija
                             case 5:
                                 Process proces3 = new Process();
                                 proces3.StartInfo.FileName = filePath + "\\fiscal32.exe";
-                                proces3.StartInfo.Arguments = filePath + "\\pf500.in";
+                                proces3.StartInfo.Arguments = "\"" + filePath + "\\pf500.in" + "\"";
                                 proces3.Start();
                                 break;
                         }

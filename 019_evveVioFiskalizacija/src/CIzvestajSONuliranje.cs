@@ -80,7 +80,7 @@ namespace evveVio.Fiskalizacija
 
                         Process command = new Process();
                         command.StartInfo.FileName = filePath + @"\fiscal32.exe";
-                        command.StartInfo.Arguments = filePath + @"\pf500.in";
+                        command.StartInfo.Arguments = "\"" + filePath + @"\pf500.in" + "\"";
                         command.Start();
 
                          break;

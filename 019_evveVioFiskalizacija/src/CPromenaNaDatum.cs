@@ -46,7 +46,7 @@ namespace evveVio.Fiskalizacija
             // Start returns at once and does not wait for the driver.
             Process prog = new Process();
             prog.StartInfo.FileName = filePath + "\\fiscal32.exe";
-            prog.StartInfo.Arguments = filePath + "\\pf500.in";
+            prog.StartInfo.Arguments = "\"" + filePath + "\\pf500.in" + "\"";
             prog.Start();
 
         }

@@ -115,7 +115,7 @@ namespace evveVio.Fiskalizacija
 
                        Process prog = new Process();
                        prog.StartInfo.FileName = filePath + "\\fiscal32.exe";
-                       prog.StartInfo.Arguments = filePath + "\\pf500.in";
+                       prog.StartInfo.Arguments = "\"" + filePath + "\\pf500.in" + "\"";
                        // Start does not wait for the driver to finish, so this method returns
                        // while the driver may still be running.
                        prog.Start();
