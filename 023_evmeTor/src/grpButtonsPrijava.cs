@@ -223,10 +223,10 @@ namespace evmeTor
 		private void m_btnOtkazi_KeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e)
 		{
 			// Character 27 is the Escape key as delivered to KeyPress.
-			if (e.KeyChar==(char)27)
+			if (e.KeyChar==(char)27 && EscFromButton != null)
 			{
 				// Escape from Cancel or Charge raises EscFromButton with null args, so handlers
-				// must not read the argument. It throws if nobody has subscribed.
+				// must not read the argument. It is raised only when a subscriber is attached.
 				EscFromButton(this,null);
 			}
 		}
@@ -249,7 +249,7 @@ namespace evmeTor
 
 		private void m_btnNaplata_KeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e)
 		{
-			if (e.KeyChar==(char)27)
+			if (e.KeyChar==(char)27 && EscFromButton != null)
 			{
 				EscFromButton(this,null);
 			}
@@ -273,7 +273,7 @@ namespace evmeTor
 
 		private void m_btnPotvrdi_KeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e)
 		{
-			if (e.KeyChar==(char)27)
+			if (e.KeyChar==(char)27 && EscFromButtonPotvrdi != null)
 			{
 				// Escape from Confirm raises the separate EscFromButtonPotvrdi event rather than
 				// EscFromButton, so the host can tell it apart from the other two buttons. The
