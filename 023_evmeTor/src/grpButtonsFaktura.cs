@@ -310,13 +310,15 @@ namespace evmeTor
 				this.BackColor=Color.FromArgb(clrLgtR, clrLgtG, clrLgtB);
 
 			}
-			// New does not touch Fiskaliziraj visibility, so it stays as the previous status left
-			// it.
 			if(m_Status == Accounting.DocumentStatus.New)
 			{
 				m_btnPotvrdi.Enabled = false;
 				m_btnOtkazi.Enabled = true;
 				m_btnPecati.Enabled = true;
+				if(m_Fiskalizacija)
+				{
+					m_btnFiskaliziraj.Visible = true;
+				}
 				m_btnFiskaliziraj.Enabled = true;
 				m_btnStorno.Enabled = true;
 				this.BackColor=Color.FromArgb(clrLgtR, clrLgtG, clrLgtB);
