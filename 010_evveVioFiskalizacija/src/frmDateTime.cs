@@ -80,15 +80,17 @@ namespace evveVio.Fiskalizacija
         private void PromeniDatumIVreme()
         {
             bool proveraVreme = false;
+            bool timeOk = false;
             try
             {
                 date = Convert.ToDateTime(txtDate.Text);
-                // Set only after the date has parsed, so any exception from here on shows the time
-                // warning.
+                // Set only after the date has parsed, so an exception while reading the time shows
+                // the time warning.
                 proveraVreme = true;
                 // A time-only string yields today's date with that time; the date part is not
                 // taken from this value.
                 time = Convert.ToDateTime(txtTime.Text);
+                timeOk = true;
                 CPromenaDatumVreme promenaDatumVreme = new CPromenaDatumVreme();
                 promenaDatumVreme.PromeniDatumVreme(date, time);
                
@@ -97,10 +99,14 @@ namespace evveVio.Fiskalizacija
                 this.Close();
 
             }
-            catch (Exception)
+            catch (Exception ex)
             {
 
-                if (proveraVreme)
+                if (timeOk)
+                {
+                    MessageBox.Show(ex.Message, Lang.GetString("messWarning"), MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                }
+                else if (proveraVreme)
                 {
                     MessageBox.Show(Lang.GetString("wrongTimeFormat"), Lang.GetString("messWarning"), MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     txtTime.Focus();

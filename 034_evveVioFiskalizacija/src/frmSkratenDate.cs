@@ -39,10 +39,12 @@ namespace evveVio.Fiskalizacija
         private void btnSave_Click(object sender, EventArgs e)
         {
             DateTime odDatum, doDatum;
+            bool datesOk = false;
             try
             {
                 odDatum = Convert.ToDateTime(txtPocDatum.Text);
                 doDatum = Convert.ToDateTime(txtKraenDatum.Text);
+                datesOk = true;
                 if (odDatum > doDatum)
                 {
                     MessageBox.Show(Lang.GetString("wrongPocetenKraenDatum"), Lang.GetString("messWarning"), MessageBoxButtons.OK, MessageBoxIcon.Warning);
@@ -55,9 +57,9 @@ namespace evveVio.Fiskalizacija
                     this.Close();
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-                MessageBox.Show(Lang.GetString("wrongDateFormat"), Lang.GetString("messWarning"), MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                MessageBox.Show(datesOk ? ex.Message : Lang.GetString("wrongDateFormat"), Lang.GetString("messWarning"), MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
         }
 
