@@ -846,7 +846,7 @@ namespace evmeTor
 		{
 			// Only category, description, view and room number are required here. Floor and bed
 			// counts rely on their Leave checks.
-			if (this.txtKategorija.Text != "" && this.txtOpis.Text != "" && this.txtPogled.Text != "" && this.txtSobaBroj.Text != "")																		
+			if (this.txtKategorija.Text != "" && this.txtOpis.Text != "" && this.txtPogled.Text != "" && this.txtSobaBroj.Text.Trim() != "")																		
 			{
 				Save();
 				// Reloads the room list from the database so the list shows the saved values.
