@@ -978,9 +978,9 @@ namespace evmeTor
 
 		private void btnRecord_KeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e)
 		{
-            // Any key press that reaches the record button closes the panel without sending the
-            // entry.
-            ClosePnlPrijavaGostin(this, null);
+            // Escape on the record button closes the panel without sending the entry.
+            if(e.KeyChar == (char)27)
+                ClosePnlPrijavaGostin(this, null);
 			
 		}
 
