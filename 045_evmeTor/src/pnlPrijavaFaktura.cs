@@ -2036,8 +2036,8 @@ namespace evmeTor
 		/// <summary>
 		/// Rounds to the nearest half unit, not to two decimals, and the fractional part decides.
 		/// Above 0 up to 0.25 drops to the whole number. Above 0.25 up to 0.75 becomes .50. Above
-		/// 0.75 up to 0.99 goes up to the next whole number. So 12.20 gives 12, 12.30 gives 12.50
-		/// and 12.80 gives 13. These come back unchanged: a fraction above 0.99, a whole number,
+		/// 0.75 goes up to the next whole number. So 12.20 gives 12, 12.30 gives 12.50
+		/// and 12.80 gives 13. These come back unchanged: a whole number,
 		/// and any negative value, because the cast truncates toward zero and a negative remainder
 		/// matches no branch.
 		/// </summary>
@@ -2054,7 +2054,7 @@ namespace evmeTor
 			{
 				zaOK = tekovi + 0.50f;
 			}
-			if ((ostava > 0.750) && (ostava <= 0.99))
+			if ((ostava > 0.750) && (ostava < 1))
 			{
 				zaOK = tekovi + 1;
 			}
