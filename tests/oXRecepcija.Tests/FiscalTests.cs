@@ -71,6 +71,9 @@ namespace oXRecepcija.Tests
             {
                 CFiscalPromenaNaDatum promena = new CFiscalPromenaNaDatum("01", dir);
                 Assert.Equal(Frame('!', "=07-03-24 09:05:04"), Run(() => promena.PromenaNaDatum(new DateTime(2024, 3, 7), new DateTime(2000, 1, 1, 9, 5, 4))));
+                // A 12-hour culture sends the same 24-hour time to the device.
+                Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
+                Assert.Equal(Frame('"', "=07-03-24 09:05:04"), Run(() => promena.PromenaNaDatum(new DateTime(2024, 3, 7), new DateTime(2000, 1, 1, 9, 5, 4))));
             }
             finally
             {

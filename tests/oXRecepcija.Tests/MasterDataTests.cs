@@ -347,6 +347,32 @@ namespace oXRecepcija.Tests
 		}
 
 		[Fact]
+		public void A_longer_tax_rate_code_does_not_load_the_one_named_by_its_first_two_letters()
+		{
+			Start("pr01p07", typeof(evveVio.Tarifi.oXTarifi));
+			CTarifa tar = new CTarifa();
+			tar.Tarifa = "T8"; tar.TarifaIme = "Test rate"; tar.Procent = 8; tar.Aktivna = "N";
+			Assert.True(tar.Save());
+			pnlTarifa rates = new pnlTarifa();
+			Press(rates, "btnDodaj_Click");
+			Type(rates, "txtTarifa", "T8X");
+			rates.GetType().GetMethod("txtTarifa_Validate", Any).Invoke(rates, null);
+			Assert.Equal("", ((Control)Field(rates, "txtTarifaIme")).Text);
+			Sql("DELETE FROM tblTarifa WHERE Tarifa = 'T8'");
+		}
+
+		[Fact]
+		public void Escape_on_an_empty_exchange_rate_is_ignored()
+		{
+			Start("pr01p16", typeof(evveVio.Valuti.oXValuti));
+			pnlValuti window = new pnlValuti();
+			Press(window, "btnDodaj_Click");
+			Type(window, "txtKurs", "");
+			window.GetType().GetMethod("txtKurs_KeyPress", Any).Invoke(window, new object[] { Field(window, "txtKurs"), new KeyPressEventArgs((char)Keys.Escape) });
+			Assert.True(((Control)Field(window, "panelButtons")).Enabled);
+		}
+
+		[Fact]
 		public void A_bank_account_code_of_the_other_kind_is_refused()
 		{
 			ProgramFixture.Start();

@@ -177,5 +177,38 @@ namespace oXRecepcija.Tests
 			Assert.Equal("000", new CCollUslugiCenovnik().FindLastNumeracija());
 			Sql("DELETE FROM tblUslugiCenovnik WHERE Numeracija IN ('995', '999')");
 		}
+
+		[Fact]
+		public void A_longer_category_or_view_code_does_not_load_the_one_named_by_its_first_two_letters()
+		{
+			Start("pr12p03", typeof(evmeTor.KategoriiNaSobi.oXRecepcijaKategoriiNaSobi));
+			CKategorija kategorija = new CKategorija();
+			kategorija.Kategorija = "TL"; kategorija.KategorijaOpis = "Single";
+			Assert.True(kategorija.Save());
+			pnlKategory categories = new pnlKategory();
+			categories.txtKategorija.Text = "TLX";
+			typeof(pnlKategory).GetMethod("txtKategory_Validate", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(categories, null);
+			Assert.Equal("", ((Control)typeof(pnlKategory).GetField("txtKategorijaOpis", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(categories)).Text);
+			Sql("DELETE FROM tblKategorijaNaSobi WHERE Kategorija = 'TL'");
+			Sql("INSERT INTO tblPogledNaSoba (Pogled, PogledOpis) VALUES ('TL', 'Sea')");
+			pnlPogledi views = new pnlPogledi();
+			Control code = (Control)typeof(pnlPogledi).GetField("txtPogled", BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public).GetValue(views);
+			code.Text = "TLX";
+			typeof(pnlPogledi).GetMethod("txtPogled_Validate", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(views, null);
+			Assert.Equal("", ((Control)typeof(pnlPogledi).GetField("txtPogledOpis", BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public).GetValue(views)).Text);
+			Sql("DELETE FROM tblPogledNaSoba WHERE Pogled = 'TL'");
+		}
+
+		[Fact]
+		public void Insert_in_the_rooms_view_and_category_pickers_is_ignored_without_a_new_entry_handler()
+		{
+			Start("pr12p01", typeof(oXRecepcijaSobi));
+			ctrlAllPogledi views = new ctrlAllPogledi();
+			typeof(ctrlAllPogledi).GetMethod("lstViewAllPogledi_KeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(views, new object[] { views.lstViewAllPogledi, new KeyEventArgs(Keys.Insert) });
+			Assert.True(views.Enabled);
+			ctrlAllKategorii categories = new ctrlAllKategorii();
+			typeof(ctrlAllKategorii).GetMethod("lstViewAllKategorii_KeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(categories, new object[] { categories.lstViewAllKategorii, new KeyEventArgs(Keys.Insert) });
+			Assert.True(categories.Enabled);
+		}
 	}
 }
