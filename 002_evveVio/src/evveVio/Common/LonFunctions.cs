@@ -159,7 +159,7 @@ namespace evveVio.Common
                 decimal floatCarina = normativ * LonFunctions.GetMaterijalCarina(deklaracija, materijalSifra);
                 carinaTotal += floatCarina;
             }
-            return (decimal)carinaTotal;
+            return carinaTotal;
         }
 
         /// <summary>
@@ -177,19 +177,19 @@ namespace evveVio.Common
             System.Data.SqlClient.SqlDataAdapter adapter = new System.Data.SqlClient.SqlDataAdapter(sqlCmd);
             adapter.Fill(dt);
 
-            float danokTotal = 0;
+            decimal danokTotal = 0;
             foreach (System.Data.DataRow drMaterijal in dt.Rows)
             {
                 string materijalSifra = drMaterijal[0].ToString();
-                float normativ = ReadFloat(drMaterijal[1].ToString());
+                decimal normativ = decimal.Parse(drMaterijal[1].ToString(), System.Globalization.NumberStyles.Float | System.Globalization.NumberStyles.AllowThousands, System.Threading.Thread.CurrentThread.CurrentCulture.NumberFormat);
 
-                float floatDanok = ((float)normativ) * (float)LonFunctions.GetMaterijalDanok(deklaracija, materijalSifra);
+                decimal floatDanok = normativ * LonFunctions.GetMaterijalDanok(deklaracija, materijalSifra);
                 danokTotal += floatDanok;
 
 
 
             }
-            return (decimal)danokTotal;
+            return danokTotal;
         }
 
         /// <summary>
