@@ -120,6 +120,7 @@ namespace evveVio.Controls.Popup
                 pnlPopuplist.Controls.Add(m_PopupList as Control);
             }
 
+            txtFilter.KeyDown += new KeyEventHandler(FrmPopupForm_KeyDown);
             foreach (Control ctrl in Controls)
             {
                 ctrl.KeyDown += new KeyEventHandler(FrmPopupForm_KeyDown);
