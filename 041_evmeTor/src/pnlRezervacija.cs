@@ -628,17 +628,17 @@ namespace evmeTor
 			Accounting.CSuccesfullNajde _Najde2= new Accounting.CSuccesfullNajde();
 			_Najde2 = oVratiBroj.FindLastNumber(RedenBrojDokument);
 			string _result = _Najde2.Opis.Trim();
-			if(_result == "")
-			{
-				_result = "0";
-			}
 
 			if(_result != "")
 			{
-				// The last stored number is parsed as an integer and incremented. With no number
-				// registered yet it counts from zero, so it returns "1".
+				// The last stored number is parsed as an integer and incremented.
 				int _bnumber = int.Parse(_result);
 				_bnumber = _bnumber + 1; _result = System.Convert.ToString(_bnumber).Trim();
+			}
+			else
+			{
+				// With no number registered yet the first number is 1.
+				_result = "1";
 			}
 
 			return _result;

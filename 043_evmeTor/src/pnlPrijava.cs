@@ -1020,7 +1020,7 @@ namespace evmeTor
 
         /// <summary>
         /// Returns the last registered number for document type "153" plus one. If none is found it
-        /// counts from zero, so it returns "1".
+        /// returns "1".
         /// </summary>
         private string GeneriranBrojNaPrijava()
         {
@@ -1028,15 +1028,15 @@ namespace evmeTor
             CVratiRedenBroj lastNumber = new CVratiRedenBroj();
             CSuccesfullNajde lastReden = lastNumber.FindLastNumber(tipDokument);
             string redenBroj = lastReden.Opis.Trim();
-            if (redenBroj == "")
-            {
-                redenBroj = "0";
-            }
             if (redenBroj != "")
             {
                 Int32 redenBr = Int32.Parse(redenBroj);
                 redenBr++;
                 redenBroj = Convert.ToString(redenBr).Trim();
+            }
+            else
+            {
+                redenBroj = "1";
             }
             return redenBroj;
 
