@@ -662,8 +662,8 @@ namespace evmeTor
 				m_Rezervacija.RezervacijaID = GeneriranRezervacijaID();
 				// A new reservation's number is the next sequence number, then "/", then the guest
 				// number. For example, if the last number is 41 and the guest is 17, the result is
-				// "42/17". If no last number is found, the sequence part is empty and the result
-				// is "/17".
+				// "42/17". If no number is registered yet, the first is 1 and the result is
+				// "1/17".
 				m_Rezervacija.RezervacijaBroj = GeneriranBrojNaRezervacija() + "/" + m_Rezervacija.GostinBroj;
 				m_Rezervacija.Status = "Aktivna";
 				m_Rezervacija.ChangeStatusDate = System.DateTime.Now;
@@ -963,12 +963,12 @@ namespace evmeTor
 				int DayArr = m_Rezervacija.ArrivalDate.DayOfYear;
 				int DayDep = m_Rezervacija.DepartureDate.DayOfYear;
 
-				// Across a year boundary, every year of difference counts as 365 days, whatever
-				// the leap years. For example, arrival on day 364 and departure on day 2 of the
-				// next year gives 2 + 365 - 364 = 3.
+				// Across a year boundary, every year crossed counts its own days, 366 in a leap
+				// year. For example, arrival on day 364 and departure on day 2 of the next year
+				// gives 2 + 365 - 364 = 3.
 				if(yearDep > yearArr)
 				{
-					_result = DayDep + (yearDif * 365) - DayArr;
+					_result = DayDep + (new DateTime(yearDep, 1, 1) - new DateTime(yearArr, 1, 1)).Days - DayArr;
 				}
 				else
 				{

@@ -887,9 +887,9 @@ namespace evmeTor
 
         /// <summary>
         /// Counts the nights between the two dates. The departure marker date, or a same-day stay
-        /// in the same year, counts as 1. Across years each whole year adds 365 to the day-of-year
-        /// difference. Example: arrival on day 364 and departure on day 2 of the next year gives 2
-        /// + 365 - 364 = 3.
+        /// in the same year, counts as 1. Across years each year crossed adds its days (366 in a
+        /// leap year) to the day-of-year difference. Example: arrival on day 364 and departure on
+        /// day 2 of the next year gives 2 + 365 - 364 = 3.
         /// </summary>
         private Int32 BrojNaDenovi(DateTime arrivalDate, DateTime departureDate)
         {
@@ -911,7 +911,7 @@ namespace evmeTor
                 Int32 depDay = departureDate.DayOfYear;
                 if (depYear > arrYear)
                 {
-                    brojNaDenovi = depDay + (diffYears * 365) - arrDay;
+                    brojNaDenovi = depDay + (new DateTime(depYear, 1, 1) - new DateTime(arrYear, 1, 1)).Days - arrDay;
                 }
                 else
                 {
