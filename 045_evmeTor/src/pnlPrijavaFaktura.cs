@@ -1055,10 +1055,11 @@ namespace evmeTor
 			txtVkupnoCena.Text = Convert.ToString(String.Format("{0:N}", ZaOkruzuvanje));
 		}
 		/// <summary>
-		/// Counts nights from day-of-year numbers, and each calendar year crossed adds 365. Arrival
-		/// on day 364 and departure on day 2 of the next year gives 2 + 365 - 364 = 3. Within one
-		/// year, a same-day stay counts as 1. A departure earlier in the same year gives a negative
-		/// count, because only zero is raised.
+		/// Counts nights from day-of-year numbers, and each calendar year crossed adds its days.
+		/// Arrival on day 364 and departure on day 2 of the next year gives 2 + 365 - 364 = 3, or
+		/// 2 + 366 - 364 = 4 when the arrival year is a leap year. Within one year, a same-day stay
+		/// counts as 1. A departure earlier in the same year gives a negative count, because only
+		/// zero is raised.
 		/// </summary>
 		private int BrojNaDenovi(DateTime arrivalDate, DateTime departureDate)
 		{
@@ -1070,7 +1071,7 @@ namespace evmeTor
 			int difDenovi = 0;
 			if (year2 > year1)
 			{
-				difDenovi = dayYear2 + (yearDif * 365) - dayYear1;
+				difDenovi = dayYear2 + (new DateTime(year2, 1, 1) - new DateTime(year1, 1, 1)).Days - dayYear1;
 			}
 			else
 			{
@@ -1172,6 +1173,11 @@ namespace evmeTor
 				int noviBrojIntoger = int.Parse(novBroj);
 				noviBrojIntoger = noviBrojIntoger + 1;
 				novBroj = Convert.ToString(noviBrojIntoger).Trim();
+			}
+			else
+			{
+				// With no number registered yet the first number is 1.
+				novBroj = "1";
 			}
 			return novBroj; 
 		}
@@ -1340,7 +1346,8 @@ namespace evmeTor
 			// counterDodadenaTaksa was set by DodajUslugaPoGostin to the row of the last line
 			// whose Numeracija is "003". That row becomes the tax index here.
 			counterDodadenaStavka = counterDodadenaTaksa;
-			m_SnimenaFaktura = true;
+			// Only a found invoice counts as saved; a number that is not stored leaves a new one.
+			m_SnimenaFaktura = m_PrijavaFaktura.FakturaBroj != "";
 			CVratiFiscalStatusFaktura aVratiFisk = new CVratiFiscalStatusFaktura();
 			// The fiscal status decides editing. "Aktivna" stays editable, "Fiskalizirana" locks
 			// all groups, and "Stornirana" unlocks them. Any other value leaves the editing flag
@@ -2750,10 +2757,12 @@ namespace evmeTor
 			{
 				if (arg.PrijavaGostinFaktura.Kolicina != 0)
 				{
+					int brojRedovi = m_lstGosti.Items.Count;
 					this.KoregirajUslugaPoGostinGostin(arg.PrijavaGostinFaktura, arg.IndexPrijavaGostin);
 					// KoregirajUslugaPoGostinGostin inserted the new row at the index, pushing the
-					// old one here.
-					m_lstGosti.Items[arg.IndexPrijavaGostin+1].Remove();
+					// old one here; for a "003" line it inserted nothing and the row stays.
+					if (m_lstGosti.Items.Count > brojRedovi)
+						m_lstGosti.Items[arg.IndexPrijavaGostin+1].Remove();
 					if (!dodadenaTaksa)
 					{
 						this.PresmetkaStavkaTaksa();

@@ -33,6 +33,16 @@ namespace oXRecepcija.Tests
 			new SqlCommand(text, CSQLConnection.m_conn).ExecuteNonQuery();
 		}
 
+		private static object Call(object target, string method, params object[] args)
+		{
+			return target.GetType().GetMethod(method, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(target, args);
+		}
+
+		private static object Field(object target, string name)
+		{
+			return target.GetType().GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(target);
+		}
+
 		private static CUslugiStavka Stavka(string sifra, float lica, float cena, float taksa)
 		{
 			ProgramFixture.Start();
@@ -132,6 +142,62 @@ namespace oXRecepcija.Tests
 			Assert.Single(new frmReport().Controls.OfType<pnlReport>());
 			Sql("DELETE FROM tblPrijavaFakturaGosti WHERE FakturaID = 990003");
 			Sql("DELETE FROM tblPrijavaFaktura WHERE FakturaID = 990003");
+		}
+
+		[Fact]
+		public void A_stay_across_the_end_of_a_leap_year_counts_every_night()
+		{
+			ProgramFixture.Start();
+			DateTime arrival = new DateTime(2024, 12, 30), departure = new DateTime(2025, 1, 2);
+			pnlRezervacija rezervacija = new pnlRezervacija();
+			CRezervacija rez = (CRezervacija)Field(rezervacija, "m_Rezervacija");
+			rez.ArrivalDate = arrival; rez.DepartureDate = departure;
+			Assert.Equal(3, Call(rezervacija, "BrojDenovi", arrival, departure));
+			Assert.Equal(3, Call(new pnlPrijava(new CRezervacija()), "BrojNaDenovi", arrival, departure));
+			Assert.Equal(3, Call(new pnlPrijavaFaktura(), "BrojNaDenovi", arrival, departure));
+		}
+
+		[Fact]
+		public void An_invoice_number_that_is_not_stored_leaves_a_new_invoice_and_the_first_is_1()
+		{
+			ProgramFixture.Start();
+			pnlPrijavaFaktura pnl = new pnlPrijavaFaktura();
+			Call(pnl, "LoadirajVekePostoeckaFaktura", "77/2026");
+			Assert.False((bool)Field(pnl, "m_SnimenaFaktura"));
+			Sql("UPDATE tblTipNaDokument SET Numeracija = 'T09' WHERE Numeracija = '009'");
+			try
+			{
+				Assert.Equal("1", Call(pnl, "GeneriranBrojNaFaktura"));
+			}
+			finally
+			{
+				Sql("UPDATE tblTipNaDokument SET Numeracija = '009' WHERE Numeracija = 'T09'");
+			}
+			pnl.Dispose();
+		}
+
+		[Fact]
+		public void Correcting_an_invoice_line_to_the_tax_service_keeps_each_row_on_its_line()
+		{
+			ProgramFixture.Start();
+			// The new year's tax entry (003) and a service.
+			Sql("DELETE FROM tblUslugiCenovnik WHERE Numeracija IN ('003', '901')");
+			Sql("INSERT INTO tblUslugiCenovnik (Numeracija, Nacin, NacinIme, NacinOpis, Cena, Tarifa, TaksaDaNe, EdMerka) VALUES ('003', 'TAKSA', 'Taksa', 'Taksa', 0, N'ТТ', 'N', N'ЛН')");
+			Sql("INSERT INTO tblUslugiCenovnik (Numeracija, Nacin, NacinIme, NacinOpis, Cena, Tarifa, TaksaDaNe, EdMerka) VALUES ('901', 'TS1', 'Test', 'Test', 118, N'ТТ', 'N', N'ЛН')");
+			pnlPrijavaFaktura pnl = new pnlPrijavaFaktura();
+			Call(pnl, "NovaPrijavaFaktura");
+			Call(pnl, "DodajUslugaPoGostin", Linija("TG1", 2, 118, 18));
+			Call(pnl, "DodajUslugaPoGostin", Linija("TG2", 2, 118, 18));
+			pnlPrijavaGostinFaktura editor = (pnlPrijavaGostinFaktura)Field(pnl, "m_pnlGostiFaktura");
+			editor.Korekcija = true;
+			CPrijavaGostiFaktura taksa = Linija("", 1, 0, 0);
+			taksa.UslugaSifra = "TAKSA";
+			Assert.Empty(MasterDataTests.Boxes(() => Call(pnl, "m_pnlGostiFaktura_SendGostinFaktura", editor, new SendGostinFakturaEventArgs(taksa, 0))));
+			ListView rows = (ListView)Field(pnl, "m_lstGosti");
+			Assert.Equal(new string[] { "Test", "Test" }, rows.Items.Cast<ListViewItem>().Select(i => i.SubItems[2].Text.Trim()));
+			Assert.Equal(2, ((ArrayList)Field(pnl, "m_PrijavaGostiFaktura")).Count);
+			pnl.Dispose();
+			Sql("DELETE FROM tblUslugiCenovnik WHERE Nacin = 'TS1'");
 		}
 
 		[Fact]
