@@ -772,13 +772,13 @@ namespace evmeTor
 			m_Gostin.Telefon			= txtTelefon.Text.Trim();
 			m_Gostin.BrPasos			= txtPasos.Text.Trim();
 			m_Gostin.email				= txtEmail.Text.Trim();
-			// The card number and its validity date are stored only when the card number is
-			// non-empty. Convert.ToDateTime parses with the current culture and throws if the
-			// masked text is not a valid date.
+			// The card number is stored only when it is non-empty, and its validity date only when
+			// the masked box is filled in. Convert.ToDateTime parses with the current culture and
+			// throws if the filled-in text is not a valid date.
 			if (txtCreditCard.Text != "")
 			{
 				m_Gostin.CreditCard				= txtCreditCard.Text.Trim();
-				if (txtAvCredCard.Text != "")
+				if (txtAvCredCard.MaskCompleted)
 					m_Gostin.AvalibleCreditCard		= Convert.ToDateTime(txtAvCredCard.Text.Trim());
 			}
 		}

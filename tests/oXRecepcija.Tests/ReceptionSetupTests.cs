@@ -129,6 +129,23 @@ namespace oXRecepcija.Tests
 		}
 
 		[Fact]
+		public void A_guest_card_with_its_validity_left_empty_or_partial_is_taken_without_it()
+		{
+			ProgramFixture.Start();
+			pnlGostin panel = new pnlGostin();
+			BindingFlags any = BindingFlags.NonPublic | BindingFlags.Instance;
+			((Control)typeof(pnlGostin).GetField("txtCreditCard", any).GetValue(panel)).Text = "4111";
+			MaskedTextBox validity = (MaskedTextBox)typeof(pnlGostin).GetField("txtAvCredCard", any).GetValue(panel);
+			foreach (string typed in new string[] { "", "12" })
+			{
+				validity.Text = typed;
+				typeof(pnlGostin).GetMethod("ControlToObject", any).Invoke(panel, null);
+			}
+			Assert.Equal("4111", ((IGostin)typeof(pnlGostin).GetField("m_Gostin", any).GetValue(panel)).CreditCard);
+			panel.Dispose();
+		}
+
+		[Fact]
 		public void Cancellation_time_pr12p06_is_written_to_the_one_row_and_read_back()
 		{
 			Start("pr12p06", typeof(oXRecepcijaStornoVreme));
