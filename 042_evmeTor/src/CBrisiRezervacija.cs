@@ -19,10 +19,15 @@ namespace evmeTor
 
         public void BrisiRezervacijaPoID(int rezervacijaID)
         {
+            SqlTransaction tran = null;
             try
             {
                 SqlCommand scmd = new SqlCommand();
                 scmd.Connection = m_conn;
+                // The transaction starts before the deletes, so a failed second delete rolls back
+                // the first one too.
+                tran = m_conn.BeginTransaction();
+                scmd.Transaction = tran;
 
                 scmd.CommandText = "SELECT * FROM tblRezervacija WHERE RezervacijaID = @RezervacijaID";
                 scmd.Parameters.Add("@RezervacijaID", SqlDbType.Int, 4).Value = rezervacijaID;
@@ -46,11 +51,6 @@ namespace evmeTor
                 if (!reader.IsClosed)
                     reader.Close();
 
-                // The transaction starts after both deletes have already run, so they are not part
-                // of it and a rollback cannot undo them.
-                SqlTransaction tran = m_conn.BeginTransaction();
-                scmd.Transaction = tran;
-
                 try
                 {
                     tran.Commit();
@@ -67,6 +67,9 @@ namespace evmeTor
             }
             catch (Exception ex)
             {
+                // Failures before the commit roll back the pending transaction.
+                if (tran != null && tran.Connection != null)
+                    tran.Rollback();
                 MessageBox.Show(ex.Message.ToString());
             }
         }
