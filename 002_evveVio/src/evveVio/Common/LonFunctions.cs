@@ -303,7 +303,7 @@ namespace evveVio.Common
 
         /// <summary>
         /// Sums only the incoming ('+') quantities of a model, meaning the quantity produced. When
-        /// no rows exist, SUM gives DBNull and the parse throws.
+        /// no rows exist, SUM gives DBNull and the result is 0.
         /// </summary>
         public static decimal GetProizvedeniModeli(string modelSifra, string deklaracija)
         {
@@ -318,7 +318,7 @@ namespace evveVio.Common
                 sqlCmd.Parameters.Add("@Vlez", System.Data.SqlDbType.NVarChar).Value = "+";
                 sqlCmd.Parameters.Add("@Model", System.Data.SqlDbType.NVarChar).Value = (modelSifra);
                 vleznoKolicina = sqlCmd.ExecuteScalar();
-                if (vleznoKolicina != null)
+                if (vleznoKolicina != null && !(vleznoKolicina is System.DBNull))
                 {
                     retVal = decimal.Parse(vleznoKolicina.ToString());
                 }
