@@ -380,7 +380,9 @@ namespace evveVio.Fiskalizacija
                                 this.bw.Write("a ".ToCharArray());
                                 this.bw.Write('"');
                                 this.bw.Write("3/S/".ToCharArray());
-                                this.bw.Write((m_proizvodIme + "                    ").Substring(0, 20).ToCharArray());
+                                // In the quoted batch argument a quote is doubled and a % is
+                                // doubled, so cmd passes both on as text.
+                                this.bw.Write((m_proizvodIme + "                    ").Substring(0, 20).Replace("\"", "\"\"").Replace("%", "%%").ToCharArray());
                                 this.bw.Write("//".ToCharArray());
                                 this.bw.Write(kolicina.Trim().ToCharArray());
                                 this.bw.Write("/".ToCharArray());
@@ -602,13 +604,13 @@ namespace evveVio.Fiskalizacija
                                     Directory.CreateDirectory(filePath + "\\VIVO");
                                 }
                                 // File.Copy without overwrite throws if VIVO\a.fsk is already
-                                // there. Both copies are deleted right after the driver is
-                                // started.
+                                // there. Both copies are deleted once the driver has exited.
                                 File.Copy(filePath + "a.fsk", filePath + "VIVO\\a.fsk");
                                 Process proces = new Process();
                                 proces.StartInfo.FileName = filePath + "\\VIVO\\vivo.exe";
                                 proces.StartInfo.Arguments = filePath + "\\VIVO\\a.fsk";
                                 proces.Start();
+                                proces.WaitForExit();
 
                                 if (File.Exists(filePath + "\\a.fsk") == true)
                                 {
@@ -846,7 +848,7 @@ namespace evveVio.Fiskalizacija
                                 this.bw.Write('0');
                                 this.bw.Write(m_operator.ToCharArray());
                                 this.bw.Write(",".ToCharArray());
-                                this.bw.Write(("111111" + m_sifraFiskalen).Substring(duzinaSifra - 4, 4).ToCharArray());
+                                this.bw.Write(("10000" + m_sifraFiskalen).Substring(duzinaSifra - 4, 4).ToCharArray());
                                 this.bw.Write(",".ToCharArray());
                                 this.bw.Write(m_operatorskoMesto.ToCharArray());
 
@@ -1155,9 +1157,8 @@ namespace evveVio.Fiskalizacija
                                 if (sifraFiskalen == 0)
                                 {
                                     m_Sequenca = Sequenca(m_Sequenca);
-                                    // Same six-character zero padding as in the sale path. Note
-                                    // that only this zero-code branch writes 'U' as the command,
-                                    // while the other branch writes '0'.
+                                    // Same six-character zero padding as in the sale path. Both
+                                    // branches write 'U' as the command.
                                     int duzinaSifra = (("1000000" + m_sifraFiskalen).Trim().Length);
                                     this.bw.Write((char)m_Sequenca);
                                     this.bw.Write('U');
@@ -1171,7 +1172,7 @@ namespace evveVio.Fiskalizacija
                                 {
                                     m_Sequenca = Sequenca(m_Sequenca);
                                     this.bw.Write((char)m_Sequenca);
-                                    this.bw.Write('0');
+                                    this.bw.Write('U');
                                     this.bw.Write(m_operator.ToCharArray());
                                     this.bw.Write(",".ToCharArray());
                                     this.bw.Write(m_sifraFiskalen.ToCharArray());
@@ -1294,7 +1295,9 @@ namespace evveVio.Fiskalizacija
                                 this.bw.Write("a ".ToCharArray());
                                 this.bw.Write('"');
                                 this.bw.Write("3/S/".ToCharArray());
-                                this.bw.Write((m_proizvodIme + "                    ").Substring(0, 20).ToCharArray());
+                                // In the quoted batch argument a quote is doubled and a % is
+                                // doubled, so cmd passes both on as text.
+                                this.bw.Write((m_proizvodIme + "                    ").Substring(0, 20).Replace("\"", "\"\"").Replace("%", "%%").ToCharArray());
                                 this.bw.Write("//".ToCharArray());
                                 this.bw.Write(kolicina.Trim().ToCharArray());
                                 this.bw.Write("/".ToCharArray());
@@ -1334,8 +1337,8 @@ namespace evveVio.Fiskalizacija
                             case 1:
                                 // Reversal on "03" first asks the user through a modal dialog.
                                 // DaNe is set from the dialog's event, and the file is recreated
-                                // only when it comes back true. Step 3 likewise writes and closes
-                                // only when DaNe is true.
+                                // only when it comes back true. Steps 2, 3 and 4 likewise write,
+                                // close and start the driver only when DaNe is true.
                                 frmIzlez = new Accounting.frmIzlez("Притиснати", "Сторно копчиња");
                                 frmIzlez.IzlezOdFaktura += new Accounting.IzlezOdFakturaEventHandler(frmIzlez_IzlezOdFaktura);
                                 frmIzlez.ShowDialog();
@@ -1349,6 +1352,7 @@ namespace evveVio.Fiskalizacija
                                 }
                                 break;
                             case 2:
+                                if (!DaNe) break;
                                 string cena = Convert.ToString(m_cena * 100);
                                 string kolicina = Convert.ToString(m_kolicina * 1000);
                                 string oddelenie = "3";
@@ -1381,6 +1385,7 @@ namespace evveVio.Fiskalizacija
                                 }
                                 break;
                             case 4:
+                                if (!DaNe) break;
                                 Process proses2 = new Process();
                                 proses2.StartInfo.FileName = filePath + "\\online.exe";
                                 proses2.StartInfo.Arguments = filePath + "\\items.txt";
@@ -1470,6 +1475,7 @@ namespace evveVio.Fiskalizacija
                                 proces.StartInfo.FileName = filePath + "\\VIVO\\vivo.exe";
                                 proces.StartInfo.Arguments = filePath + "\\VIVO\\a.fsk";
                                 proces.Start();
+                                proces.WaitForExit();
                                 if (File.Exists(filePath + "\\a.fsk") == true)
                                 {
                                     File.Delete(filePath + "\\a.fsk");
@@ -1525,9 +1531,8 @@ namespace evveVio.Fiskalizacija
                                 int dolkol = kolicina.Length;
                                 cena = VratiDecimalenSoTocka(cena.Substring(dolCena - 10, 10));
                                 kolicina = VratiDecimalenSoTocka(kolicina.Substring(dolkol - 7, 7));
-                                // Unlike the sale path, the name is not uppercased here, so
-                                // lowercase letters pass through the table unchanged.
-                                string proizvodime = ConvertToLatinicaFiscal06(m_proizvodIme);
+                                // As in the sale path, the name is uppercased for the table.
+                                string proizvodime = ConvertToLatinicaFiscal06(m_proizvodIme.ToUpper());
                                 proizvodime = (proizvodime + "              ").Substring(0, 14);
                                 string procent = "";
                                 if (m_procent == 18)
@@ -1601,7 +1606,7 @@ namespace evveVio.Fiskalizacija
                                 this.bw.Write('0');
                                 this.bw.Write(m_operator.ToCharArray());
                                 this.bw.Write(",".ToCharArray());
-                                this.bw.Write(("111111" + m_sifraFiskalen).Substring(duzinaSifra - 4, 4).ToCharArray());
+                                this.bw.Write(("10000" + m_sifraFiskalen).Substring(duzinaSifra - 4, 4).ToCharArray());
                                 this.bw.Write(",".ToCharArray());
                                 this.bw.Write(m_operatorskoMesto.ToCharArray());
                                 // Only the reversal header for "04" carries this extra ",R" field

@@ -95,6 +95,40 @@ namespace oXRecepcija.Tests
             Assert.Equal(Frame('!', "I010324,310324"), Run(() => detalen.DetalenFinansiski(new DateTime(2024, 3, 1), new DateTime(2024, 3, 31))));
         }
 
+        private string Receipt(string type, string file, bool reversal, string code, string name, params string[] driver)
+        {
+            foreach (string d in driver)
+                File.WriteAllBytes(dir + d, new byte[0]);
+            CFiskalizacija f = new CFiskalizacija(type, dir, false);
+            Action<int> step = p =>
+            {
+                if (reversal) f.Storniranje(p, "1", code, "1", name, 18, 10, 1, "", 10, false);
+                else f.Fiskalizacija(p, "1", code, "1", name, 18, 10, 1, "", 10, false);
+            };
+            step(1);
+            if (name != "")
+                step(2);
+            try { step(type == "02" ? 3 : 4); } catch (Win32Exception) { }
+            return File.ReadAllText(dir + file, Encoding.GetEncoding(1252)).Split('\r')[0];
+        }
+
+        [Fact]
+        public void ReceiptHeaders_CarryTheOperatorCode_AndAReversalOpensAsOne()
+        {
+            Assert.Equal(" 01,0005,1", Receipt("04", "smetka.txt", false, "5", "", "david32.exe", "FISKAL.INI"));
+            Assert.Equal(" 01,0005,1,R", Receipt("04", "file.in", true, "5", "", "david32.exe", "FISKAL.INI"));
+            Assert.Equal("\"U1,7,1", Receipt("01", "pf500.in", true, "7", ""));
+        }
+
+        [Fact]
+        public void ProductNames_ReachTheDriverAsTyped()
+        {
+            // Padded to 20 first; cmd reads a doubled quote and a doubled % back as one.
+            Assert.StartsWith("a \"3/S/Vino \"\"T\"\" 5%%" + new string(' ', 9) + "//", Receipt("02", "fiscal.bat", false, "0", "Vino \"T\" 5%"));
+            string[] exm = { "amc100f.exe", "header.exm", "tail.exm", "CONFIG.INI" };
+            Assert.Equal(Receipt("06", "body.exm", true, "0", "ВИНО", exm), Receipt("06", "body.exm", true, "0", "вино", exm));
+        }
+
         [Fact]
         public void MissingFolder_Throws_AndWritesNothing()
         {
