@@ -959,7 +959,6 @@ namespace evmeTor
 			{
 				int yearArr = m_Rezervacija.ArrivalDate.Year;
 				int yearDep = m_Rezervacija.DepartureDate.Year;
-				int yearDif = yearDep - yearArr;
 				int DayArr = m_Rezervacija.ArrivalDate.DayOfYear;
 				int DayDep = m_Rezervacija.DepartureDate.DayOfYear;
 

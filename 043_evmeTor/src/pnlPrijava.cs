@@ -904,8 +904,6 @@ namespace evmeTor
             
                 Int32 depYear = departureDate.Year;
             
-                Int32 diffYears = depYear - arrYear;
-            
                 Int32 arrDay = arrivalDate.DayOfYear;
             
                 Int32 depDay = departureDate.DayOfYear;

@@ -1065,7 +1065,6 @@ namespace evmeTor
 		{
 			int year1 = arrivalDate.Year;
 			int year2 = departureDate.Year;
-			int yearDif = year2 - year1;
 			int dayYear1 = arrivalDate.DayOfYear;
 			int dayYear2 = departureDate.DayOfYear;
 			int difDenovi = 0;
