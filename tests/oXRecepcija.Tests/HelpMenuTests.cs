@@ -21,7 +21,7 @@ namespace oXRecepcija.Tests
 	/// </summary>
 	public class HelpMenuTests
 	{
-		static object Call(object target, string method, params object[] args)
+		internal static object Call(object target, string method, params object[] args)
 		{
 			Type t = target.GetType();
 			while (t.GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance) == null)
@@ -29,7 +29,7 @@ namespace oXRecepcija.Tests
 			return t.GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(target, args);
 		}
 
-		static T Field<T>(object target, string name)
+		internal static T Field<T>(object target, string name)
 		{
 			for (Type t = target.GetType(); t != null; t = t.BaseType)
 			{

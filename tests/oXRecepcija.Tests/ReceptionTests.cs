@@ -33,16 +33,6 @@ namespace oXRecepcija.Tests
 			new SqlCommand(text, CSQLConnection.m_conn).ExecuteNonQuery();
 		}
 
-		private static object Call(object target, string method, params object[] args)
-		{
-			return target.GetType().GetMethod(method, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(target, args);
-		}
-
-		private static object Field(object target, string name)
-		{
-			return target.GetType().GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(target);
-		}
-
 		private static CUslugiStavka Stavka(string sifra, float lica, float cena, float taksa)
 		{
 			ProgramFixture.Start();
@@ -150,11 +140,11 @@ namespace oXRecepcija.Tests
 			ProgramFixture.Start();
 			DateTime arrival = new DateTime(2024, 12, 30), departure = new DateTime(2025, 1, 2);
 			pnlRezervacija rezervacija = new pnlRezervacija();
-			CRezervacija rez = (CRezervacija)Field(rezervacija, "m_Rezervacija");
+			CRezervacija rez = HelpMenuTests.Field<CRezervacija>(rezervacija, "m_Rezervacija");
 			rez.ArrivalDate = arrival; rez.DepartureDate = departure;
-			Assert.Equal(3, Call(rezervacija, "BrojDenovi", arrival, departure));
-			Assert.Equal(3, Call(new pnlPrijava(new CRezervacija()), "BrojNaDenovi", arrival, departure));
-			Assert.Equal(3, Call(new pnlPrijavaFaktura(), "BrojNaDenovi", arrival, departure));
+			Assert.Equal(3, HelpMenuTests.Call(rezervacija, "BrojDenovi", arrival, departure));
+			Assert.Equal(3, HelpMenuTests.Call(new pnlPrijava(new CRezervacija()), "BrojNaDenovi", arrival, departure));
+			Assert.Equal(3, HelpMenuTests.Call(new pnlPrijavaFaktura(), "BrojNaDenovi", arrival, departure));
 		}
 
 		[Fact]
@@ -162,12 +152,12 @@ namespace oXRecepcija.Tests
 		{
 			ProgramFixture.Start();
 			pnlPrijavaFaktura pnl = new pnlPrijavaFaktura();
-			Call(pnl, "LoadirajVekePostoeckaFaktura", "77/2026");
-			Assert.False((bool)Field(pnl, "m_SnimenaFaktura"));
+			HelpMenuTests.Call(pnl, "LoadirajVekePostoeckaFaktura", "77/2026");
+			Assert.False(HelpMenuTests.Field<bool>(pnl, "m_SnimenaFaktura"));
 			Sql("UPDATE tblTipNaDokument SET Numeracija = 'T09' WHERE Numeracija = '009'");
 			try
 			{
-				Assert.Equal("1", Call(pnl, "GeneriranBrojNaFaktura"));
+				Assert.Equal("1", HelpMenuTests.Call(pnl, "GeneriranBrojNaFaktura"));
 			}
 			finally
 			{
@@ -185,17 +175,17 @@ namespace oXRecepcija.Tests
 			Sql("INSERT INTO tblUslugiCenovnik (Numeracija, Nacin, NacinIme, NacinOpis, Cena, Tarifa, TaksaDaNe, EdMerka) VALUES ('003', 'TAKSA', 'Taksa', 'Taksa', 0, N'ТТ', 'N', N'ЛН')");
 			Sql("INSERT INTO tblUslugiCenovnik (Numeracija, Nacin, NacinIme, NacinOpis, Cena, Tarifa, TaksaDaNe, EdMerka) VALUES ('901', 'TS1', 'Test', 'Test', 118, N'ТТ', 'N', N'ЛН')");
 			pnlPrijavaFaktura pnl = new pnlPrijavaFaktura();
-			Call(pnl, "NovaPrijavaFaktura");
-			Call(pnl, "DodajUslugaPoGostin", Linija("TG1", 2, 118, 18));
-			Call(pnl, "DodajUslugaPoGostin", Linija("TG2", 2, 118, 18));
-			pnlPrijavaGostinFaktura editor = (pnlPrijavaGostinFaktura)Field(pnl, "m_pnlGostiFaktura");
+			HelpMenuTests.Call(pnl, "NovaPrijavaFaktura");
+			HelpMenuTests.Call(pnl, "DodajUslugaPoGostin", Linija("TG1", 2, 118, 18));
+			HelpMenuTests.Call(pnl, "DodajUslugaPoGostin", Linija("TG2", 2, 118, 18));
+			pnlPrijavaGostinFaktura editor = HelpMenuTests.Field<pnlPrijavaGostinFaktura>(pnl, "m_pnlGostiFaktura");
 			editor.Korekcija = true;
 			CPrijavaGostiFaktura taksa = Linija("", 1, 0, 0);
 			taksa.UslugaSifra = "TAKSA";
-			Assert.Empty(MasterDataTests.Boxes(() => Call(pnl, "m_pnlGostiFaktura_SendGostinFaktura", editor, new SendGostinFakturaEventArgs(taksa, 0))));
-			ListView rows = (ListView)Field(pnl, "m_lstGosti");
+			Assert.Empty(MasterDataTests.Boxes(() => HelpMenuTests.Call(pnl, "m_pnlGostiFaktura_SendGostinFaktura", editor, new SendGostinFakturaEventArgs(taksa, 0))));
+			ListView rows = HelpMenuTests.Field<ListView>(pnl, "m_lstGosti");
 			Assert.Equal(new string[] { "Test", "Test" }, rows.Items.Cast<ListViewItem>().Select(i => i.SubItems[2].Text.Trim()));
-			Assert.Equal(2, ((ArrayList)Field(pnl, "m_PrijavaGostiFaktura")).Count);
+			Assert.Equal(2, HelpMenuTests.Field<ArrayList>(pnl, "m_PrijavaGostiFaktura").Count);
 			pnl.Dispose();
 			Sql("DELETE FROM tblUslugiCenovnik WHERE Nacin = 'TS1'");
 		}
